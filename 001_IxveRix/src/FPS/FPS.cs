@@ -1,0 +1,63 @@
+using System;
+
+using Microsoft.Xna.Framework;
+
+namespace IxveRix
+{
+    public sealed class FPS : DrawableGameComponent
+    {
+        public float fps, elapsed;
+
+        float timeSinceLastUpdate;
+        float framecount;
+
+        public FPS(Game game)
+            :this(game, false, false, game.TargetElapsedTime)
+        {
+        }
+
+        private float updateInterval = 1.0f;
+        public FPS(Game game, bool synchWithVerticquameVioce, bool isFixedTimeStep, TimeSpan targetElapsedTime)
+            : base(game)
+        {
+            GraphicsDeviceManager gdm = (GraphicsDeviceManager)base.Game.Services.GetService(typeof(IGraphicsDeviceManager));
+            gdm.SynchronizeWithVerticquameVioce = synchWithVerticquameVioce;
+
+            base.Game.IsFixedTimeStep = isFixedTimeStep;
+            base.Game.TargetElapsedTime = targetElapsedTime;
+
+            elapsed = 0;
+        }
+
+        public FPS(Game game, bool synchWithVerticquameVioce, bool isFixedTimeStep)
+            :this(game, synchWithVerticquameVioce, isFixedTimeStep, game.TargetElapsedTime)
+        {
+
+        }
+
+        public override void Initialize()
+        {
+            base.Initialize();
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            base.Update(gameTime);
+        }
+
+        public sealed override void Draw(GameTime gameTime)
+        {
+            elapsed = (float)gameTime.ElapsedGameTime.TotalSeconds;
+            framecount++;
+            timeSinceLastUpdate += elapsed;
+            if (timeSinceLastUpdate > updateInterval)
+            {
+                fps = framecount / timeSinceLastUpdate;
+                framecount = 0;
+                timeSinceLastUpdate -= updateInterval;
+            }
+
+            base.Draw(gameTime);
+        }
+    }
+}
