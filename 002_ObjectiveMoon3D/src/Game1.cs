@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using IxveRix.GameSystem;
-using IxveRix.Geometry;
 using IxveRix.Graphics;
 using IxveRix.GameHelpers;
 using IxveRix.Input;

@@ -21,7 +21,7 @@ namespace IxveRix
             : base(game)
         {
             GraphicsDeviceManager gdm = (GraphicsDeviceManager)base.Game.Services.GetService(typeof(IGraphicsDeviceManager));
-            gdm.SynchronizeWithVerticquameVioce = synchWithVerticquameVioce;
+            gdm.SynchronizeWithVerticalRetrace = synchWithVerticquameVioce;
 
             base.Game.IsFixedTimeStep = isFixedTimeStep;
             base.Game.TargetElapsedTime = targetElapsedTime;

@@ -1,20 +1,14 @@
 using Microsoft.Xna.Framework;
 using IxveRix;
-using IxveRix.Rendering;
 using IxveRix.Physics;
-using IxveRix.Physics.Collision;
-using IxveRix.Physics.Collision.BoundingVolumes;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix.GameSystem;
 using IxveRix.GameHelpers;
-using IxveRix.IO;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.MenuItems;
 using IxveRix.Graphics;
-using GameEngine3D.ObjectiveMoon3DSystem.Windows.Msgbox;
 using IxveRix.Graphics.ParticleSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Items;
-using IxveRix.GUI.Menu;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem

@@ -7,12 +7,11 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using IxveRix.Graphics.Shaders;
+using TransitionEffect = IxveRix.Graphics.Shaders.TransitionEffect;
 using IxveRix.Graphics.HUDSystem;
 using IxveRix.GameHelpers;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 using IxveRix.GameSystem;
-using IxveRix.Geometry;
 using IxveRix.Input;
 using IxveRix.Graphics;
 

@@ -14,7 +14,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using IxveRix;
 using IxveRix.Graphics;
-using IxveRix.Particles;
 using IxveRix.GameHelpers;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Items;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;

@@ -67,7 +67,7 @@ namespace IxveRix.Graphics
         public TransitionEffect[] TransitionEffects { get { return transitionEffects; } }
 
         public VertexPointSprite[] ParticleSystemVertices;
-        public List<ParticleSystem> ParticleSystems;
+        public List<ParticleSystem.ParticleSystem> ParticleSystems;
 
         private bool motionBlurEffectIsFirstFrame;
         private bool motionBlurEffectON;
@@ -156,7 +156,7 @@ namespace IxveRix.Graphics
             ShadowMapping = new ShadowMapping(graphicsDevice, ref modelEffects[(int)ModelEffectType.SHADOWMAPPING]);
 
             this.ParticleSystemVertices = new VertexPointSprite[200];
-            this.ParticleSystems = new List<ParticleSystem>(50);
+            this.ParticleSystems = new List<ParticleSystem.ParticleSystem>(50);
 
             this.PointSpriteEffect = new PointSpriteEffect(gameContent);
         }
@@ -617,7 +617,7 @@ namespace IxveRix.Graphics
             graphicsDevice.Viewport = camera.Viewport;
             this.graphicsDevice.RenderState.PointSpriteEnable = true;
 
-            ParticleSystem particleSystem;
+            ParticleSystem.ParticleSystem particleSystem;
 
             for (int i = 0; i < ParticleSystems.Count; i++)
             {

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using IxveRix.Physics;
 using IxveRix.GameHelpers;
 using IxveRix.Graphics;
-using GameEngine3D.ObjectiveMoon3DSystem.MaterialEffects;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
 {

@@ -5,7 +5,7 @@ using IxveRix.Collision;
 using IxveRix.GameHelpers;
 using IxveRix.GameSystem;
 using IxveRix.Graphics;
-using IxveRix.Graphics.Shaders;
+using ModelEffect = IxveRix.Graphics.Shaders.ModelEffect;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
 
@@ -34,6 +34,11 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
         /// The enemies in this area
         /// </summary>
         public AreaEnemy[] Enemies;
+
+        /// <summary>
+        /// Indices of the main menu areas (main menu level's areas).
+        /// </summary>
+        public const int MENU_TITLE = 0, INSTRUCTIONS = 1, CREDITS = 2, MOREINFO = 3, SETTINGS = 4, LEVELPICKER = 5;
 
         public Area(string name, int loaderIndex, int modelIndex, Vector3 position, Vector3 rotation, Vector3 scales, Vector3 scalesParent,
                              bool hasCollisionData, initAreaMethodDelegate initArea)

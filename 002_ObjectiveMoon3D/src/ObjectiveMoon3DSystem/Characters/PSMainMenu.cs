@@ -1,9 +1,6 @@
 using Microsoft.Xna.Framework;
 using IxveRix;
-using IxveRix.Rendering;
 using IxveRix.Physics;
-using IxveRix.Physics.Collision;
-using IxveRix.Physics.Collision.BoundingVolumes;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix.GameSystem;
 using IxveRix.Graphics.ParticleSystem;

@@ -9,6 +9,7 @@ using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 using IxveRix.GameHelpers;
+using GameHelpers = IxveRix.GameHelpers;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem
 {

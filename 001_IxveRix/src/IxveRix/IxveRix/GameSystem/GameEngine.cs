@@ -8,9 +8,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 
 using IxveRix.GameHelpers;
-using IxveRix.GameObjects;
 using IxveRix.Input;
-using IxveRix.PrimitiveModels;
 using IxveRix.Graphics;
 using IxveRix.Physics;
 using IxveRix.Sound;

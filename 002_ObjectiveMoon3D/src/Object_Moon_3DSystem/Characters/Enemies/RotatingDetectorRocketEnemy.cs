@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using IxveRix.GameHelpers;
 using IxveRix.GameSystem;
 using IxveRix.Physics;
-using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies.ParticleSystems;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies
 {

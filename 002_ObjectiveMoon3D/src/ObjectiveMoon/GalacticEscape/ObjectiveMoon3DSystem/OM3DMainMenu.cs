@@ -12,7 +12,7 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 
-using IxveRix.Graphics.Shaders;
+using TransitionEffect = IxveRix.Graphics.Shaders.TransitionEffect;
 
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 

@@ -6,7 +6,6 @@ using IxveRix.GameSystem;
 using IxveRix.Graphics;
 using IxveRix.Physics;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;
-using IxveRix.Graphics.ParticleSystem.ParticleSystemEmitter;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Items
 {

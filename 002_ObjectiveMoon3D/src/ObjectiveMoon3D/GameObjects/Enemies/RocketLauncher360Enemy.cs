@@ -11,7 +11,6 @@ using IxveRix.GameSystem;
 using IxveRix.Graphics;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
-using IxveRix.Graphics.ModelManagers;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies

@@ -21,7 +21,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies
 
         public Turret360Enemy(Vector3 position, Vector3 rotation, Vector3 scales,
             int totalBulletCount, float fireRate, 
-            float aimAccuracy, float bulletAliveTime, float bulletSpeed)
+            float aimAccuracy, float bulletAliveTime, float bulletSpeed = 300)
             : base("Turret Enemy", 26, 9, position, rotation, scales, Vector3.One, true)
         {
             this.totalBulletCount = totalBulletCount;

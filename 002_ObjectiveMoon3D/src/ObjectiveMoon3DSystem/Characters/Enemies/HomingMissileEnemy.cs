@@ -4,15 +4,10 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.Rendering;
-using IxveRix.Audio;
 using IxveRix.Input;
 using IxveRix.Physics;
-using IxveRix.Mathematics;
 using IxveRix.Graphics;
 using IxveRix.Graphics.ParticleSystem;
-using IxveRix.Network;
-using GameEngine3D.ObjectiveMoon3DSystem.GameScreens; 
 
 namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies
 {

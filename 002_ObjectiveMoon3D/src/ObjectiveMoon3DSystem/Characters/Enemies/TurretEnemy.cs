@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using IxveRix;
-using IxveRix.Rendering;
 using IxveRix.Physics;
-using IxveRix.Physics.Collision;
-using IxveRix.Physics.Collision.BoundingVolumes;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix.GameSystem;
-using IxveRix.IO;
 using IxveRix.GameHelpers;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 using GameEngine3D.ObjectiveMoon3DSystem;
@@ -29,7 +25,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies
         TurretBulletEnemy[] bullets;
 
         public TurretEnemy(Vector3 position, Vector3 rotation, Vector3 scales, int totalBulletCount, float fireRate, float aimAccuracy,
-                           float bulletAliveTime, float bulletSpeed) : 
+                           float bulletAliveTime, float bulletSpeed = 300) : 
                     base("Turret Enemy", 26, 6, position, rotation, scales, Vector3.One, true)
         {
             //set properties

@@ -1,17 +1,12 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using IxveRix;
-using IxveRix.Rendering;
 using IxveRix.Physics;
-using IxveRix.Physics.Collision;
-using IxveRix.Physics.Collision.BoundingVolumes;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix.GameSystem;
 using IxveRix.GameHelpers;
-using IxveRix.IO;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 using IxveRix.Graphics;
-using GameEngine3D.ObjectiveMoon3DSystem.Windows.Msgbox;
 using IxveRix.Graphics.ParticleSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Items;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;

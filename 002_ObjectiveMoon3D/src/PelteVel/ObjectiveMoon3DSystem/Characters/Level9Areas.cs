@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;
-using GameEngine3D.ObjectiveMoon3DSystem.Controls;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Items;
 
 

@@ -8,12 +8,9 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
     using IxveRix;
     using IxveRix.GameHelpers;
     using IxveRix.GameSystem;
-    using IxveRix.GameSystem.GameEngine;
     using IxveRix.Graphics;
-    using IxveRix.Graphics.Shaders;
+    using ModelEffect = IxveRix.Graphics.Shaders.ModelEffect;
     using IxveRix.Input;
-    using IxveRix.MultiHash;
-    using IxveRix.Particles;
     using IxveRix.Physics;
 
     using Microsoft.Xna.Framework;

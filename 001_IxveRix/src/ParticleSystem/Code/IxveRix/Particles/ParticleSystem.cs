@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Graphics;
-using IxveRix.Graphics.GraphicsHelpers;
 using IxveRix.Collision;
 using IxveRix.Collision.CollisionHelpers;
 using IxveRix.GameSystem;

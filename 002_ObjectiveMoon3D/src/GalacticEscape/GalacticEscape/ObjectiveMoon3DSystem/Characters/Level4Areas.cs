@@ -18,9 +18,9 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             area.Items[0] = new DoorSwitch(area.Position + BodyCoordinates.AxisX * 85f + BodyCoordinates.AxisY * 244, Vector3.Zero, Vector3.One);
 
             area.Enemies = new AreaEnemy[3];
-            area.Enemies[0] = new DoorEnemy(area.Position + BodyCoordinates.AxisX * -74 + BodyCoordinates.AxisY * 48f, new Vector3(0, 0, 90), new Vector3(1f, 1f, 1f), 160f, speedMultiplier: 3f);
+            area.Enemies[0] = new DoorEnemy(area.Position + BodyCoordinates.AxisX * -74 + BodyCoordinates.AxisY * 48f, new Vector3(0, 0, 90), new Vector3(1f, 1f, 1f), 160f, 3f, 0);
 
-            area.Enemies[1] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * 96 + BodyCoordinates.AxisY * 149, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f), 166f, laserSpeed: 3f, followMultiplier: 1f);
+            area.Enemies[1] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * 96 + BodyCoordinates.AxisY * 149, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f), 166f, 3f, 1f, 0);
 
             area.Enemies[2] = new TurretEnemy(area.Position + BodyCoordinates.AxisX * 79 + BodyCoordinates.AxisY * -266, Vector3.Zero, Vector3.One, 1, 4, 0.35f, 2);
         }
@@ -33,7 +33,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             area.Items[3] = new TimeItem(area.Position + BodyCoordinates.AxisX * -275 + BodyCoordinates.AxisY * 112, Vector3.Zero, Vector3.One);
 
             area.Enemies = new AreaEnemy[1];
-            area.Enemies[0] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * -234 + BodyCoordinates.AxisY * 40f, new Vector3(0, 0, 32), new Vector3(1f, 1f, 1f), 185f, followMultiplier: 2f);
+            area.Enemies[0] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * -234 + BodyCoordinates.AxisY * 40f, new Vector3(0, 0, 32), new Vector3(1f, 1f, 1f), 185f, 1.85f, 2f, 0);
         }
         internal static void Init_Area4(Area area)
         {
@@ -52,7 +52,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             area.Items[3] = new FuelItem(area.Position + BodyCoordinates.AxisX * -158f + BodyCoordinates.AxisY * -199f, Vector3.Zero, Vector3.One);
 
             area.Enemies = new AreaEnemy[1];
-            area.Enemies[0] = new SpikeEnemy(area.Position + BodyCoordinates.AxisX * 271f + BodyCoordinates.AxisY * -290f, new Vector3(0f, 0f, -4f), new Vector3(1f, 1f, 1f), 1.5f, speed: 0.05f);
+            area.Enemies[0] = new SpikeEnemy(area.Position + BodyCoordinates.AxisX * 271f + BodyCoordinates.AxisY * -290f, new Vector3(0f, 0f, -4f), new Vector3(1f, 1f, 1f), 1.5f, 0.05f, 2f);
         }
         internal static void Init_Area6(Area area) 
         {
@@ -82,10 +82,10 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             area.Items[2] = new PauseItem(area.Position + BodyCoordinates.AxisX * 5 + BodyCoordinates.AxisY * -155, Vector3.Zero, Vector3.One);
 
             area.Enemies = new AreaEnemy[4];
-            area.Enemies[0] = new SpikeEnemy(area.Position + BodyCoordinates.AxisX * -104 + BodyCoordinates.AxisY * 108f, new Vector3(0f, 0f, 32f), new Vector3(2f, 2f, 2f), 1.5f, speed: 0.05f, speedMultiplier: 2f);
-            area.Enemies[1] = new SpikeEnemy(area.Position + BodyCoordinates.AxisX * -272 + BodyCoordinates.AxisY * -27f, new Vector3(0f, 0f, -22f), new Vector3(2f, 2f, 2f), 1.5f, speed: 0.05f, speedMultiplier: 2f);
-            area.Enemies[2] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * 176 + BodyCoordinates.AxisY * 164, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f), 115f, laserSpeed: 2f, followMultiplier: 2f);
-            area.Enemies[3] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * 216 + BodyCoordinates.AxisY * -133, new Vector3(0f, 0f, -16f), new Vector3(1f, 1f, 1f), 140f, laserSpeed: 2f, followMultiplier: 2f);
+            area.Enemies[0] = new SpikeEnemy(area.Position + BodyCoordinates.AxisX * -104 + BodyCoordinates.AxisY * 108f, new Vector3(0f, 0f, 32f), new Vector3(2f, 2f, 2f), 1.5f, 0.05f, 2f);
+            area.Enemies[1] = new SpikeEnemy(area.Position + BodyCoordinates.AxisX * -272 + BodyCoordinates.AxisY * -27f, new Vector3(0f, 0f, -22f), new Vector3(2f, 2f, 2f), 1.5f, 0.05f, 2f);
+            area.Enemies[2] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * 176 + BodyCoordinates.AxisY * 164, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f), 115f, 2f, 2f, 0);
+            area.Enemies[3] = new LaserEnemy(area.Position + BodyCoordinates.AxisX * 216 + BodyCoordinates.AxisY * -133, new Vector3(0f, 0f, -16f), new Vector3(1f, 1f, 1f), 140f, 2f, 2f, 0);
         }
         internal static void Init_Area9(Area area) 
         {
@@ -99,7 +99,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             area.Enemies = new AreaEnemy[4];
             area.Enemies[0] = new UFOEnemy(area.Position + BodyCoordinates.AxisX * 103f + BodyCoordinates.AxisY * 268f, Vector3.Zero, new Vector3(1f, 1f, 1f), new Vector3(1f, 0f, 0f), 0.85f, 180, 0);
             area.Enemies[1] = new UFOEnemy(area.Position + BodyCoordinates.AxisX * 42f + BodyCoordinates.AxisY * 268f, Vector3.Zero, new Vector3(1f, 1f, 1f), new Vector3(-1f, 0f, 0f), 0.85f, 180, 0);
-            area.Enemies[2] = new DoorEnemy(area.Position + BodyCoordinates.AxisX * -126f + BodyCoordinates.AxisY * -69f, new Vector3(0, 0, 0), new Vector3(1f, 1f, 1f), 212, speedMultiplier: 3f);
+            area.Enemies[2] = new DoorEnemy(area.Position + BodyCoordinates.AxisX * -126f + BodyCoordinates.AxisY * -69f, new Vector3(0, 0, 0), new Vector3(1f, 1f, 1f), 212, 3f, 0);
             area.Enemies[3] = new Turret360Enemy(area.Position + BodyCoordinates.AxisX * 251f + BodyCoordinates.AxisY * 71, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f), 1, 3, 0.5f, 2);
         }
         internal static void Init_Area10(Area area)
@@ -125,7 +125,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             area.Items[0] = new NextLevelItem(area.Position + BodyCoordinates.AxisX * -189 + BodyCoordinates.AxisY * -116, new Vector3(-30f, 0f, 90f), new Vector3(2f, 2.2f, 2));
 
             area.Enemies = new AreaEnemy[1];
-            area.Enemies[0] = new DoorEnemy(area.Position + BodyCoordinates.AxisX * -329 + BodyCoordinates.AxisY * -122f, new Vector3(0, 0, 90), new Vector3(1f, 1f, 1f), 160f, speedMultiplier: 3f);
+            area.Enemies[0] = new DoorEnemy(area.Position + BodyCoordinates.AxisX * -329 + BodyCoordinates.AxisY * -122f, new Vector3(0, 0, 90), new Vector3(1f, 1f, 1f), 160f, 3f, 0);
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using IxveRix.GameSystem;
-using GameEngine3D.ObjectiveMoon3DSystem.Weaponry;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;
 

@@ -1,4 +1,4 @@
-using IxveRix.GameSystem.GameEngine;
+using static IxveRix.GameSystem.GameEngine;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameEngine3D.ObjectiveMoon3DSystem.Characters.GameActions;
 using IxveRix.Graphics;
 using IxveRix.GameHelpers;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Items;

@@ -1,4 +1,5 @@
 using IxveRix.GameHelpers;
+using GameHelpers = IxveRix.GameHelpers;
 using IxveRix;
 using IxveRix.Graphics.ParticleSystem;
 using Microsoft.Xna.Framework;

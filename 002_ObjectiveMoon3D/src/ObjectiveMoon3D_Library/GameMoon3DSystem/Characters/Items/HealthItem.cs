@@ -15,7 +15,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Items
 
             if (this.ParticleSystemsList != null)
             {
-                this.ParticleSystemsList[0].Settings.Colors[0] = Color.Red;
+                this.ParticleSystemsList[0].Settings.Colors[0] = Microsoft.Xna.Framework.Graphics.Color.Red;
             }
         }
 

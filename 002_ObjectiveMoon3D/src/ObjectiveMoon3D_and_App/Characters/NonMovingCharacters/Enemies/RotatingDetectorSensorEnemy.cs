@@ -1,9 +1,6 @@
 #region Using Statements
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.Audio;
-using IxveRix.Animation;
-using IxveRix.Animation.Keyframe;
 using IxveRix.Physics;
 using IxveRix.GameHelpers;
 using Microsoft.Xna.Framework;

@@ -2,12 +2,8 @@
 
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.ModelMeshParts;
-using IxveRix.Animation;
-using IxveRix.Animation.Keyframe;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
-using IxveRix.Graphics.PrimitiveShapes;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -2,16 +2,11 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.Rendering;
-using IxveRix.Audio;
 using IxveRix.Input;
 using IxveRix.Physics;
-using IxveRix.Mathematics;
 using IxveRix.Graphics;
 using IxveRix.Graphics.ParticleSystem;
 using IxveRix.Graphics.ParticleSystem.CustomParticleSystems;
-using IxveRix.Network;
-using GameEngine3D.ObjectiveMoon3DSystem.GameScreens;
 using IxveRix.GameHelpers;
 
 namespace GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies

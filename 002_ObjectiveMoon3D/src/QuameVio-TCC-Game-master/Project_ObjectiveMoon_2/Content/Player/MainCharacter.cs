@@ -4,11 +4,10 @@ using IxveRix.Input;
 using IxveRix.GameSystem;
 using IxveRix.GameHelpers;
 using IxveRix.Graphics;
-using IxveRix.Graphics.Shaders;
+using TransitionEffect = IxveRix.Graphics.Shaders.TransitionEffect;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix.Physics;
-using GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects;
 // Novas includes
 using Microsoft.Xna.Framework.Input;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;
@@ -129,13 +128,13 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             boosterLiftPower = 40;
             spotRotation = 0;
 
-            AddParticleSystem(new GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects.PSBoosterFire(false, true, 70, new Vector3(0, -0, 0)));
-            AddParticleSystem(new GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects.PSShield(false, true, 120, Vector3.Zero));
+            AddParticleSystem(new PSBoosterFire(false, true, 70, new Vector3(0, -0, 0)));
+            AddParticleSystem(new PSShield(false, true, 120, Vector3.Zero));
             ParticleSystemsList[2].RunOnce = true;
-            AddParticleSystem(new GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects.PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
-            AddParticleSystem(new GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects.PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
-            AddParticleSystem(new GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects.PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
-            AddParticleSystem(new GameEngine3D.ObjectiveMoon3DSystem.Characters.Effects.PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
+            AddParticleSystem(new PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
+            AddParticleSystem(new PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
+            AddParticleSystem(new PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
+            AddParticleSystem(new PSBoosterBrake(false, true, 30, new Vector3(0, -0, 0)));
             TurnOFFBrakeEffect();
 
             lightsList = new Light[2];
@@ -945,7 +944,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
                 VelocityAtLastHit.Normalize();
                 Vector3.Multiply(ref VelocityAtLastHit, 100, out VelocityAtLastHit);                
             }
-            MathGeometry.ComputeReflectionVector(ref VelocityAtLastHit, ref NormalAtLastHit, ref VelocityAtLastHit);
+            MathGeometry.ComputeReflectionVector(ref VelocityAtLastHit, ref NormalAtLastHit, out VelocityAtLastHit);
             Vector3.Multiply(ref VelocityAtLastHit, 0.8f, out VelocityAtLastHit);
             localPosition = new Vector3(0, 30, 0);
             Matrix.CreateTranslation(ref localPosition, out Aux1);

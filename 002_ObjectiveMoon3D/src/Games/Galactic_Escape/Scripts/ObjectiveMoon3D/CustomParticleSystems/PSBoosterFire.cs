@@ -2,8 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.Rendering;
-using IxveRix.Modeling;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
 

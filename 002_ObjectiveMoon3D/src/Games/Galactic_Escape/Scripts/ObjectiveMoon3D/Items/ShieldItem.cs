@@ -1,7 +1,5 @@
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.Modeling;
-using IxveRix.Rendering;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;

@@ -1,6 +1,4 @@
 using IxveRix;
-using IxveRix.Modeling;
-using IxveRix.Rendering;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
 using Microsoft.Xna.Framework;

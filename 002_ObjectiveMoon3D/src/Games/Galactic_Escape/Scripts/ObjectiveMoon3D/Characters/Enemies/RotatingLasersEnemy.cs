@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using IxveRix;
 using IxveRix.GameSystem;
 using IxveRix.GameHelpers;
-using IxveRix.Modeling;
-using IxveRix.Rendering;
 using IxveRix.Physics;
 using IxveRix.Graphics.ParticleSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters.Enemies;

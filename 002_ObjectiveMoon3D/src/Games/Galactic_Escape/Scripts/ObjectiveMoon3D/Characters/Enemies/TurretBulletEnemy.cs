@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using IxveRix;
 using IxveRix.GameSystem;
-using IxveRix.Modeling;
-using IxveRix.Rendering;
 using IxveRix.Graphics.ParticleSystem;
 using IxveRix.Physics;
 

@@ -1,0 +1,12 @@
+// Stand-in for XNA Framework 3.1: XNA 3.1 is served by no registry and does not run on Linux (see DESIGN.md).
+namespace Microsoft.Xna.Framework.Audio
+{
+    /// <summary>
+    /// How a cue or category stops.
+    /// </summary>
+    public enum AudioStopOptions
+    {
+        AsAuthored,
+        Immediate
+    }
+}

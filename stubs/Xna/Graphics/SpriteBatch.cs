@@ -1,0 +1,81 @@
+// Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
+// and does not run on Linux (see DESIGN.md). Sprites are not drawn: each Draw/DrawString is recorded
+// for the display line of the frame (see Display).
+
+using System;
+
+namespace Microsoft.Xna.Framework.Graphics
+{
+    /// <summary>Draws sprites and text: records them on the display.</summary>
+    public class SpriteBatch : GraphicsResource
+    {
+        /// <summary>Creates a sprite batch.</summary>
+        public SpriteBatch(GraphicsDevice graphicsDevice)
+        {
+            GraphicsDevice = graphicsDevice;
+        }
+
+        /// <summary>Begins a batch.</summary>
+        public void Begin()
+        {
+        }
+
+        /// <summary>Begins a batch (XNA 3.1).</summary>
+        public void Begin(SpriteBlendMode blendMode)
+        {
+        }
+
+        /// <summary>Begins a batch (XNA 3.1).</summary>
+        public void Begin(SpriteBlendMode blendMode, SpriteSortMode sortMode, SaveStateMode stateMode)
+        {
+        }
+
+        /// <summary>Draws a texture into a rectangle.</summary>
+        public void Draw(Texture2D texture, Rectangle destinationRectangle, Color color)
+        {
+            Display.AddTexture(texture, destinationRectangle.X, destinationRectangle.Y, destinationRectangle.Width,
+                destinationRectangle.Height, color);
+        }
+
+        /// <summary>Draws a texture at its size at a position.</summary>
+        public void Draw(Texture2D texture, Vector2 position, Color color)
+        {
+            Display.AddTexture(texture, (int)Math.Round(position.X), (int)Math.Round(position.Y), texture.Width, texture.Height, color);
+        }
+
+        /// <summary>Draws a string at a position.</summary>
+        public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color)
+        {
+            Display.AddString(text, (int)Math.Round(position.X), (int)Math.Round(position.Y), color);
+        }
+
+        /// <summary>Ends a batch.</summary>
+        public void End()
+        {
+        }
+    }
+
+    /// <summary>A font placeholder: 10 px a character, 20 px a line.</summary>
+    public class SpriteFont
+    {
+        internal SpriteFont()
+        {
+        }
+
+        /// <summary>Extra space between characters.</summary>
+        public float Spacing { get { return 0f; } }
+
+        /// <summary>Height of a line.</summary>
+        public int LineSpacing { get { return 20; } }
+
+        /// <summary>Size of a text: 10 px per character of its longest line, 20 px per line.</summary>
+        public Vector2 MeasureString(string text)
+        {
+            string[] lines = text.Replace("\r", "").Split('\n');
+            int longest = 0;
+            foreach (string line in lines)
+                longest = Math.Max(longest, line.Length);
+            return new Vector2(10f * longest, (float)LineSpacing * lines.Length);
+        }
+    }
+}
