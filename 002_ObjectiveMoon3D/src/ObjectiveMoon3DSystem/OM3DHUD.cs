@@ -338,7 +338,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
 					break;
 			}
 			menuSelection = 0;
-			GameEngine.Paused = false;
+			GameEngine.TogglePauseGame();
 		}
 
 		/// <summary>

@@ -2,14 +2,13 @@
 namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
-    /// An XACT sound category; keeps its paused/stopped state and volume.
+    /// An XACT sound category; keeps its paused state and volume.
     /// </summary>
     public class AudioCategory
     {
         #region Fields
 
         internal bool isPaused;
-        internal bool isStopped;
         internal float volume = 1.0f;
 
         #endregion
@@ -29,15 +28,6 @@ namespace Microsoft.Xna.Framework.Audio
         /// </summary>
         public void Resume()
         {
-            isPaused = false;
-        }
-
-        /// <summary>
-        /// Stops the category.
-        /// </summary>
-        public void Stop(AudioStopOptions options)
-        {
-            isStopped = true;
             isPaused = false;
         }
 

@@ -2,11 +2,10 @@
 namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
-    /// How a cue or category stops.
+    /// How a cue stops.
     /// </summary>
     public enum AudioStopOptions
     {
-        AsAuthored,
         Immediate
     }
 }

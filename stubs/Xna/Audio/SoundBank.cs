@@ -26,14 +26,6 @@ namespace Microsoft.Xna.Framework.Audio
         }
 
         /// <summary>
-        /// Plays a cue, fire and forget.
-        /// </summary>
-        public void PlayCue(string name)
-        {
-            new Cue(name).Play();
-        }
-
-        /// <summary>
         /// Releases the sound bank.
         /// </summary>
         public void Dispose()

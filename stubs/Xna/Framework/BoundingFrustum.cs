@@ -54,7 +54,7 @@ namespace Microsoft.Xna.Framework
         /// Whether the box and the frustum overlap (a box wholly outside one plane does not;
         /// a box near a corner may be reported as overlapping).
         /// </summary>
-        public bool Intersects(BoundingBox box)
+        public void Intersects(ref BoundingBox box, out bool result)
         {
             for (int i = 0; i < planes.Length; i++)
             {
@@ -63,18 +63,11 @@ namespace Microsoft.Xna.Framework
                     n.Y >= 0 ? box.Max.Y : box.Min.Y, n.Z >= 0 ? box.Max.Z : box.Min.Z);
                 if (SN.Plane.DotCoordinate(planes[i], farthest) < 0)
                 {
-                    return false;
+                    result = false;
+                    return;
                 }
             }
-            return true;
-        }
-
-        /// <summary>
-        /// Whether the box and the frustum overlap.
-        /// </summary>
-        public void Intersects(ref BoundingBox box, out bool result)
-        {
-            result = Intersects(box);
+            result = true;
         }
         #endregion
     }

@@ -13,16 +13,5 @@ namespace Microsoft.Xna.Framework
         /// <summary>The radius.</summary>
         public float Radius;
         #endregion
-
-        #region Constructor
-        /// <summary>
-        /// Creates a sphere from its centre and radius.
-        /// </summary>
-        public BoundingSphere(Vector3 center, float radius)
-        {
-            Center = center;
-            Radius = radius;
-        }
-        #endregion
     }
 }

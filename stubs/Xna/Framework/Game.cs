@@ -86,7 +86,6 @@ namespace Microsoft.Xna.Framework
                 }
                 frameNumber++;
                 gameTime.ElapsedGameTime = TargetElapsedTime;
-                gameTime.TotalGameTime += TargetElapsedTime;
 
                 Update(gameTime);
                 if (exitRequested)
@@ -160,15 +159,8 @@ namespace Microsoft.Xna.Framework
         #endregion
 
         #region IDisposable
-        /// <summary>Releases the game.</summary>
+        /// <summary>Releases the game (nothing to release: no window, no GPU).</summary>
         public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        /// <summary>Releases what the game holds (nothing: no window, no GPU).</summary>
-        protected virtual void Dispose(bool disposing)
         {
         }
         #endregion

@@ -11,6 +11,5 @@ namespace Microsoft.Xna.Framework
     {
         /// <summary>Game time since the previous frame.</summary>
         public TimeSpan ElapsedGameTime { get; internal set; }
-
     }
 }

@@ -30,6 +30,5 @@ namespace Microsoft.Xna.Framework
             value = (value > max) ? max : value;
             return (value < min) ? min : value;
         }
-
     }
 }

@@ -50,80 +50,43 @@ namespace Microsoft.Xna.Framework
         #region Properties
         /// <summary>The identity matrix.</summary>
         public static Matrix Identity { get { return FromNumerics(SN.Matrix4x4.Identity); } }
-
         #endregion
 
         #region Creation
         /// <summary>Translation matrix.</summary>
-        public static Matrix CreateTranslation(Vector3 position)
-        {
-            return FromNumerics(SN.Matrix4x4.CreateTranslation(position.ToNumerics()));
-        }
-
-        /// <summary>Translation matrix.</summary>
         public static void CreateTranslation(ref Vector3 position, out Matrix result)
         {
-            result = CreateTranslation(position);
-        }
-
-        /// <summary>Scaling matrix.</summary>
-        public static Matrix CreateScale(Vector3 scales)
-        {
-            return FromNumerics(SN.Matrix4x4.CreateScale(scales.ToNumerics()));
+            result = FromNumerics(SN.Matrix4x4.CreateTranslation(position.ToNumerics()));
         }
 
         /// <summary>Scaling matrix.</summary>
         public static void CreateScale(ref Vector3 scales, out Matrix result)
         {
-            result = CreateScale(scales);
-        }
-
-        /// <summary>Rotation about the x axis (radians).</summary>
-        public static Matrix CreateRotationX(float radians)
-        {
-            return FromNumerics(SN.Matrix4x4.CreateRotationX(radians));
+            result = FromNumerics(SN.Matrix4x4.CreateScale(scales.ToNumerics()));
         }
 
         /// <summary>Rotation about the x axis (radians).</summary>
         public static void CreateRotationX(float radians, out Matrix result)
         {
-            result = CreateRotationX(radians);
-        }
-
-        /// <summary>Rotation about the y axis (radians).</summary>
-        public static Matrix CreateRotationY(float radians)
-        {
-            return FromNumerics(SN.Matrix4x4.CreateRotationY(radians));
+            result = FromNumerics(SN.Matrix4x4.CreateRotationX(radians));
         }
 
         /// <summary>Rotation about the y axis (radians).</summary>
         public static void CreateRotationY(float radians, out Matrix result)
         {
-            result = CreateRotationY(radians);
-        }
-
-        /// <summary>Rotation about the z axis (radians).</summary>
-        public static Matrix CreateRotationZ(float radians)
-        {
-            return FromNumerics(SN.Matrix4x4.CreateRotationZ(radians));
+            result = FromNumerics(SN.Matrix4x4.CreateRotationY(radians));
         }
 
         /// <summary>Rotation about the z axis (radians).</summary>
         public static void CreateRotationZ(float radians, out Matrix result)
         {
-            result = CreateRotationZ(radians);
-        }
-
-        /// <summary>Rotation about a unit axis (radians).</summary>
-        public static Matrix CreateFromAxisAngle(Vector3 axis, float angle)
-        {
-            return FromNumerics(SN.Matrix4x4.CreateFromAxisAngle(axis.ToNumerics(), angle));
+            result = FromNumerics(SN.Matrix4x4.CreateRotationZ(radians));
         }
 
         /// <summary>Rotation about a unit axis (radians).</summary>
         public static void CreateFromAxisAngle(ref Vector3 axis, float angle, out Matrix result)
         {
-            result = CreateFromAxisAngle(axis, angle);
+            result = FromNumerics(SN.Matrix4x4.CreateFromAxisAngle(axis.ToNumerics(), angle));
         }
 
         /// <summary>View matrix of a camera at cameraPosition looking at cameraTarget.</summary>
@@ -137,7 +100,6 @@ namespace Microsoft.Xna.Framework
         {
             return FromNumerics(SN.Matrix4x4.CreatePerspectiveFieldOfView(fieldOfView, aspectRatio, nearPlaneDistance, farPlaneDistance));
         }
-
         #endregion
 
         #region Operations

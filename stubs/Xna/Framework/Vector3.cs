@@ -155,15 +155,9 @@ namespace Microsoft.Xna.Framework
         }
 
         /// <summary>Cross product.</summary>
-        public static Vector3 Cross(Vector3 vector1, Vector3 vector2)
-        {
-            return FromNumerics(SN.Vector3.Cross(vector1.ToNumerics(), vector2.ToNumerics()));
-        }
-
-        /// <summary>Cross product.</summary>
         public static void Cross(ref Vector3 vector1, ref Vector3 vector2, out Vector3 result)
         {
-            result = Cross(vector1, vector2);
+            result = FromNumerics(SN.Vector3.Cross(vector1.ToNumerics(), vector2.ToNumerics()));
         }
 
         /// <summary>Distance between two points.</summary>
@@ -221,15 +215,9 @@ namespace Microsoft.Xna.Framework
         }
 
         /// <summary>Direction transformed by a matrix (translation ignored).</summary>
-        public static Vector3 TransformNormal(Vector3 normal, Matrix matrix)
-        {
-            return FromNumerics(SN.Vector3.TransformNormal(normal.ToNumerics(), matrix.ToNumerics()));
-        }
-
-        /// <summary>Direction transformed by a matrix (translation ignored).</summary>
         public static void TransformNormal(ref Vector3 normal, ref Matrix matrix, out Vector3 result)
         {
-            result = TransformNormal(normal, matrix);
+            result = FromNumerics(SN.Vector3.TransformNormal(normal.ToNumerics(), matrix.ToNumerics()));
         }
         #endregion
 

@@ -65,14 +65,6 @@ namespace Microsoft.Xna.Framework.GamerServices
         }
 
         /// <summary>
-        /// Picks the local storage device at once.
-        /// </summary>
-        public static IAsyncResult BeginShowStorageDeviceSelector(AsyncCallback callback, object state)
-        {
-            return GuideResult.Complete(new StorageDevice(), callback, state);
-        }
-
-        /// <summary>
         /// The device picked.
         /// </summary>
         public static StorageDevice EndShowStorageDeviceSelector(IAsyncResult result)

@@ -2,7 +2,7 @@
 namespace Microsoft.Xna.Framework.Input
 {
     /// <summary>
-    /// The game pads: player one's follows the input feed, the others are not connected.
+    /// The game pads: player one's follows the input feed (unplugged on GamePad.Disconnected lines), the others are not connected.
     /// </summary>
     public static class GamePad
     {
@@ -13,7 +13,7 @@ namespace Microsoft.Xna.Framework.Input
         /// </summary>
         public static GamePadState GetState(PlayerIndex playerIndex)
         {
-            if (playerIndex == PlayerIndex.One)
+            if (playerIndex == PlayerIndex.One && !InputFeed.PadUnplugged)
                 return new GamePadState(InputFeed.HeldButtons, true);
             return new GamePadState();
         }

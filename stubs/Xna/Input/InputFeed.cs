@@ -21,6 +21,11 @@ namespace Microsoft.Xna.Framework.Input
         /// </summary>
         internal static ulong HeldKeys;
 
+        /// <summary>
+        /// Player one's pad is unplugged in the current frame (token GamePad.Disconnected).
+        /// </summary>
+        internal static bool PadUnplugged;
+
         private static int framesLeft;
 
         #endregion
@@ -34,6 +39,7 @@ namespace Microsoft.Xna.Framework.Input
         {
             HeldButtons = 0;
             HeldKeys = 0;
+            PadUnplugged = false;
             framesLeft = 0;
         }
 
@@ -61,6 +67,7 @@ namespace Microsoft.Xna.Framework.Input
         {
             HeldButtons = 0;
             HeldKeys = 0;
+            PadUnplugged = false;
             framesLeft = 1;
             foreach (string token in line.Split(new char[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -71,6 +78,8 @@ namespace Microsoft.Xna.Framework.Input
                     HeldButtons |= button;
                 else if (token.StartsWith("Keys.") && Enum.TryParse(token.Substring(5), out key) && Enum.IsDefined(key))
                     HeldKeys |= 1UL << (int)key;
+                else if (token == "GamePad.Disconnected")
+                    PadUnplugged = true;
                 else if (token[0] == 'x' && int.TryParse(token.Substring(1), out frames))
                     framesLeft = frames;
             }

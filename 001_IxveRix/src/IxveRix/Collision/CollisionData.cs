@@ -267,8 +267,12 @@ namespace IxveRix.Collision
             intersectionPoints = null;
             averageNormal = Vector3.Zero;
 
+            // the paths are taken relative to other, which may have moved too
+            Vector3 otherMoved, previous;
+            Vector3.Subtract(ref other.BoundingSphere.Center, ref other.previousCenter, out otherMoved);
+            Vector3.Add(ref previousCenter, ref otherMoved, out previous);
             float moved;
-            Vector3.Distance(ref previousCenter, ref BoundingSphere.Center, out moved);
+            Vector3.Distance(ref previous, ref BoundingSphere.Center, out moved);
             if (!MathGeometry.SphereToSphereIntersection(ref BoundingSphere.Center, BoundingSphere.Radius + moved, ref other.BoundingSphere.Center, other.BoundingSphere.Radius))
                 return false;
 
@@ -276,12 +280,13 @@ namespace IxveRix.Collision
             float depth = 0.0f, distance;
             for (int i = 0; i < Vertices.Length; i++)
             {
-                Vector3.Subtract(ref Vertices[i], ref previousVertices[i], out path);
+                Vector3.Add(ref previousVertices[i], ref otherMoved, out previous);
+                Vector3.Subtract(ref Vertices[i], ref previous, out path);
                 pathNormal = new Vector3(-path.Y, path.X, 0.0f);
                 for (int j = 0; j < other.CollisionSegments.Length; j++)
                 {
                     CollisionSegment segment = other.CollisionSegments[j];
-                    if (Vector3.Dot(path, segment.Normal) < 0.0f && MathGeometry.SegmentToSegmentIntersection(ref previousVertices[i], ref Vertices[i], ref pathNormal,
+                    if (Vector3.Dot(path, segment.Normal) < 0.0f && MathGeometry.SegmentToSegmentIntersection(ref previous, ref Vertices[i], ref pathNormal,
                         ref other.Vertices[segment.V0], ref other.Vertices[segment.V1], ref segment.Normal, out interPt))
                     {
                         if (intersectionPoints == null)

@@ -20,9 +20,9 @@ namespace IxveRix.GameHelpers
         public static Vector3 AxisY = Vector3.UnitY;
 
         /// <summary>
-        /// The world Z axis.
+        /// The world Z axis (XNA's forward, away from the default camera).
         /// </summary>
-        public static Vector3 AxisZ = Vector3.UnitZ;
+        public static Vector3 AxisZ = Vector3.Forward;
 
         #endregion
 

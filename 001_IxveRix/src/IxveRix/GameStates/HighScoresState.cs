@@ -41,7 +41,7 @@ namespace IxveRix.GameStates
         public bool signingIn;
 
         /// <summary>
-        /// The level being played or last reached; setting it unlocks every level up to it.
+        /// The level last reached; setting it unlocks every level up to it.
         /// </summary>
         public int LevelReached
         {
@@ -124,17 +124,19 @@ namespace IxveRix.GameStates
         }
 
         /// <summary>
-        /// The best time of LevelReached on the scoreboard in use ("--" when there is none).
+        /// The best (most) time left of the current level on the scoreboard in use ("--" when there is none).
         /// </summary>
         public string GetCurrentLevelBestTime()
         {
-            if (levels[levelReached].Names[EntriesIndex][0] == null)
+            int level = GameEngine.thisGame.CurrentLevel.Index;
+            if (levels[level].Names[EntriesIndex][0] == null)
                 return "--";
-            return levels[levelReached].Times[EntriesIndex][0].ToString("F2");
+            return levels[level].Times[EntriesIndex][0].ToString("F2");
         }
 
         /// <summary>
-        /// Records the signed-in gamer's time left on the clock for LevelReached, then saves the scoreboards.
+        /// The current level is completed: records the signed-in gamer's time left on the clock, unlocks the next
+        /// level (after the last one, the game is completed), then saves the scoreboards.
         /// </summary>
         public void SaveHighScore()
         {
@@ -142,8 +144,9 @@ namespace IxveRix.GameStates
             if (signingIn || gamer == null)
                 return;
 
-            string[] names = levels[levelReached].Names[EntriesIndex];
-            float[] times = levels[levelReached].Times[EntriesIndex];
+            int level = GameEngine.thisGame.CurrentLevel.Index;
+            string[] names = levels[level].Names[EntriesIndex];
+            float[] times = levels[level].Times[EntriesIndex];
             float time = GameEngine.GameTimer.CurrentTime;
 
             int idx = 0;
@@ -159,6 +162,11 @@ namespace IxveRix.GameStates
                 names[idx] = gamer.Gamertag;
                 times[idx] = time;
             }
+
+            if (level + 1 < levels.Length)
+                levels[level + 1].Locked = false;
+            else
+                GameEngine.GameCompleted = true;
 
             SaveHighScores();
         }

@@ -604,19 +604,19 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
                 ParticleSystemsList[5].Settings.EmitRange = ParticleSystemsList[6].Settings.EmitRange = localX;
             ParticleSystemsList[3].Settings.EmitPosition = position - BodyCoordinates.LocalY * 5 +
                 BodyCoordinates.LocalX * 6 + BodyCoordinates.LocalZ * -6;
-            ParticleSystemsList[3].Settings.MaximumVelocity = ParticleSystemsList[3].Settings.MaximumVelocity =
+            ParticleSystemsList[3].Settings.MinimumVelocity = ParticleSystemsList[3].Settings.MaximumVelocity =
                 BodyCoordinates.LocalY * -85 + BodyCoordinates.LocalX * 5 + BodyCoordinates.LocalZ * -5;
             ParticleSystemsList[4].Settings.EmitPosition = position - BodyCoordinates.LocalY * 5 +
                 BodyCoordinates.LocalX * -6 + BodyCoordinates.LocalZ * -6;
-            ParticleSystemsList[4].Settings.MaximumVelocity = ParticleSystemsList[4].Settings.MaximumVelocity =
+            ParticleSystemsList[4].Settings.MinimumVelocity = ParticleSystemsList[4].Settings.MaximumVelocity =
                 BodyCoordinates.LocalY * -85 + BodyCoordinates.LocalX * -5 + BodyCoordinates.LocalZ * -5;
             ParticleSystemsList[5].Settings.EmitPosition = position - BodyCoordinates.LocalY * 5 +
                 BodyCoordinates.LocalX * 6 + BodyCoordinates.LocalZ * 6;
-            ParticleSystemsList[5].Settings.MaximumVelocity = ParticleSystemsList[5].Settings.MaximumVelocity =
+            ParticleSystemsList[5].Settings.MinimumVelocity = ParticleSystemsList[5].Settings.MaximumVelocity =
                 BodyCoordinates.LocalY * -85 + BodyCoordinates.LocalX * 5 + BodyCoordinates.LocalZ * 5;
             ParticleSystemsList[6].Settings.EmitPosition = position - BodyCoordinates.LocalY * 5 +
                 BodyCoordinates.LocalX * -6 + BodyCoordinates.LocalZ * 6;
-            ParticleSystemsList[6].Settings.MaximumVelocity = ParticleSystemsList[6].Settings.MaximumVelocity =
+            ParticleSystemsList[6].Settings.MinimumVelocity = ParticleSystemsList[6].Settings.MaximumVelocity =
                 BodyCoordinates.LocalY * -85 + BodyCoordinates.LocalX * -5 + BodyCoordinates.LocalZ * 5;
         }
 

@@ -1,0 +1,49 @@
+using GameEngine3D.ObjectiveMoon3DSystem;
+
+using IxveRix.GameSystem;
+
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+
+using Xunit;
+
+using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
+
+namespace ObjectiveMoon3D.Tests
+{
+	/// <summary>
+	/// The start: intro screen, Start, sign-in, storage device and the main menu.
+	/// </summary>
+	public class GameStartTests
+	{
+		[Fact]
+		public void StartPassesIntroSignsInAndRunsMainMenu()
+		{
+			bool introShown = true, signedIn = false, inMenu = false;
+			string output = GameRun.Play(GameRun.PressStart, () =>
+			{
+				OM3D game = (OM3D)GameEngine.thisGame;
+				introShown = game.hudMainMenu.ElementsOpaque[0].Active;
+				signedIn = Gamer.SignedInGamers[PlayerIndex.One] != null;
+				inMenu = game.CurrentLevel is OM3DMainMenu;
+			});
+
+			Assert.Contains(@"Textures\HUD\Messages\IntroScreen", output);
+			Assert.False(introShown);
+			Assert.True(signedIn);
+			Assert.True(inMenu);
+		}
+
+		[Fact]
+		public void KeyboardAloneDoesNotPassIntro()
+		{
+			bool introShown = false;
+			GameRun.Play("x5\nKeys.Enter\nKeys.Space\nx5\n", () =>
+			{
+				introShown = ((OM3D)GameEngine.thisGame).hudMainMenu.ElementsOpaque[0].Active;
+			});
+
+			Assert.True(introShown);
+		}
+	}
+}
