@@ -41,7 +41,7 @@ namespace IxveRix.GameStates
         public bool signingIn;
 
         /// <summary>
-        /// The level last reached; setting it unlocks every level up to it.
+        /// The level being played or last reached; setting it unlocks every level up to it.
         /// </summary>
         public int LevelReached
         {
@@ -124,19 +124,18 @@ namespace IxveRix.GameStates
         }
 
         /// <summary>
-        /// The best (most) time left of the current level on the scoreboard in use ("--" when there is none).
+        /// The best (most) time left of LevelReached on the scoreboard in use ("--" when there is none).
         /// </summary>
         public string GetCurrentLevelBestTime()
         {
-            int level = GameEngine.thisGame.CurrentLevel.Index;
-            if (levels[level].Names[EntriesIndex][0] == null)
+            if (levels[levelReached].Names[EntriesIndex][0] == null)
                 return "--";
-            return levels[level].Times[EntriesIndex][0].ToString("F2");
+            return levels[levelReached].Times[EntriesIndex][0].ToString("F2");
         }
 
         /// <summary>
-        /// The current level is completed: records the signed-in gamer's time left on the clock, unlocks the next
-        /// level (after the last one, the game is completed), then saves the scoreboards.
+        /// LevelReached is completed: records the signed-in gamer's time left on the clock, unlocks the next level
+        /// (after the last one, the game is completed), then saves the scoreboards.
         /// </summary>
         public void SaveHighScore()
         {
@@ -144,9 +143,8 @@ namespace IxveRix.GameStates
             if (signingIn || gamer == null)
                 return;
 
-            int level = GameEngine.thisGame.CurrentLevel.Index;
-            string[] names = levels[level].Names[EntriesIndex];
-            float[] times = levels[level].Times[EntriesIndex];
+            string[] names = levels[levelReached].Names[EntriesIndex];
+            float[] times = levels[levelReached].Times[EntriesIndex];
             float time = GameEngine.GameTimer.CurrentTime;
 
             int idx = 0;
@@ -163,8 +161,8 @@ namespace IxveRix.GameStates
                 times[idx] = time;
             }
 
-            if (level + 1 < levels.Length)
-                levels[level + 1].Locked = false;
+            if (levelReached + 1 < levels.Length)
+                levels[levelReached + 1].Locked = false;
             else
                 GameEngine.GameCompleted = true;
 
