@@ -1,0 +1,348 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+using GameEngine3D;
+using GameEngine3D.ObjectiveMoon3DSystem;
+using GameEngine3D.ObjectiveMoon3DSystem.Characters;
+
+using IxveRix.GameStates;
+using IxveRix.GameSystem;
+
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+
+using Xunit;
+
+using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
+
+namespace ObjectiveMoon3D.Tests
+{
+	/// <summary>
+	/// The main menu after Start: moving and choosing, level picker, Instructions, Settings, Credits, Exit, and the trial offers.
+	/// </summary>
+	public class MainMenuTests
+	{
+		#region Harness
+
+		/// <summary>
+		/// Game1 run as Program does, with a hook called before each frame's update.
+		/// </summary>
+		class HookedRun : Game1
+		{
+			readonly Action hook;
+
+			HookedRun(Action hook)
+			{
+				this.hook = hook;
+			}
+
+			protected override void Update(GameTime gameTime)
+			{
+				hook();
+				base.Update(gameTime);
+			}
+
+			/// <summary>
+			/// Plays the input with a fresh storage device; returns what the game printed.
+			/// </summary>
+			public static string Play(string input, Action hook)
+			{
+				TextReader oldIn = Console.In;
+				TextWriter oldOut = Console.Out;
+				StringWriter output = new StringWriter();
+				Environment.SetEnvironmentVariable("XDG_DATA_HOME", GameRun.NewDataHome());
+				Console.SetIn(new StringReader(input));
+				Console.SetOut(output);
+				try
+				{
+					using (HookedRun game = new HookedRun(hook))
+					{
+						game.Run();
+					}
+				}
+				finally
+				{
+					Console.SetIn(oldIn);
+					Console.SetOut(oldOut);
+				}
+				return output.ToString();
+			}
+		}
+
+		static OM3D Game
+		{
+			get { return (OM3D)GameEngine.thisGame; }
+		}
+
+		static OM3DMainMenu Menu
+		{
+			get { return (OM3DMainMenu)Game.CurrentLevel; }
+		}
+
+		/// <summary>
+		/// The last display line of the output.
+		/// </summary>
+		static string LastFrame(string output)
+		{
+			return output.Substring(output.LastIndexOf("frame "));
+		}
+
+		static int Count(string output, string text)
+		{
+			return output.Split(text).Length - 1;
+		}
+
+		/// <summary>Start, then New Game and the camera glide to the level picker.</summary>
+		const string ToPicker = GameRun.PressStart + "Buttons.A\nx70\n";
+
+		/// <summary>Pressing a pad button for one frame, then releasing it.</summary>
+		static string Press(string button, int times = 1)
+		{
+			string lines = "";
+			for (int i = 0; i < times; i++)
+				lines += button + "\n\n";
+			return lines;
+		}
+
+		#endregion
+
+		[Theory]
+		[InlineData("Buttons.DPadDown\n\nButtons.LeftThumbstickDown\n\nButtons.DPadDown\n\nButtons.LeftThumbstickUp\n\nButtons.A\nx70\n",
+			OM3DMainMenu.MenuItemType.SETTINGS, 0f, -628f)]
+		[InlineData("GamePad.Disconnected Keys.Down\nGamePad.Disconnected\nGamePad.Disconnected Keys.Down\nGamePad.Disconnected\n" +
+			"GamePad.Disconnected Keys.Up\nGamePad.Disconnected\n" +
+			"GamePad.Disconnected Keys.Enter\nGamePad.Disconnected x70\n", OM3DMainMenu.MenuItemType.INSTRUCTIONS, 800f, 0f)]
+		public void PadAndKeyboardMoveThroughMenuAndChoose(string input, OM3DMainMenu.MenuItemType chosen, float x, float y)
+		{
+			OM3DMainMenu.MenuItemType selected = OM3DMainMenu.MenuItemType.MAIN;
+			Vector3 camera = Vector3.Zero;
+			string output = GameRun.Play(GameRun.PressStart + input, () =>
+			{
+				selected = Menu.selectedMenuItem;
+				camera = Menu.ActiveCamera.Position;
+			});
+
+			Assert.Equal(chosen, selected);
+			Assert.Equal(new Vector3(x, y, 760), camera);
+			Assert.Contains("sound: menuitem\n", output);
+			Assert.Contains("sound: menuitem_selected", output);
+			Assert.Contains(@"Textures\HUD\Messages\Select", LastFrame(output));
+		}
+
+		[Fact]
+		public void LevelPickerBrowsesLocksScoresAndDifficulty()
+		{
+			string home = GameRun.NewDataHome();
+			LevelData[] levels = new LevelData[11];
+			for (int i = 0; i < levels.Length; i++)
+			{
+				levels[i] = new LevelData();
+				levels[i].Locked = i > 2;
+				levels[i].Names = new string[][] { new string[10], new string[10] };
+				levels[i].Times = new float[][] { new float[10], new float[10] };
+			}
+			levels[2].Names[0][0] = "Ann";
+			levels[2].Names[1][0] = "Bob";
+			Directory.CreateDirectory(Path.Combine(home, "ObjectiveMoon3D"));
+			using (FileStream stream = File.Create(Path.Combine(home, "ObjectiveMoon3D", "HighScores.xml")))
+			{
+				new XmlSerializer(typeof(LevelData[])).Serialize(stream, levels);
+			}
+
+			string atLevel2 = GameRun.Play(ToPicker + Press("Buttons.DPadRight"), null, home);
+			string advanced = GameRun.Play(ToPicker + Press("Buttons.RightThumbstickRight") + Press("Buttons.X"), null, home);
+			string atLevel3 = GameRun.Play(ToPicker + Press("Buttons.DPadRight", 2), null, home);
+			string pastEnds = GameRun.Play(ToPicker + Press("Buttons.DPadRight", 12) + Press("Buttons.DPadLeft") +
+				Press("Buttons.RightThumbstickLeft", 12) + Press("Buttons.DPadRight"), null, home);
+
+			Assert.Contains(@"ScreenShots\Level02", LastFrame(atLevel2));
+			Assert.DoesNotContain("LockedLevel", LastFrame(atLevel2));
+			Assert.Contains("\"Ann", LastFrame(atLevel2));
+			Assert.Contains(@"GameDifficulty\Beginner", LastFrame(atLevel2));
+			Assert.Contains("\"Bob", LastFrame(advanced));
+			Assert.Contains(@"GameDifficulty\Advanced", LastFrame(advanced));
+			Assert.Contains(@"ScreenShots\LockedLevelTrialMode", LastFrame(atLevel3));
+			Assert.Contains(@"ScreenShots\Level09", pastEnds);
+			Assert.Contains(@"ScreenShots\Level02", LastFrame(pastEnds));
+		}
+
+		[Fact]
+		public void ToggleDifficultySetsPlayerAndScoreboard()
+		{
+			int difficulty = -1, shipDifficulty = -1, entries = -1;
+			GameRun.Play(ToPicker + Press("Buttons.X", 3), () =>
+			{
+				difficulty = Game.CurrentDifficulty.Index;
+				shipDifficulty = Game.mainCharacter.Difficulty.Index;
+				entries = GameEngine.HighScoresEngine.EntriesIndex;
+			});
+
+			Assert.Equal(1, difficulty);
+			Assert.Equal(1, shipDifficulty);
+			Assert.Equal(1, entries);
+		}
+
+		[Fact]
+		public void StartEntersUnlockedLevelOnly()
+		{
+			bool inMenu = false;
+			int level = -1;
+			GameRun.Play(ToPicker + Press("Buttons.DPadRight") + Press("Buttons.A") + "x70\n", () => inMenu = Game.CurrentLevel is OM3DMainMenu);
+			GameRun.Play(ToPicker + Press("Buttons.A") + "x5\n", () => level = Game.CurrentLevel.Index);
+
+			Assert.True(inMenu);
+			Assert.Equal(1, level);
+		}
+
+		[Fact]
+		public void InstructionsPracticeShipMoreInfoAndBack()
+		{
+			AreaItem shield = null;
+			float before = 0, after = 0;
+			int frame = 0;
+			OM3DMainMenu.MenuItemType moreInfo = 0, back = 0, last = 0;
+			string input = GameRun.PressStart + Press("Buttons.DPadDown") + Press("Buttons.A") + "x70\n" +
+				"Buttons.RightTrigger x60\nx30\n" + Press("Buttons.DPadUp") + Press("Buttons.A") + "x70\n" +
+				Press("Buttons.A") + "x70\n" + Press("Buttons.A") + "x70\n";
+			string output = HookedRun.Play(input, () =>
+			{
+				frame++;
+				if (frame < 12)
+					return;
+				shield = Menu.areas[1].Items[3];
+				last = Menu.selectedMenuItem;
+				if (frame == 86)
+					before = Game.mainCharacter.Position.Y;
+				else if (frame == 146)
+					after = Game.mainCharacter.Position.Y;
+				else if (frame > 146 && frame < 176)
+				{
+					Game.mainCharacter.RigidBody.Position = shield.Position;
+					Game.mainCharacter.RigidBody.Velocity = Vector3.Zero;
+				}
+				else if (frame == 250)
+					moreInfo = last;
+				else if (frame == 322)
+					back = last;
+			});
+
+			Assert.True(after > before);
+			Assert.True(shield.Active);
+			Assert.DoesNotContain("shield_item", output);
+			Assert.Equal(OM3DMainMenu.MenuItemType.MOREINFO, moreInfo);
+			Assert.Equal(OM3DMainMenu.MenuItemType.INSTRUCTIONS, back);
+			Assert.Equal(OM3DMainMenu.MenuItemType.MAIN, last);
+		}
+
+		[Fact]
+		public void SettingsVolumesFollowSticksAndKeysAndStayAfterBack()
+		{
+			string home = GameRun.NewDataHome();
+			float effects = 0, music = 0, tracker = 0;
+			OM3DMainMenu.MenuItemType selected = 0;
+			string input = GameRun.PressStart + Press("Buttons.DPadDown", 2) + Press("Buttons.A") + "x70\n" +
+				"Buttons.LeftThumbstickLeft x20\nButtons.RightThumbstickLeft x30\n" +
+				"GamePad.Disconnected Keys.LeftControl\nGamePad.Disconnected Keys.LeftControl Keys.Right\nGamePad.Disconnected\n" +
+				"GamePad.Disconnected Keys.Left\nGamePad.Disconnected\n" + Press("Buttons.A") + "x70\n";
+			string output = GameRun.Play(input, () =>
+			{
+				effects = GameEngine.SoundEngine.GetVolume("Default");
+				music = GameEngine.SoundEngine.GetVolume("Music");
+				tracker = Menu.areas[4].Items[1].Position.X;
+				selected = Menu.selectedMenuItem;
+			}, home);
+
+			Assert.Equal(0.81f, effects, 3);
+			Assert.Equal(0.19f, music, 3);
+			Assert.Equal(-56f + 373f * 0.81f, tracker, 1);
+			Assert.Equal(OM3DMainMenu.MenuItemType.MAIN, selected);
+			Assert.Contains("sound: enemy_laser", output);
+			Assert.True(File.Exists(Path.Combine(home, "ObjectiveMoon3D", "HighScores.xml")));
+		}
+
+		[Theory]
+		[InlineData("Buttons.DPadDown\n\nButtons.DPadDown\n\nButtons.DPadDown\n\nButtons.A\nx70\n", -800f, 0f)]
+		[InlineData("Buttons.A\nx70\nButtons.DPadDown\n\n", 0f, 628f)]
+		public void CreditsAndLevelPickerBackToTitle(string toScreen, float x, float y)
+		{
+			Vector3 camera = Vector3.Zero, title = Vector3.Zero;
+			OM3DMainMenu.MenuItemType selected = 0;
+			string input = GameRun.PressStart + toScreen;
+			GameRun.Play(input, () => camera = Menu.ActiveCamera.Position);
+			string output = GameRun.Play(input + Press("Buttons.A") + "x70\n", () =>
+			{
+				title = Menu.ActiveCamera.Position;
+				selected = Menu.selectedMenuItem;
+			});
+
+			Assert.Equal(new Vector3(x, y, 760), camera);
+			Assert.Equal(new Vector3(0, 0, 760), title);
+			Assert.Equal(OM3DMainMenu.MenuItemType.MAIN, selected);
+			Assert.DoesNotContain("ScreenShots", LastFrame(output));
+		}
+
+		[Fact]
+		public void ExitClosesGame()
+		{
+			string output = GameRun.Play(GameRun.PressStart + Press("Buttons.DPadDown", 4) + Press("Buttons.A") + Press("Buttons.DPadUp", 3) + "x60\n");
+
+			Assert.Equal(4, Count(output, "sound: menuitem\n"));
+			Assert.EndsWith("sound: menuitem_selected\n", output);
+		}
+
+		[Fact]
+		public void TrialBuyOfferAsksForLiveAndStaysTrial()
+		{
+			string output = GameRun.Play(GameRun.PressStart + Press("Buttons.Back") + "x130\n" +
+				"GamePad.Disconnected Keys.Escape\nGamePad.Disconnected x5\n");
+
+			int askPad = output.IndexOf("XboxLiveAccReq");
+			int offerAgain = output.IndexOf("BuyFullVersion", askPad);
+			Assert.True(askPad > 0 && offerAgain > askPad);
+			Assert.Contains("XboxLiveAccReq", LastFrame(output));
+			Assert.DoesNotContain("BuyFullVersion", LastFrame(output));
+			Assert.True(Guide.IsTrialMode);
+		}
+
+		[Fact]
+		public void TrialGalleryBrowsesScreenshotsAndRestoresPicker()
+		{
+			OM3DMainMenu.MenuItemType selected = 0;
+			string gallery = ToPicker + Press("Buttons.Y") + Press("Buttons.DPadRight", 2) + Press("Buttons.RightThumbstickLeft", 3) +
+				Press("Buttons.RightThumbstickRight");
+			string browsed = GameRun.Play(gallery);
+			string closed = GameRun.Play(gallery + Press("Buttons.Y"), () => selected = Menu.selectedMenuItem);
+
+			Assert.Contains(@"GameScreenshots\GameScreenshot03", browsed);
+			Assert.Contains(@"GameScreenshots\GameScreenshot02", LastFrame(browsed));
+			Assert.DoesNotContain("GameScreenshot", LastFrame(closed));
+			Assert.Contains(@"ScreenShots\Level01", LastFrame(closed));
+			Assert.Equal(OM3DMainMenu.MenuItemType.LEVELPICKER, selected);
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void TrialBannersShowOnlyInTrial(bool trial)
+		{
+			string output;
+			Guide.SimulateTrialMode = trial;
+			try
+			{
+				output = GameRun.Play(ToPicker + Press("Buttons.DPadRight") + Press("Buttons.Y"));
+			}
+			finally
+			{
+				Guide.SimulateTrialMode = true;
+			}
+
+			string frame = LastFrame(output);
+			Assert.Equal(trial, frame.Contains("UnlockFullGame"));
+			Assert.Equal(trial, frame.Contains("BuyFullVersion"));
+			Assert.Equal(trial, frame.Contains("GameScreenshot01"));
+			Assert.Equal(trial, output.Contains(@"ScreenShots\LockedLevelTrialMode"));
+			Assert.Equal(!trial, output.Contains(@"ScreenShots\LockedLevel ("));
+		}
+	}
+}
