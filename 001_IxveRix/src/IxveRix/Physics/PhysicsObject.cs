@@ -56,10 +56,13 @@ namespace IxveRix.Physics
         /// <summary>
         /// Moves the object to the rigid body's position, turns it by one frame of the rigid body's angular
         /// velocity, then updates its world matrix, bounding box and collision data. Called once a frame.
+        /// The frame's velocities are kept as the previous ones, which the collision responses read.
         /// </summary>
         public override void Update()
         {
             Position = RigidBody.Position;
+            RigidBody.VelocityPrev = RigidBody.Velocity;
+            RigidBody.AngularVelocityPrev = RigidBody.AngularVelocity;
 
             float angularSpeed = RigidBody.AngularVelocity.Length();
             if (angularSpeed > 0.0f)

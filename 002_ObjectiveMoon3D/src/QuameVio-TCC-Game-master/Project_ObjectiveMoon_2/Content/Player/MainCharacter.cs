@@ -1172,7 +1172,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
                         if (area.Children[i] is AreaEnemy)
                         {
                             childArea = (AreaEnemy)area.Children[i];
-                            if (childArea.Active && childArea.CollisionData != null)
+                            if (childArea.Active && childArea.CollisionData != null && !(childArea is RotatingLasersLaserEnemy))
                             {
                                 if (childArea.GhostCollision == true)
                                 {

@@ -1,0 +1,487 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+using GameEngine3D;
+using GameEngine3D.ObjectiveMoon3DSystem;
+using GameEngine3D.ObjectiveMoon3DSystem.Characters;
+
+using IxveRix;
+using IxveRix.Collision;
+using IxveRix.GameSystem;
+using IxveRix.Physics;
+
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+
+using Xunit;
+
+using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
+
+namespace ObjectiveMoon3D.Tests
+{
+	/// <summary>
+	/// Enemies, hazards and physics in play. The placeholder content makes every model a unit cube, so a test
+	/// that brings the ship to an enemy also gives the enemy's area the size of a real area (the ship takes part
+	/// in the collisions of the areas it is in), and puts the ship on the edge of the enemy's outline.
+	/// </summary>
+	public class EnemiesTests
+	{
+		#region Harness
+		/// <summary>
+		/// Game1 that calls a hook at the start of each frame's Update.
+		/// </summary>
+		class HookedRun : Game1
+		{
+			readonly Action<int> hook;
+			int frame;
+
+			HookedRun(Action<int> hook)
+			{
+				this.hook = hook;
+			}
+
+			protected override void Update(GameTime gameTime)
+			{
+				hook(++frame);
+				base.Update(gameTime);
+			}
+
+			/// <summary>
+			/// Plays the input in the full version, calling hook with the frame number; returns the output.
+			/// </summary>
+			public static string Play(string input, Action<int> hook)
+			{
+				TextReader oldIn = Console.In;
+				TextWriter oldOut = Console.Out;
+				StringWriter output = new StringWriter();
+				Environment.SetEnvironmentVariable("XDG_DATA_HOME", GameRun.NewDataHome());
+				Console.SetIn(new StringReader(input));
+				Console.SetOut(output);
+				Guide.SimulateTrialMode = false;
+				try
+				{
+					using (HookedRun game = new HookedRun(hook))
+					{
+						game.Run();
+					}
+				}
+				finally
+				{
+					Guide.SimulateTrialMode = true;
+					Console.SetIn(oldIn);
+					Console.SetOut(oldOut);
+				}
+
+				return output.ToString();
+			}
+		}
+
+		static OM3D Game { get { return (OM3D)GameEngine.thisGame; } }
+		static OM3DLevel Level { get { return (OM3DLevel)Game.CurrentLevel; } }
+		static MainCharacter Ship { get { return Level.mainCharacter; } }
+
+		/// <summary>
+		/// Passes the intro, goes to level lv at frame 12 (in Advanced unless beginner), and calls act from frame 20 on.
+		/// </summary>
+		static string PlayLevel(int lv, int frames, Action<int> act, bool beginner = false, string input = null)
+		{
+			return HookedRun.Play(input ?? GameRun.PressStart + "x" + (frames + 9) + "\n", f =>
+			{
+				if (f == 12)
+				{
+					if (!beginner)
+					{
+						Game.ToggleGameDifficulty();
+					}
+					Game.GoToLevel(lv);
+				}
+				if (f >= 20)
+				{
+					act(f);
+				}
+			});
+		}
+
+		/// <summary>
+		/// The first enemy of the type in the current level's areas (with its area), else in the level's objects.
+		/// </summary>
+		static AreaEnemy Find(string typeName, out Area area)
+		{
+			foreach (Area a in Level.areas)
+			{
+				if (a.Enemies != null && a.Enemies.Any(e => e.GetType().Name == typeName))
+				{
+					area = a;
+					return a.Enemies.First(e => e.GetType().Name == typeName);
+				}
+			}
+			area = null;
+			return (AreaEnemy)Level.ObjectsList.FirstOrDefault(o => o.GetType().Name == typeName);
+		}
+
+		/// <summary>
+		/// Puts the ship at rest at p, and makes the area (if any) size units wide, so that the ship is inside it.
+		/// </summary>
+		static void PlaceShip(Area area, Vector3 p, float size = 1000)
+		{
+			Ship.RigidBody.Position = p;
+			Ship.RigidBody.Velocity = Ship.RigidBody.AngularVelocity = Vector3.Zero;
+			Ship.Position = p;
+			if (area != null && area.Scales.X != size)
+			{
+				area.Scales = new Vector3(size, size, 1);
+				area.Update();
+			}
+		}
+
+		/// <summary>
+		/// The middle of the segment of t's collision outline that faces dir most.
+		/// </summary>
+		static Vector3 Edge(GameObject t, Vector3 dir)
+		{
+			CollisionData c = t.CollisionData;
+			CollisionSegment s = c.CollisionSegments.OrderByDescending(g => Vector3.Dot(g.Normal, dir)).First();
+			return (c.Vertices[s.V0] + c.Vertices[s.V1]) / 2;
+		}
+
+		/// <summary>
+		/// Plays level lv with the ship held at where(enemy, frame) from frame 20 to frame 20 + hold, the enemy's area
+		/// (or L9's area 9 for a level-wide enemy) size units wide; returns the ship's first health below 100 (100 if none)
+		/// and, in maxSpeed, the ship's greatest speed.
+		/// </summary>
+		static int FirstHit(int lv, string type, Func<AreaEnemy, int, Vector3> where, int frames, int hold, out float maxSpeed, out string output, float size = 1000, bool beginner = false)
+		{
+			int first = 100;
+			float speed = 0;
+			output = PlayLevel(lv, frames, f =>
+			{
+				Area a;
+				AreaEnemy e = Find(type, out a);
+				if (f < 20 + hold)
+				{
+					PlaceShip(a ?? Level.areas[9], where(e, f), size);
+				}
+				speed = Math.Max(speed, Ship.RigidBody.Velocity.Length());
+				if (first == 100 && Ship.Health < 100)
+				{
+					first = Ship.Health;
+				}
+			}, beginner);
+			maxSpeed = speed;
+			return first;
+		}
+		#endregion
+
+		#region Behaviour groups
+		[Fact]
+		public void InstantKillers_DestroyTheShip_UfoKnocksItAway_EnemiesFreezeAfter()
+		{
+			foreach (string type in new[] { "VolcanoEnemy", "UFOEnemy", "SpikeEnemy" })
+			{
+				int health = -1;
+				float time0 = 0, time1 = 0, speed = 0;
+				Vector3 enemyAt40 = Vector3.Zero, enemyAt60 = Vector3.One;
+				bool debris = false;
+				string output = PlayLevel(1, 60, f =>
+				{
+					Area a;
+					AreaEnemy e = Find(type, out a);
+					if (f == 20)
+						time0 = GameEngine.GameTimer.CurrentTime;
+					if (f < 23)
+					{
+						// the spike's pine is its child
+						PlaceShip(a, Edge(type == "SpikeEnemy" ? e.Children[0] : e, Vector3.Up));
+					}
+					speed = Math.Max(speed, Ship.RigidBody.Velocity.Length());
+					if (f == 40)
+					{
+						enemyAt40 = e.position;
+					}
+					enemyAt60 = e.position;
+					health = Ship.Health;
+					time1 = GameEngine.GameTimer.CurrentTime;
+					debris |= Level.PhysicsObjectsList.Any(o => o.Name == "ShipPart_Bottom");
+				});
+
+				Assert.True(health == 0, type);
+				Assert.True(debris, type);
+				Assert.Contains("sound: ship_explosion", output);
+				Assert.InRange(time0 - time1, 15, 15.2f);
+				Assert.Equal(enemyAt40, enemyAt60);
+				Assert.True(type == "UFOEnemy" ? speed > 100 : speed < 5, type + " speed " + speed);
+			}
+		}
+
+		[Fact]
+		public void ContactDamage_LaserDoorHammerRotatingLasers()
+		{
+			float speed;
+			string output;
+			// laser beam (ghost child 2): -10 a contact
+			Assert.Equal(90, FirstHit(1, "LaserEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output));
+			// door beam (solid child 2): -25
+			Assert.Equal(75, FirstHit(2, "DoorEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output));
+			// hammer: -25 and knocked away
+			Assert.Equal(75, FirstHit(2, "HammerEnemy", (e, f) => Edge(e, Vector3.Up), 30, 2, out speed, out output));
+			Assert.True(speed > 100);
+			// rotating lasers, with the ship in their area: both beams (same outline with the placeholder square) hit once each: -2 x 25
+			Assert.Equal(50, FirstHit(9, "RotatingLasersEnemy", (e, f) => Edge(e.Children[1], Vector3.Up), 30, 2, out speed, out output, 4000));
+		}
+
+		[Fact]
+		public void Projectiles_TurretBullet_HomingMissile_DetectorRocket_HitTheShip()
+		{
+			float speed;
+			string output;
+			Assert.Equal(90, FirstHit(2, "TurretEnemy", (e, f) => e.position + new Vector3(-100, -150, 0), 280, 280, out speed, out output));
+			Assert.Contains("sound: enemy_turret", output);
+
+			// the missile flies straight at the ship (centre on centre) and explodes on it
+			bool missileLeft = true;
+			Assert.Equal(75, FirstHit(5, "RocketLauncher360Enemy", (e, f) =>
+			{
+				missileLeft = Level.PhysicsObjectsList.Any(o => o.Name == "Homing Missile");
+				return e.position + new Vector3(0, 100, 0);
+			}, 240, 240, out speed, out output));
+			Assert.Contains("sound: rocket_launch", output);
+			Assert.Contains("sound: rocket_explosion", output);
+			Assert.False(missileLeft);
+
+			// the detector fires along its sensor line once it sweeps the ship (after a 2.5 s cooldown); the ship then
+			// waits on the rocket's line (the placeholder sensor is a square, which touches the ship a little off that line)
+			Vector3 wait = Vector3.Zero;
+			bool launched = false;
+			Assert.Equal(80, FirstHit(6, "RotatingDetector360Enemy", (e, f) =>
+			{
+				PhysicsObject rocket = Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rotating Detector Rocket");
+				if (f < 200)
+					return e.position + new Vector3(0, 300, 0);
+				if (rocket != null && !launched)
+				{
+					launched = true;
+					wait = rocket.position + rocket.BodyCoordinates.LocalY * 120;
+				}
+				return launched ? wait : Edge(e.Children[1], e.Children[0].BodyCoordinates.LocalY);
+			}, 240, 240, out speed, out output));
+			Assert.Contains("sound: rotatingdetectorrocket_launch", output);
+
+			// fireworks: once level 10 is finished (full version, from level 1 by M), the level picker's launcher fires them
+			string input = GameRun.PressStart + "x30\nButtons.A\nx80\nButtons.A\nx60\n";
+			for (int i = 1; i <= 10; i++)
+				input += "x30\nKeys.M\n";
+			bool fireworks = false;
+			output = HookedRun.Play(input + "x400\n", f =>
+			{
+				fireworks |= Game.CurrentLevel.PhysicsObjectsList.Any(o => o.Name == "Firework Enemy");
+			});
+			Assert.True(fireworks);
+			Assert.Contains("sound: rocket_explosion", output);
+		}
+
+		[Fact]
+		public void FallingRocks_StrikeTheShipAndVanishWithIt_SlidingDoorRises()
+		{
+			// L7: the spawner drops rocks while the ship is 500-1200 away; the ship waits under the first one, then self-destructs
+			bool placed = false, rockLeftAfterDeath = true;
+			float rockVyBefore = 0, rockVyAfter = 0;
+			string input = GameRun.PressStart + "x289\nButtons.Y\nx20\n";
+			PlayLevel(7, 0, f =>
+			{
+				Area a;
+				AreaEnemy spawner = Find("FallingRocksEnemy", out a);
+				PhysicsObject rock = Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rock Rocket");
+				if (rock == null && !placed)
+					PlaceShip(a, spawner.position + new Vector3(0, -510, 0));
+				else if (!placed)
+				{
+					placed = true;
+					rockVyBefore = rock.RigidBody.Velocity.Y;
+					PlaceShip(a, rock.position + new Vector3(0, -2, 0));
+				}
+				if (f == 60)
+					rockVyAfter = rock.RigidBody.Velocity.Y;
+				rockLeftAfterDeath = rock != null;
+			}, false, input);
+			Assert.True(rockVyBefore < -40 && rockVyAfter > rockVyBefore + 30, "the ship stops the rock: " + rockVyAfter);
+			Assert.False(rockLeftAfterDeath);
+
+			// L5: the door slides up 37 units over 120 s, with its sound; resting against it costs nothing
+			float y20 = 0, y320 = 0;
+			int health = 0;
+			string output = PlayLevel(5, 300, f =>
+			{
+				Area a;
+				AreaEnemy door = Find("SlidingDoorEnemy", out a);
+				if (f == 20)
+					y20 = door.position.Y;
+				y320 = door.position.Y;
+				PlaceShip(a, Edge(door, Vector3.Left));
+				health = Ship.Health;
+			});
+			Assert.InRange(y320 - y20, 1.4f, 1.7f);
+			Assert.Equal(100, health);
+			Assert.Contains("sound: slidingdoor_enemy", output);
+		}
+
+		[Fact]
+		public void SolidEnemies_AreHarmlessAtRest_ButCrashingIntoThemHurts()
+		{
+			int restHealth = 0, crashHealth = 0;
+			PlayLevel(2, 30, f =>
+			{
+				Area a;
+				AreaEnemy turret = Find("TurretEnemy", out a);
+				if (f < 23)
+					PlaceShip(a, Edge(turret, Vector3.Down));
+				restHealth = Ship.Health;
+			});
+			string output = PlayLevel(2, 30, f =>
+			{
+				Area a;
+				AreaEnemy turret = Find("TurretEnemy", out a);
+				Vector3 edge = Edge(turret, Vector3.Down);
+				if (f < 23)
+					PlaceShip(a, edge + new Vector3(0, -4, 0));
+				if (f == 22)
+					Ship.RigidBody.Velocity = new Vector3(0, 60, 0);
+				crashHealth = Ship.Health;
+			});
+			Assert.Equal(100, restHealth);
+			Assert.True(crashHealth < 100);
+			Assert.Contains("sound: ship_hit", output);
+		}
+
+		[Fact]
+		public void EveryLevelRunsWithItsEnemiesActive()
+		{
+			HashSet<string> sounds = new HashSet<string>();
+			for (int lv = 1; lv <= 10; lv++)
+			{
+				int index = 0, level = lv;
+				// the ship visits each area in turn, so that the camera brings each one into play
+				string output = PlayLevel(lv, 14 * 150, f =>
+				{
+					int k = (f - 20) / 150;
+					if (k < Level.areas.Length)
+						PlaceShip(null, Level.areas[k].position);
+					index = Level.Index;
+				});
+				Assert.Equal(level, index);
+				sounds.UnionWith(output.Split('\n').Where(line => line.StartsWith("sound: ")));
+			}
+			foreach (string cue in new[] { "enemy_spike", "hammer_enemy", "enemy_turret", "rocket_launch", "slidingdoor_enemy" })
+				Assert.Contains("sound: " + cue, sounds);
+		}
+		#endregion
+
+		#region Rules
+		[Fact]
+		public void BeginnerHalvesDamage_InstantKillsStillKill_AShieldStopsBoth()
+		{
+			float speed;
+			string output;
+			Assert.Equal(95, FirstHit(1, "LaserEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output, 1000, true));
+			Assert.Equal(0, FirstHit(1, "VolcanoEnemy", (e, f) => Edge(e, Vector3.Up), 30, 3, out speed, out output, 1000, true));
+			foreach (string type in new[] { "VolcanoEnemy", "LaserEnemy" })
+			{
+				Assert.Equal(100, FirstHit(1, type, (e, f) =>
+				{
+					Ship.Shield = 15;
+					return Edge(type == "LaserEnemy" ? e.Children[2] : e, Vector3.Up);
+				}, 30, 30, out speed, out output));
+			}
+		}
+
+		[Fact]
+		public void LaserBeam_HurtsOnlyWhileOn_3sOn2sOff()
+		{
+			bool wasOff = false;
+			int healthWhileOff = 0, healthOn = 100;
+			Vector3 edge = Vector3.Zero;
+			string output = PlayLevel(1, 330, f =>
+			{
+				Area a;
+				AreaEnemy laser = Find("LaserEnemy", out a);
+				AreaEnemy beam = (AreaEnemy)laser.Children[2];
+				if (!beam.Active && !wasOff)
+				{
+					wasOff = true;
+					edge = Edge(beam, Vector3.Up);
+				}
+				// near the laser (so that its area is in view) until the beam goes off, then on its edge
+				PlaceShip(a, wasOff ? edge : laser.position + new Vector3(0, 150, 0));
+				if (!beam.Active)
+					healthWhileOff = Ship.Health;
+				else if (wasOff)
+					healthOn = Math.Min(healthOn, Ship.Health);
+			});
+			Assert.True(wasOff);
+			Assert.Equal(100, healthWhileOff);
+			Assert.True(healthOn < 100);
+			Assert.Contains("sound: enemy_laser", output);
+		}
+		#endregion
+
+		#region Physics
+		[Fact]
+		public void Gravity_AndLevelWinds_L4Left_L9Right_NoneAfterwards()
+		{
+			Vector3 v20 = Vector3.Zero, v80 = Vector3.Zero, v110 = Vector3.Zero, v170 = Vector3.Zero, v210 = Vector3.Zero, v270 = Vector3.Zero;
+			HookedRun.Play(GameRun.PressStart + "x270\n", f =>
+			{
+				if (f == 12)
+					Game.GoToLevel(4);
+				if (f == 100)
+					Game.GoToLevel(5);
+				if (f == 200)
+					Game.GoToLevel(9);
+				if (f == 20) v20 = Ship.RigidBody.Velocity;
+				if (f == 80) v80 = Ship.RigidBody.Velocity;
+				if (f == 110) v110 = Ship.RigidBody.Velocity;
+				if (f == 170) v170 = Ship.RigidBody.Velocity;
+				if (f == 210) v210 = Ship.RigidBody.Velocity;
+				if (f == 270) v270 = Ship.RigidBody.Velocity;
+			});
+			// one second each
+			Assert.Equal(-9.8f, v80.Y - v20.Y, 1);
+			Assert.Equal(-180, v80.X - v20.X, 0);
+			Assert.Equal(0, v170.X - v110.X, 1);
+			Assert.Equal(-9.8f, v170.Y - v110.Y, 1);
+			Assert.Equal(200, v270.X - v210.X, 0);
+		}
+
+		[Fact]
+		public void EnemiesActOnlyInAreasInView_AndTouchOnlyTheShipInTheirArea()
+		{
+			// L1: the UFO of area 11 stays put while the camera is at the start, patrols once the camera is there
+			Vector3 at20 = Vector3.Zero, at90 = Vector3.Zero, at160 = Vector3.Zero;
+			PlayLevel(1, 160, f =>
+			{
+				Area a;
+				AreaEnemy ufo = Find("UFOEnemy", out a);
+				if (f == 20) at20 = ufo.position;
+				if (f == 90) at90 = ufo.position;
+				if (f >= 100)
+					PlaceShip(null, a.position + new Vector3(0, 200, 0));
+				at160 = ufo.position;
+			});
+			Assert.Equal(at20.X, at90.X);
+			Assert.NotEqual(at90.X, at160.X);
+
+			// a ship on the laser beam's edge, but not inside the beam's area, is not hurt
+			int health = 0;
+			PlayLevel(1, 30, f =>
+			{
+				Area a;
+				AreaEnemy laser = Find("LaserEnemy", out a);
+				PlaceShip(null, Edge(laser.Children[2], Vector3.Up));
+				health = Ship.Health;
+			});
+			Assert.Equal(100, health);
+		}
+		#endregion
+	}
+}
