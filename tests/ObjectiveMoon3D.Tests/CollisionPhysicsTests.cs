@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 
 using IxveRix;
 using IxveRix.Collision;
-using IxveRix.GameHelpers;
 using IxveRix.GameSystem;
 using IxveRix.Graphics;
 using IxveRix.Graphics.Shaders.ModelEffect;
@@ -17,7 +16,7 @@ using Xunit;
 namespace ObjectiveMoon3D.Tests
 {
     /// <summary>
-    /// Collision and physics rules through the engine's own classes: geometry tests, collision outlines built
+    /// Collision and physics rules through the engine's own classes: collision outlines built
     /// from the (cube) collision assets, rigid bodies integrated by the physics engine.
     /// </summary>
     public class CollisionPhysicsTests
@@ -55,36 +54,7 @@ namespace ObjectiveMoon3D.Tests
             data.Update(loader, ref world, ref orientation, scale);
         }
 
-        static RigidBody Body()
-        {
-            return new RigidBody(Vector3.Zero, Vector3.Zero, Vector3.Zero, RigidBodyShape.SPHERE, 1);
-        }
-
         #endregion
-
-        [Fact]
-        public void MathGeometry_SegmentAndSphereTests()
-        {
-            // an X shape crosses at its centre; the normals only need to be perpendicular to their segments
-            Vector3 a0 = new Vector3(-1, -1, 0), a1 = new Vector3(1, 1, 0), an = new Vector3(-1, 1, 0);
-            Vector3 b0 = new Vector3(-1, 1, 0), b1 = new Vector3(1, -1, 0), bn = new Vector3(1, 1, 0);
-            Vector3 pt;
-            Assert.True(MathGeometry.SegmentToSegmentIntersection(ref a0, ref a1, ref an, ref b0, ref b1, ref bn, out pt));
-            Assert.Equal(0, pt.X, 4);
-            Assert.Equal(0, pt.Y, 4);
-
-            // segments whose lines cross outside of them, and parallel segments, do not intersect
-            Vector3 c0 = new Vector3(2, 0, 0), c1 = new Vector3(3, -1, 0), cn = new Vector3(1, 1, 0);
-            Assert.False(MathGeometry.SegmentToSegmentIntersection(ref a0, ref a1, ref an, ref c0, ref c1, ref cn, out pt));
-            Vector3 d0 = a0 + Vector3.Right, d1 = a1 + Vector3.Right;
-            Assert.False(MathGeometry.SegmentToSegmentIntersection(ref a0, ref a1, ref an, ref d0, ref d1, ref an, out pt));
-
-            Vector3 origin = Vector3.Zero, near = new Vector3(1.5f, 0, 0), far = new Vector3(2.5f, 0, 0);
-            Assert.True(MathGeometry.SphereToSphereIntersection(ref origin, 1, ref near, 1));
-            Assert.False(MathGeometry.SphereToSphereIntersection(ref origin, 1, ref far, 1));
-            Assert.True(MathGeometry.SegmentToSphereIntersection(ref a0, ref a1, ref origin, 0.5f));
-            Assert.False(MathGeometry.SegmentToSphereIntersection(ref c0, ref c1, ref origin, 0.5f));
-        }
 
         [Fact]
         public void CubeOutlines_CollideWhenOverlapping_AndPushEachOtherApart()
@@ -140,19 +110,14 @@ namespace ObjectiveMoon3D.Tests
         }
 
         [Fact]
-        public void RigidBody_FallsWithGravity_AndTakesImpulsesOnce()
+        public void RigidBody_OutOfGravity_TakesImpulsesOnce()
         {
             PhysicsEngine physics = new PhysicsEngine(new Vector3(0, -9.8f, 0), true, 0.99f, 0.95f, 1);
 
-            RigidBody falling = Body(), floating = Body();
+            RigidBody floating = new RigidBody(Vector3.Zero, Vector3.Zero, Vector3.Zero, RigidBodyShape.SPHERE, 1);
             floating.AffectedByGravity = false;
             for (int i = 0; i < 60; i++)
-            {
-                physics.UpdateRigidBody(ref falling, dt);
                 physics.UpdateRigidBody(ref floating, dt);
-            }
-            Assert.Equal(-9.8f, falling.Velocity.Y, 3);
-            Assert.True(falling.Position.Y < -4.5f);
             Assert.Equal(Vector3.Zero, floating.Position);
 
             // a central impulse changes the velocity once

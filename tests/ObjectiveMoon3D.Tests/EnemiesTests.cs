@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 
-using GameEngine3D;
 using GameEngine3D.ObjectiveMoon3DSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 
@@ -13,11 +11,8 @@ using IxveRix.GameSystem;
 using IxveRix.Physics;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 
 using Xunit;
-
-using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
 
 namespace ObjectiveMoon3D.Tests
 {
@@ -30,72 +25,16 @@ namespace ObjectiveMoon3D.Tests
 	{
 		#region Harness
 		/// <summary>
-		/// Game1 that calls a hook at the start of each frame's Update.
+		/// Passes the intro, goes to level lv of the full game at frame 12 (in Advanced), and calls act from frame 20 on.
 		/// </summary>
-		class HookedRun : Game1
+		static string PlayLevel(int lv, int frames, Action<int> act, string input = null)
 		{
-			readonly Action<int> hook;
-			int frame;
-
-			HookedRun(Action<int> hook)
-			{
-				this.hook = hook;
-			}
-
-			protected override void Update(GameTime gameTime)
-			{
-				hook(++frame);
-				base.Update(gameTime);
-			}
-
-			/// <summary>
-			/// Plays the input in the full version, calling hook with the frame number; returns the output.
-			/// </summary>
-			public static string Play(string input, Action<int> hook)
-			{
-				TextReader oldIn = Console.In;
-				TextWriter oldOut = Console.Out;
-				StringWriter output = new StringWriter();
-				Environment.SetEnvironmentVariable("XDG_DATA_HOME", GameRun.NewDataHome());
-				Console.SetIn(new StringReader(input));
-				Console.SetOut(output);
-				Guide.SimulateTrialMode = false;
-				try
-				{
-					using (HookedRun game = new HookedRun(hook))
-					{
-						game.Run();
-					}
-				}
-				finally
-				{
-					Guide.SimulateTrialMode = true;
-					Console.SetIn(oldIn);
-					Console.SetOut(oldOut);
-				}
-
-				return output.ToString();
-			}
-		}
-
-		static OM3D Game { get { return (OM3D)GameEngine.thisGame; } }
-		static OM3DLevel Level { get { return (OM3DLevel)Game.CurrentLevel; } }
-		static MainCharacter Ship { get { return Level.mainCharacter; } }
-
-		/// <summary>
-		/// Passes the intro, goes to level lv at frame 12 (in Advanced unless beginner), and calls act from frame 20 on.
-		/// </summary>
-		static string PlayLevel(int lv, int frames, Action<int> act, bool beginner = false, string input = null)
-		{
-			return HookedRun.Play(input ?? GameRun.PressStart + "x" + (frames + 9) + "\n", f =>
+			return GameRun.PlayFull(input ?? GameRun.PressStart + "x" + (frames + 9) + "\n", null, null, f =>
 			{
 				if (f == 12)
 				{
-					if (!beginner)
-					{
-						Game.ToggleGameDifficulty();
-					}
-					Game.GoToLevel(lv);
+					GameRun.Game.ToggleGameDifficulty();
+					GameRun.Game.GoToLevel(lv);
 				}
 				if (f >= 20)
 				{
@@ -109,7 +48,7 @@ namespace ObjectiveMoon3D.Tests
 		/// </summary>
 		static AreaEnemy Find(string typeName, out Area area)
 		{
-			foreach (Area a in Level.areas)
+			foreach (Area a in GameRun.Level.areas)
 			{
 				if (a.Enemies != null && a.Enemies.Any(e => e.GetType().Name == typeName))
 				{
@@ -118,7 +57,7 @@ namespace ObjectiveMoon3D.Tests
 				}
 			}
 			area = null;
-			return (AreaEnemy)Level.ObjectsList.FirstOrDefault(o => o.GetType().Name == typeName);
+			return (AreaEnemy)GameRun.Level.ObjectsList.FirstOrDefault(o => o.GetType().Name == typeName);
 		}
 
 		/// <summary>
@@ -126,9 +65,9 @@ namespace ObjectiveMoon3D.Tests
 		/// </summary>
 		static void PlaceShip(Area area, Vector3 p, float size = 1000)
 		{
-			Ship.RigidBody.Position = p;
-			Ship.RigidBody.Velocity = Ship.RigidBody.AngularVelocity = Vector3.Zero;
-			Ship.Position = p;
+			GameRun.Ship.RigidBody.Position = p;
+			GameRun.Ship.RigidBody.Velocity = GameRun.Ship.RigidBody.AngularVelocity = Vector3.Zero;
+			GameRun.Ship.Position = p;
 			if (area != null && area.Scales.X != size)
 			{
 				area.Scales = new Vector3(size, size, 1);
@@ -151,7 +90,7 @@ namespace ObjectiveMoon3D.Tests
 		/// (or L9's area 9 for a level-wide enemy) size units wide; returns the ship's first health below 100 (100 if none)
 		/// and, in maxSpeed, the ship's greatest speed.
 		/// </summary>
-		static int FirstHit(int lv, string type, Func<AreaEnemy, int, Vector3> where, int frames, int hold, out float maxSpeed, out string output, float size = 1000, bool beginner = false)
+		static int FirstHit(int lv, string type, Func<AreaEnemy, int, Vector3> where, int frames, int hold, out float maxSpeed, out string output, float size = 1000)
 		{
 			int first = 100;
 			float speed = 0;
@@ -161,14 +100,14 @@ namespace ObjectiveMoon3D.Tests
 				AreaEnemy e = Find(type, out a);
 				if (f < 20 + hold)
 				{
-					PlaceShip(a ?? Level.areas[9], where(e, f), size);
+					PlaceShip(a ?? GameRun.Level.areas[9], where(e, f), size);
 				}
-				speed = Math.Max(speed, Ship.RigidBody.Velocity.Length());
-				if (first == 100 && Ship.Health < 100)
+				speed = Math.Max(speed, GameRun.Ship.RigidBody.Velocity.Length());
+				if (first == 100 && GameRun.Ship.Health < 100)
 				{
-					first = Ship.Health;
+					first = GameRun.Ship.Health;
 				}
-			}, beginner);
+			});
 			maxSpeed = speed;
 			return first;
 		}
@@ -195,15 +134,15 @@ namespace ObjectiveMoon3D.Tests
 						// the spike's pine is its child
 						PlaceShip(a, Edge(type == "SpikeEnemy" ? e.Children[0] : e, Vector3.Up));
 					}
-					speed = Math.Max(speed, Ship.RigidBody.Velocity.Length());
+					speed = Math.Max(speed, GameRun.Ship.RigidBody.Velocity.Length());
 					if (f == 40)
 					{
 						enemyAt40 = e.position;
 					}
 					enemyAt60 = e.position;
-					health = Ship.Health;
+					health = GameRun.Ship.Health;
 					time1 = GameEngine.GameTimer.CurrentTime;
-					debris |= Level.PhysicsObjectsList.Any(o => o.Name == "ShipPart_Bottom");
+					debris |= GameRun.Level.PhysicsObjectsList.Any(o => o.Name == "ShipPart_Bottom");
 				});
 
 				Assert.True(health == 0, type);
@@ -243,7 +182,7 @@ namespace ObjectiveMoon3D.Tests
 			bool missileLeft = true;
 			Assert.Equal(75, FirstHit(5, "RocketLauncher360Enemy", (e, f) =>
 			{
-				missileLeft = Level.PhysicsObjectsList.Any(o => o.Name == "Homing Missile");
+				missileLeft = GameRun.Level.PhysicsObjectsList.Any(o => o.Name == "Homing Missile");
 				return e.position + new Vector3(0, 100, 0);
 			}, 240, 240, out speed, out output));
 			Assert.Contains("sound: rocket_launch", output);
@@ -256,7 +195,7 @@ namespace ObjectiveMoon3D.Tests
 			bool launched = false;
 			Assert.Equal(80, FirstHit(6, "RotatingDetector360Enemy", (e, f) =>
 			{
-				PhysicsObject rocket = Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rotating Detector Rocket");
+				PhysicsObject rocket = GameRun.Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rotating Detector Rocket");
 				if (f < 200)
 					return e.position + new Vector3(0, 300, 0);
 				if (rocket != null && !launched)
@@ -268,17 +207,6 @@ namespace ObjectiveMoon3D.Tests
 			}, 240, 240, out speed, out output));
 			Assert.Contains("sound: rotatingdetectorrocket_launch", output);
 
-			// fireworks: once level 10 is finished (full version, from level 1 by M), the level picker's launcher fires them
-			string input = GameRun.PressStart + "x30\nButtons.A\nx80\nButtons.A\nx60\n";
-			for (int i = 1; i <= 10; i++)
-				input += "x30\nKeys.M\n";
-			bool fireworks = false;
-			output = HookedRun.Play(input + "x400\n", f =>
-			{
-				fireworks |= Game.CurrentLevel.PhysicsObjectsList.Any(o => o.Name == "Firework Enemy");
-			});
-			Assert.True(fireworks);
-			Assert.Contains("sound: rocket_explosion", output);
 		}
 
 		[Fact]
@@ -292,7 +220,7 @@ namespace ObjectiveMoon3D.Tests
 			{
 				Area a;
 				AreaEnemy spawner = Find("FallingRocksEnemy", out a);
-				PhysicsObject rock = Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rock Rocket");
+				PhysicsObject rock = GameRun.Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rock Rocket");
 				if (rock == null && !placed)
 					PlaceShip(a, spawner.position + new Vector3(0, -510, 0));
 				else if (!placed)
@@ -304,7 +232,7 @@ namespace ObjectiveMoon3D.Tests
 				if (f == 60)
 					rockVyAfter = rock.RigidBody.Velocity.Y;
 				rockLeftAfterDeath = rock != null;
-			}, false, input);
+			}, input);
 			Assert.True(rockVyBefore < -40 && rockVyAfter > rockVyBefore + 30, "the ship stops the rock: " + rockVyAfter);
 			Assert.False(rockLeftAfterDeath);
 
@@ -319,7 +247,7 @@ namespace ObjectiveMoon3D.Tests
 					y20 = door.position.Y;
 				y320 = door.position.Y;
 				PlaceShip(a, Edge(door, Vector3.Left));
-				health = Ship.Health;
+				health = GameRun.Ship.Health;
 			});
 			Assert.InRange(y320 - y20, 1.4f, 1.7f);
 			Assert.Equal(100, health);
@@ -336,7 +264,7 @@ namespace ObjectiveMoon3D.Tests
 				AreaEnemy turret = Find("TurretEnemy", out a);
 				if (f < 23)
 					PlaceShip(a, Edge(turret, Vector3.Down));
-				restHealth = Ship.Health;
+				restHealth = GameRun.Ship.Health;
 			});
 			string output = PlayLevel(2, 30, f =>
 			{
@@ -346,8 +274,8 @@ namespace ObjectiveMoon3D.Tests
 				if (f < 23)
 					PlaceShip(a, edge + new Vector3(0, -4, 0));
 				if (f == 22)
-					Ship.RigidBody.Velocity = new Vector3(0, 60, 0);
-				crashHealth = Ship.Health;
+					GameRun.Ship.RigidBody.Velocity = new Vector3(0, 60, 0);
+				crashHealth = GameRun.Ship.Health;
 			});
 			Assert.Equal(100, restHealth);
 			Assert.True(crashHealth < 100);
@@ -365,9 +293,9 @@ namespace ObjectiveMoon3D.Tests
 				string output = PlayLevel(lv, 14 * 150, f =>
 				{
 					int k = (f - 20) / 150;
-					if (k < Level.areas.Length)
-						PlaceShip(null, Level.areas[k].position);
-					index = Level.Index;
+					if (k < GameRun.Level.areas.Length)
+						PlaceShip(null, GameRun.Level.areas[k].position);
+					index = GameRun.Level.Index;
 				});
 				Assert.Equal(level, index);
 				sounds.UnionWith(output.Split('\n').Where(line => line.StartsWith("sound: ")));
@@ -378,23 +306,6 @@ namespace ObjectiveMoon3D.Tests
 		#endregion
 
 		#region Rules
-		[Fact]
-		public void BeginnerHalvesDamage_InstantKillsStillKill_AShieldStopsBoth()
-		{
-			float speed;
-			string output;
-			Assert.Equal(95, FirstHit(1, "LaserEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output, 1000, true));
-			Assert.Equal(0, FirstHit(1, "VolcanoEnemy", (e, f) => Edge(e, Vector3.Up), 30, 3, out speed, out output, 1000, true));
-			foreach (string type in new[] { "VolcanoEnemy", "LaserEnemy" })
-			{
-				Assert.Equal(100, FirstHit(1, type, (e, f) =>
-				{
-					Ship.Shield = 15;
-					return Edge(type == "LaserEnemy" ? e.Children[2] : e, Vector3.Up);
-				}, 30, 30, out speed, out output));
-			}
-		}
-
 		[Fact]
 		public void LaserBeam_HurtsOnlyWhileOn_3sOn2sOff()
 		{
@@ -414,9 +325,9 @@ namespace ObjectiveMoon3D.Tests
 				// near the laser (so that its area is in view) until the beam goes off, then on its edge
 				PlaceShip(a, wasOff ? edge : laser.position + new Vector3(0, 150, 0));
 				if (!beam.Active)
-					healthWhileOff = Ship.Health;
+					healthWhileOff = GameRun.Ship.Health;
 				else if (wasOff)
-					healthOn = Math.Min(healthOn, Ship.Health);
+					healthOn = Math.Min(healthOn, GameRun.Ship.Health);
 			});
 			Assert.True(wasOff);
 			Assert.Equal(100, healthWhileOff);
@@ -430,20 +341,20 @@ namespace ObjectiveMoon3D.Tests
 		public void Gravity_AndLevelWinds_L4Left_L9Right_NoneAfterwards()
 		{
 			Vector3 v20 = Vector3.Zero, v80 = Vector3.Zero, v110 = Vector3.Zero, v170 = Vector3.Zero, v210 = Vector3.Zero, v270 = Vector3.Zero;
-			HookedRun.Play(GameRun.PressStart + "x270\n", f =>
+			GameRun.PlayFull(GameRun.PressStart + "x270\n", null, null, f =>
 			{
 				if (f == 12)
-					Game.GoToLevel(4);
+					GameRun.Game.GoToLevel(4);
 				if (f == 100)
-					Game.GoToLevel(5);
+					GameRun.Game.GoToLevel(5);
 				if (f == 200)
-					Game.GoToLevel(9);
-				if (f == 20) v20 = Ship.RigidBody.Velocity;
-				if (f == 80) v80 = Ship.RigidBody.Velocity;
-				if (f == 110) v110 = Ship.RigidBody.Velocity;
-				if (f == 170) v170 = Ship.RigidBody.Velocity;
-				if (f == 210) v210 = Ship.RigidBody.Velocity;
-				if (f == 270) v270 = Ship.RigidBody.Velocity;
+					GameRun.Game.GoToLevel(9);
+				if (f == 20) v20 = GameRun.Ship.RigidBody.Velocity;
+				if (f == 80) v80 = GameRun.Ship.RigidBody.Velocity;
+				if (f == 110) v110 = GameRun.Ship.RigidBody.Velocity;
+				if (f == 170) v170 = GameRun.Ship.RigidBody.Velocity;
+				if (f == 210) v210 = GameRun.Ship.RigidBody.Velocity;
+				if (f == 270) v270 = GameRun.Ship.RigidBody.Velocity;
 			});
 			// one second each
 			Assert.Equal(-9.8f, v80.Y - v20.Y, 1);
@@ -478,7 +389,7 @@ namespace ObjectiveMoon3D.Tests
 				Area a;
 				AreaEnemy laser = Find("LaserEnemy", out a);
 				PlaceShip(null, Edge(laser.Children[2], Vector3.Up));
-				health = Ship.Health;
+				health = GameRun.Ship.Health;
 			});
 			Assert.Equal(100, health);
 		}

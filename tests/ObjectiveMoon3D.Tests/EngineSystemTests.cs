@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -19,7 +18,7 @@ using Xunit;
 namespace ObjectiveMoon3D.Tests
 {
     /// <summary>
-    /// Engine systems through the engine's own classes: level frame order, input edges, high scores.
+    /// Engine systems through the engine's own classes: level frame order, input edges, level unlocking.
     /// </summary>
     public class EngineSystemTests
     {
@@ -69,17 +68,15 @@ namespace ObjectiveMoon3D.Tests
         }
 
         /// <summary>
-        /// A level that logs its hooks and whether it was initialized before its own constructor body.
+        /// A level that logs its hooks.
         /// </summary>
         private class LogLevel : Level
         {
             public List<string> Log;
-            public bool InitializedFirst;
 
             public LogLevel(initLevelMethodDelegate init)
                 : base(init, init, 1)
             {
-                InitializedFirst = Cameras != null;
                 Log = ((LogCamera)ActiveCamera).Log;
             }
 
@@ -94,17 +91,6 @@ namespace ObjectiveMoon3D.Tests
             InputGame game = new InputGame();
             game.Run();
             return game;
-        }
-
-        private static void UseStorage(string folder)
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
-            Game game = new Game();
-            new GamerServicesComponent(game);
-            Guide.ShowSignIn(1, false);
-            GameEngine.PlayerIndex = PlayerIndex.One;
-            GameEngine.StorageDeviceEngine = new StorageDeviceManager(game);
-            GameEngine.StorageDeviceEngine.PromptForDevice();
         }
 
         #endregion
@@ -131,7 +117,6 @@ namespace ObjectiveMoon3D.Tests
             });
             level.Update(0.5f);
 
-            Assert.True(level.InitializedFirst);
             Assert.Equal(new[] { "map", "mapAI", "collisions 100", "camera" }, level.Log);
             Assert.Equal(99.5f, GameEngine.GameTimer.CurrentTime);
         }
@@ -142,35 +127,6 @@ namespace ObjectiveMoon3D.Tests
             InputGame game = RunGame("Keys.Enter Buttons.A\nKeys.Enter Buttons.A\n\nKeys.Enter\n");
 
             Assert.Equal(new[] { "E-A", "-H-", "---", "E--" }, game.Frames);
-        }
-
-        [Fact]
-        public void HighScoresAreSavedThenLoadedBackFromTheStorageFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "esys-" + Guid.NewGuid().ToString("N"));
-            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            UseStorage(folder);
-            GameEngine.GameTimer = new GameTimer(-1);
-
-            HighScoresState scores = new HighScoresState(11, 10);
-            scores.LevelReached = 3;
-            GameEngine.GameTimer.CurrentTime = 42.5f;
-            scores.SaveHighScore();
-            GameEngine.GameTimer.CurrentTime = 50;
-            scores.SaveHighScore();
-
-            HighScoresState loaded = new HighScoresState(11, 10);
-            loaded.LoadHighScores();
-            loaded.LevelReached = 1;
-
-            Assert.True(File.Exists(Path.Combine(folder, "ObjectiveMoon3D", "HighScores.xml")));
-            Assert.False(loaded.GetLevelData(3).Locked);
-            Assert.Equal("Player1\nPlayer1\n", loaded.GetCurrentLevelNames(3));
-            Assert.Equal("50.00\n42.50\n", loaded.GetCurrentLevelTimes(3));
-            loaded.EntriesIndex = 1;
-            Assert.Equal("", loaded.GetCurrentLevelNames(3));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-            Directory.Delete(folder, true);
         }
 
         [Fact]

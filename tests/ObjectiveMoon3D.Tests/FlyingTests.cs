@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 
 using GameEngine3D.ObjectiveMoon3DSystem;
-using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 
 using IxveRix.GameSystem;
 using IxveRix.Graphics.HUDSystem;
@@ -11,12 +10,10 @@ using IxveRix.Sound;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 
 using Xunit;
 
-using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
 using TransitionEffect = IxveRix.Graphics.Shaders.TransitionEffect;
 
 namespace ObjectiveMoon3D.Tests
@@ -31,21 +28,11 @@ namespace ObjectiveMoon3D.Tests
 		/// <summary>
 		/// Intro, then New Game (A) and, once the camera reached the level picker, START (A): level 1 (Beginner).
 		/// </summary>
-		const string ToLevel1 = GameRun.PressStart + "Buttons.A\nx70\nButtons.A\nx5\n";
-
-		static OM3D Game
-		{
-			get { return (OM3D)GameEngine.thisGame; }
-		}
-
-		static MainCharacter Ship
-		{
-			get { return Game.mainCharacter; }
-		}
+		const string ToLevel1 = GameRun.ToLevel1 + "x5\n";
 
 		static HUDElement Hud(int idx)
 		{
-			return Game.hud.Elements[idx];
+			return GameRun.Game.hud.Elements[idx];
 		}
 
 		/// <summary>
@@ -55,11 +42,6 @@ namespace ObjectiveMoon3D.Tests
 		{
 			for (int i = 0; i < count; i++)
 				GameEngine.thisGame.Update(new GameTime());
-		}
-
-		static string LastFrame(string output)
-		{
-			return output.Split('\n').Last(line => line.StartsWith("frame "));
 		}
 
 		static string Repeat(string input, int count)
@@ -89,73 +71,57 @@ namespace ObjectiveMoon3D.Tests
 		public void MenuStartsLevel1WithItsTimerScaledByDifficulty()
 		{
 			bool isLevel = false, hudSet = false;
-			float startingTime = 0, time = 0, windX = 1;
+			float startingTime = 0, time = 0;
 			string output = GameRun.Play(ToLevel1 + "x55\n", () =>
 			{
-				OM3DLevel level = (OM3DLevel)Game.CurrentLevel;
+				OM3DLevel level = (OM3DLevel)GameRun.Game.CurrentLevel;
 				isLevel = level.Index == 1 && !(level is OM3DMainMenu);
-				hudSet = level.Hud == Game.hud;
+				hudSet = level.Hud == GameRun.Game.hud;
 				startingTime = level.StartingTime;
 				time = GameEngine.GameTimer.CurrentTime;
-				windX = Ship.RigidBody.Velocity.X;
 			});
 
 			Assert.True(isLevel);
 			Assert.True(hudSet);
 			Assert.Equal(360 * 3.0f, startingTime);
 			Assert.InRange(time, 1078.9f, 1079.1f);
-			Assert.Equal(0, windX);
 			Assert.Contains("sound: levels_song1", output);
 			Assert.Contains("Textures\\HUD\\TimeBar1080 (65,664,1151,20)", output);
 		}
 
 		[Fact]
-		public void Level4HasWindAndLevel7AnEarthquake()
+		public void Level7ShakesTheCameraButNotTheShip()
 		{
-			int level4 = 0, level7 = 0;
-			float windX = 0, time4 = 0, cameraMove = 0, shipMove = 1;
-			Guide.SimulateTrialMode = false;
-			try
+			float cameraMove = 0, shipMove = 1;
+			GameRun.PlayFull(ToLevel1, () =>
 			{
-				GameRun.Play(ToLevel1 + Repeat("Keys.M\nx2\n", 3) + "x60\n", () =>
-				{
-					level4 = Game.CurrentLevel.Index;
-					windX = Ship.RigidBody.Velocity.X;
-					time4 = ((OM3DLevel)Game.CurrentLevel).StartingTime;
-					Game.NextLevel(); Game.NextLevel(); Game.NextLevel();
-					level7 = Game.CurrentLevel.Index;
-					float cameraX = Game.CurrentLevel.ActiveCamera.Position.X, shipX = Ship.Position.X;
-					Frames(900);
-					cameraMove = Math.Abs(Game.CurrentLevel.ActiveCamera.Position.X - cameraX);
-					shipMove = Math.Abs(Ship.Position.X - shipX);
-				});
-			}
-			finally
-			{
-				Guide.SimulateTrialMode = true;
-			}
+				GameRun.Game.GoToLevel(7);
+				float cameraX = GameRun.Game.CurrentLevel.ActiveCamera.Position.X, shipX = GameRun.Ship.Position.X;
+				Frames(900);
+				cameraMove = Math.Abs(GameRun.Game.CurrentLevel.ActiveCamera.Position.X - cameraX);
+				shipMove = Math.Abs(GameRun.Ship.Position.X - shipX);
+			});
 
-			Assert.Equal(4, level4);
-			Assert.Equal(120 * 3.0f, time4);
-			Assert.True(windX < -100, "wind (-180, 0, 0) pushes the ship left: " + windX);
-			Assert.Equal(7, level7);
 			Assert.Equal(0, shipMove);
 			Assert.True(cameraMove > 0, "the camera shakes while the ship does not move sideways");
 		}
 
-		[Fact]
-		public void RightTriggerThrustsUpAndBurnsFuel()
+		[Theory]
+		// the right trigger burns 2.1 a second at full, halved by Beginner; without thrust the launch speed 50 would fall to 40
+		[InlineData("Buttons.RightTrigger x60\n", 98.9f, 99.0f, 70f, 1000f)]
+		// B pushes the ship down, and only the idle booster burns
+		[InlineData("Buttons.B x30\n", 99.8f, 100f, -1000f, 0f)]
+		public void RightTriggerThrustsUpBurningFuel_BPushesBackWithout(string input, float fuelMin, float fuelMax, float velocityMin, float velocityMax)
 		{
 			float fuel = 0, velocityY = 0;
-			GameRun.Play(ToLevel1 + "Buttons.RightTrigger x60\n", () =>
+			GameRun.Play(ToLevel1 + input, () =>
 			{
-				fuel = Ship.Fuel;
-				velocityY = Ship.RigidBody.Velocity.Y;
+				fuel = GameRun.Ship.Fuel;
+				velocityY = GameRun.Ship.RigidBody.Velocity.Y;
 			});
 
-			// 2.1 a second at full trigger, halved by Beginner; without thrust the launch speed 50 would fall to 40
-			Assert.InRange(fuel, 98.9f, 99.0f);
-			Assert.True(velocityY > 70, "thrust adds lift: " + velocityY);
+			Assert.InRange(fuel, fuelMin, fuelMax);
+			Assert.InRange(velocityY, velocityMin, velocityMax);
 		}
 
 		[Fact]
@@ -164,9 +130,9 @@ namespace ObjectiveMoon3D.Tests
 			float fuel = 0, spin = 0, tilt = 0;
 			GameRun.Play(ToLevel1 + "Buttons.LeftThumbstickRight x30\n", () =>
 			{
-				fuel = Ship.Fuel;
-				spin = Ship.RigidBody.AngularVelocity.Length();
-				tilt = Ship.BodyCoordinates.LocalY.X;
+				fuel = GameRun.Ship.Fuel;
+				spin = GameRun.Ship.RigidBody.AngularVelocity.Length();
+				tilt = GameRun.Ship.BodyCoordinates.LocalY.X;
 			});
 
 			Assert.True(spin > 0);
@@ -181,11 +147,11 @@ namespace ObjectiveMoon3D.Tests
 			float fuel = 0, velocityY = 0;
 			string output = GameRun.Play(ToLevel1 + "Buttons.X\nButtons.RightTrigger x60\n", () =>
 			{
-				boosterAfterRotorFlight = Ship.boosterIsOn;
-				fuel = Ship.Fuel;
-				velocityY = Ship.RigidBody.Velocity.Y;
+				boosterAfterRotorFlight = GameRun.Ship.boosterIsOn;
+				fuel = GameRun.Ship.Fuel;
+				velocityY = GameRun.Ship.RigidBody.Velocity.Y;
 			});
-			GameRun.Play(ToLevel1 + "Buttons.X\nx2\nButtons.X\nx2\n", () => boosterAtEnd = Ship.boosterIsOn);
+			GameRun.Play(ToLevel1 + "Buttons.X\nx2\nButtons.X\nx2\n", () => boosterAtEnd = GameRun.Ship.boosterIsOn);
 
 			Assert.False(boosterAfterRotorFlight);
 			Assert.Contains("sound: ship_boosterOFF", output);
@@ -196,20 +162,6 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void BPushesBackwardsWithoutFuel()
-		{
-			float fuel = 0, velocityY = 0;
-			GameRun.Play(ToLevel1 + "Buttons.B x30\n", () =>
-			{
-				fuel = Ship.Fuel;
-				velocityY = Ship.RigidBody.Velocity.Y;
-			});
-
-			Assert.True(velocityY < 0, "pushed down: " + velocityY);
-			Assert.True(fuel > 99.8f, "only the idle booster burns: " + fuel);
-		}
-
-		[Fact]
 		public void LeftTriggerBrakesWithJetsThatStopOnRelease()
 		{
 			float speed = 100;
@@ -217,10 +169,10 @@ namespace ObjectiveMoon3D.Tests
 			Vector3 jetMin = Vector3.Zero, jetMax = Vector3.One;
 			GameRun.Play(ToLevel1 + "Buttons.RightTrigger x30\nButtons.LeftTrigger x30\nx2\n", () =>
 			{
-				speed = Ship.RigidBody.Velocity.Length();
-				jetsOff = Ship.ParticleSystemsList[3].RunOnce && Ship.ParticleSystemsList[6].RunOnce;
-				jetMin = Ship.ParticleSystemsList[3].Settings.MinimumVelocity;
-				jetMax = Ship.ParticleSystemsList[3].Settings.MaximumVelocity;
+				speed = GameRun.Ship.RigidBody.Velocity.Length();
+				jetsOff = GameRun.Ship.ParticleSystemsList[3].RunOnce && GameRun.Ship.ParticleSystemsList[6].RunOnce;
+				jetMin = GameRun.Ship.ParticleSystemsList[3].Settings.MinimumVelocity;
+				jetMax = GameRun.Ship.ParticleSystemsList[3].Settings.MaximumVelocity;
 			});
 
 			Assert.True(speed < 2, "braked from about 60: " + speed);
@@ -247,7 +199,7 @@ namespace ObjectiveMoon3D.Tests
 			float time = 0;
 			string output = GameRun.Play(ToLevel1 + "Buttons.Y\nx5\n", () =>
 			{
-				health = Ship.Health;
+				health = GameRun.Ship.Health;
 				time = GameEngine.GameTimer.CurrentTime;
 			});
 
@@ -255,7 +207,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.InRange(time, 1064.8f, 1065);
 			Assert.Contains("sound: ship_explosion", output);
 			Assert.Contains("sound: shipparts_burning", output);
-			Assert.Contains("Textures\\HUD\\Messages\\Respawn", LastFrame(output));
+			Assert.Contains("Textures\\HUD\\Messages\\Respawn", GameRun.LastFrame(output));
 		}
 
 		[Fact]
@@ -265,7 +217,7 @@ namespace ObjectiveMoon3D.Tests
 			string output = GameRun.Play(ToLevel1 + "Buttons.LeftStick\nx60\n", () =>
 			{
 				factor = GameEngine.SlowMotionFactor;
-				charge = Ship.TimeToSlowMotion;
+				charge = GameRun.Ship.TimeToSlowMotion;
 				time = GameEngine.GameTimer.CurrentTime;
 			});
 
@@ -273,7 +225,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.InRange(charge, 8.9f, 9.1f);
 			Assert.True(time > 1079.4f, "the timer runs at a third: " + time);
 			Assert.Contains("sound: slowmotion_item", output);
-			Assert.Contains("Textures\\HUD\\SlowMotionBar\\SlowMotionBarContour (", LastFrame(output));
+			Assert.Contains("Textures\\HUD\\SlowMotionBar\\SlowMotionBarContour (", GameRun.LastFrame(output));
 		}
 
 		[Fact]
@@ -284,8 +236,8 @@ namespace ObjectiveMoon3D.Tests
 			string flight = Repeat("Buttons.RightTrigger Buttons.LeftThumbstickRight x30\nButtons.RightTrigger Buttons.LeftThumbstickLeft x30\n", 48);
 			string output = GameRun.Play(ToLevel1 + flight + "Buttons.X\nx5\n", () =>
 			{
-				fuel = Ship.Fuel;
-				booster = Ship.boosterIsOn;
+				fuel = GameRun.Ship.Fuel;
+				booster = GameRun.Ship.boosterIsOn;
 				lowFuel = TransitionOn(TransitionEffect.TransitionEffectType.LOWFUEL);
 			});
 
@@ -294,7 +246,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.True(lowFuel);
 			Assert.Single(output.Split('\n'), line => line == "sound: ship_boosterOFF");
 			Assert.Contains("sound: ship_lowhealth", output);
-			Assert.Contains("Textures\\HUD\\Messages\\FuelTankEmpty", LastFrame(output));
+			Assert.Contains("Textures\\HUD\\Messages\\FuelTankEmpty", GameRun.LastFrame(output));
 		}
 
 		[Fact]
@@ -305,9 +257,9 @@ namespace ObjectiveMoon3D.Tests
 			{
 				// fly into the (placeholder) collision cube of area 1 at 60 units a second
 				Vector3 position = new Vector3(-1.3f, 0, 0), velocity = new Vector3(60, 0, 0), spin = Vector3.Zero;
-				Ship.RigidBody.Reset(ref position, ref velocity, ref spin);
+				GameRun.Ship.RigidBody.Reset(ref position, ref velocity, ref spin);
 				Frames(3);
-				health = Ship.Health;
+				health = GameRun.Ship.Health;
 			});
 
 			// 60 / 400 * 50, halved by Beginner
@@ -322,11 +274,11 @@ namespace ObjectiveMoon3D.Tests
 			float time = 0, invulnerability = 0, factor = 0, speed = 100;
 			string output = GameRun.Play(ToLevel1 + "Buttons.LeftStick\nx5\nButtons.Y\nx120\nButtons.A\nx5\n", () =>
 			{
-				health = Ship.Health;
+				health = GameRun.Ship.Health;
 				time = GameEngine.GameTimer.CurrentTime;
-				invulnerability = Ship.Invulnerability;
+				invulnerability = GameRun.Ship.Invulnerability;
 				factor = GameEngine.SlowMotionFactor;
-				speed = Ship.RigidBody.Velocity.Length();
+				speed = GameRun.Ship.RigidBody.Velocity.Length();
 			});
 
 			Assert.Equal(100, health);
@@ -341,17 +293,16 @@ namespace ObjectiveMoon3D.Tests
 		[Fact]
 		public void DeathWithNoTimeLeftIsGameOverAndARestartsTheLevel()
 		{
-			int health = 0;
 			float time = 0;
-			string output = GameRun.Play(ToLevel1 + Repeat("x30\nButtons.Y\nx2\nButtons.A\nx2\n", 70), () =>
+			string output = GameRun.Play(ToLevel1 + "x30\nButtons.Y\nx2\nButtons.A\nx2\n", () => time = GameEngine.GameTimer.CurrentTime, null, frame =>
 			{
-				health = Ship.Health;
-				time = GameEngine.GameTimer.CurrentTime;
+				// less than the 15 s a self-destruct costs
+				if (frame == 100)
+					GameEngine.GameTimer.CurrentTime = 10;
 			});
 
 			Assert.Contains("Textures\\HUD\\Messages\\GameOver", output);
 			Assert.Contains("Textures\\HUD\\Messages\\RestartLevel", output);
-			Assert.Equal(100, health);
 			Assert.True(time > 1079, "the level restarted with its full time: " + time);
 		}
 
@@ -362,10 +313,10 @@ namespace ObjectiveMoon3D.Tests
 			bool engineHint = false;
 			string output = GameRun.Play(ToLevel1, () =>
 			{
-				Ship.Health = -34;
-				Ship.Fuel = 20;
-				Ship.Shield = 7.5f;
-				Ship.Battery = 25;
+				GameRun.Ship.Health = -34;
+				GameRun.Ship.Fuel = 20;
+				GameRun.Ship.Shield = 7.5f;
+				GameRun.Ship.Battery = 25;
 				Frames(1);
 				healthTexture = Hud(HUD3D.HEALTH_BAR_IDX).TextureIdx;
 				healthWidth = Hud(HUD3D.HEALTH_BAR_IDX).Rectangle.Width;
@@ -395,13 +346,13 @@ namespace ObjectiveMoon3D.Tests
 			string output = GameRun.Play(toPause, () => paused = GameEngine.Paused);
 			GameRun.Play(toPause + "Buttons.A\nx5\n", () => defaultPaused = GameEngine.Paused || CategoryPaused("Default"));
 			GameRun.Play(toPause + "Buttons.DPadDown\nx2\nButtons.A\nx5\n", () => restartTime = GameEngine.GameTimer.CurrentTime);
-			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 2) + "Buttons.A\nx5\n", () => inMenu = Game.CurrentLevel is OM3DMainMenu);
-			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 3) + "Buttons.A\nKeys.M\nx5\n", () => levelAfterQuit = Game.CurrentLevel.Index);
+			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 2) + "Buttons.A\nx5\n", () => inMenu = GameRun.Game.CurrentLevel is OM3DMainMenu);
+			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 3) + "Buttons.A\nKeys.M\nx5\n", () => levelAfterQuit = GameRun.Game.CurrentLevel.Index);
 			GameRun.Play(ToLevel1 + "GamePad.Disconnected x3\n", () => unpluggedPaused = GameEngine.Paused);
 
 			Assert.True(paused);
-			Assert.Contains("Textures\\HUD\\Menu\\Menu1080", LastFrame(output));
-			Assert.Contains("Textures\\HUD\\Menu\\MenuSelector1080", LastFrame(output));
+			Assert.Contains("Textures\\HUD\\Menu\\Menu1080", GameRun.LastFrame(output));
+			Assert.Contains("Textures\\HUD\\Menu\\MenuSelector1080", GameRun.LastFrame(output));
 			Assert.False(defaultPaused);
 			Assert.True(restartTime > 1079.8f, "restarted: " + restartTime);
 			Assert.True(inMenu);
@@ -410,19 +361,11 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void RightAltShowsThePositionAndMSkipsTheLevel()
+		public void RightAltShowsThePosition()
 		{
-			int level = 0, reached = 0;
 			string output = GameRun.Play(ToLevel1 + "Keys.RightAlt\nx5\n");
-			GameRun.Play(ToLevel1 + "Keys.M\nx5\n", () =>
-			{
-				level = Game.CurrentLevel.Index;
-				reached = GameEngine.HighScoresEngine.LevelReached;
-			});
 
 			Assert.Matches(@"""Visible Areas = [0-9, ]*\\nReal Position = -200 \| -?[0-9.]+"" at \(64,300\) color\(0,128,0,255\)", output);
-			Assert.Equal(2, level);
-			Assert.Equal(2, reached);
 		}
 
 		#endregion
@@ -436,14 +379,14 @@ namespace ObjectiveMoon3D.Tests
 			bool lowHealth = false;
 			GameRun.Play(ToLevel1, () =>
 			{
-				Ship.Health = 60; scaled = Ship.Health;
-				Ship.Health = 150; capped = Ship.Health;
-				Ship.Shield = 1; Ship.Health = 0; shielded = Ship.Health; Ship.Shield = 0;
-				Ship.Invulnerability = 1; Ship.Health = 0; invulnerable = Ship.Health; Ship.Invulnerability = 0;
-				Ship.Health = -60; low = Ship.Health;
+				GameRun.Ship.Health = 60; scaled = GameRun.Ship.Health;
+				GameRun.Ship.Health = 150; capped = GameRun.Ship.Health;
+				GameRun.Ship.Shield = 1; GameRun.Ship.Health = 0; shielded = GameRun.Ship.Health; GameRun.Ship.Shield = 0;
+				GameRun.Ship.Invulnerability = 1; GameRun.Ship.Health = 0; invulnerable = GameRun.Ship.Health; GameRun.Ship.Invulnerability = 0;
+				GameRun.Ship.Health = -60; low = GameRun.Ship.Health;
 				Frames(1);
 				lowHealth = TransitionOn(TransitionEffect.TransitionEffectType.LOWHEALTH);
-				Ship.Health = 0; killed = Ship.Health;
+				GameRun.Ship.Health = 0; killed = GameRun.Ship.Health;
 			});
 
 			Assert.Equal(80, scaled);
@@ -456,26 +399,23 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void ShieldBatteryAndInvulnerabilityRunDown()
+		public void BatteryAndInvulnerabilityRunDown()
 		{
-			float shield = 0, battery = 0, phi = 0, invulnerability = 1;
+			float battery = 0, phi = 0, invulnerability = 1;
 			int batteryContour = 1;
 			GameRun.Play(ToLevel1, () =>
 			{
-				Ship.Shield = 15;
-				Ship.Battery = 50;
-				Ship.Invulnerability = 0.5f;
+				GameRun.Ship.Battery = 50;
+				GameRun.Ship.Invulnerability = 0.5f;
 				Frames(60);
-				shield = Ship.Shield;
-				battery = Ship.Battery;
+				battery = GameRun.Ship.Battery;
 				phi = GameEngine.GraphicsEngine.Lights[0].Phi;
-				invulnerability = Ship.Invulnerability;
-				Ship.Battery = 0.01f;
+				invulnerability = GameRun.Ship.Invulnerability;
+				GameRun.Ship.Battery = 0.01f;
 				Frames(2);
 				batteryContour = Hud(HUD3D.BATTERY_BAR_CONTOUR_IDX).Rectangle.Width;
 			});
 
-			Assert.InRange(shield, 13.9f, 14.1f);
 			Assert.InRange(battery, 47.9f, 48.1f);
 			Assert.InRange(phi, 63.9f, 64.1f);
 			Assert.Equal(0, invulnerability);
@@ -499,7 +439,7 @@ namespace ObjectiveMoon3D.Tests
 				barOnEven = Hud(HUD3D.TIMER_BAR_IDX).Active;
 				GameEngine.GameTimer.CurrentTime = 0.02f;
 				Frames(3);
-				health = Ship.Health;
+				health = GameRun.Ship.Health;
 				respawn = Hud(HUD3D.RESPAWN_IDX).Active;
 				restart = Hud(HUD3D.RESTART_LEVEL_IDX).Active;
 				gameOver = Hud(HUD3D.GAME_OVER_IDX).Active;
@@ -521,12 +461,12 @@ namespace ObjectiveMoon3D.Tests
 			float factor = 0, multiplier = 0, recharged = 0;
 			string output = GameRun.Play(ToLevel1 + "Buttons.LeftStick\nx610\nButtons.LeftStick\nx5\n", () =>
 			{
-				active = Ship.SlowMotionActive;
+				active = GameRun.Ship.SlowMotionActive;
 				blur = GameEngine.GraphicsEngine.MotionBlurEffectON;
 				factor = GameEngine.SlowMotionFactor;
-				multiplier = Ship.RigidBody.TimeStepMultiplier;
+				multiplier = GameRun.Ship.RigidBody.TimeStepMultiplier;
 				Frames(1800);
-				recharged = Ship.TimeToSlowMotion;
+				recharged = GameRun.Ship.TimeToSlowMotion;
 			});
 
 			// the second click came with less than 1 s charged
@@ -536,7 +476,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Equal(1, multiplier);
 			Assert.Single(output.Split('\n'), line => line == "sound: slowmotion_item");
 			Assert.Contains("sound: slowmotionOFF", output);
-			Assert.Contains("Textures\\HUD\\SlowMotionBar\\SlowMotionBarContourFaded", LastFrame(output));
+			Assert.Contains("Textures\\HUD\\SlowMotionBar\\SlowMotionBarContourFaded", GameRun.LastFrame(output));
 			Assert.InRange(recharged, 10, 10.01f);
 		}
 

@@ -1,13 +1,9 @@
 using GameEngine3D.ObjectiveMoon3DSystem;
 
-using IxveRix.GameSystem;
-
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 
 using Xunit;
-
-using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
 
 namespace ObjectiveMoon3D.Tests
 {
@@ -22,10 +18,9 @@ namespace ObjectiveMoon3D.Tests
 			bool introShown = true, signedIn = false, inMenu = false;
 			string output = GameRun.Play(GameRun.PressStart, () =>
 			{
-				OM3D game = (OM3D)GameEngine.thisGame;
-				introShown = game.hudMainMenu.ElementsOpaque[0].Active;
+				introShown = GameRun.Game.hudMainMenu.ElementsOpaque[0].Active;
 				signedIn = Gamer.SignedInGamers[PlayerIndex.One] != null;
-				inMenu = game.CurrentLevel is OM3DMainMenu;
+				inMenu = GameRun.Game.CurrentLevel is OM3DMainMenu;
 			});
 
 			Assert.Contains(@"Textures\HUD\Messages\IntroScreen", output);
@@ -40,7 +35,7 @@ namespace ObjectiveMoon3D.Tests
 			bool introShown = false;
 			GameRun.Play("x5\nKeys.Enter\nKeys.Space\nx5\n", () =>
 			{
-				introShown = ((OM3D)GameEngine.thisGame).hudMainMenu.ElementsOpaque[0].Active;
+				introShown = GameRun.Game.hudMainMenu.ElementsOpaque[0].Active;
 			});
 
 			Assert.True(introShown);

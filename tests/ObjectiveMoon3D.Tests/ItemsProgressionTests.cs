@@ -1,19 +1,16 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 
-using GameEngine3D;
 using GameEngine3D.ObjectiveMoon3DSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 
 using IxveRix.GameSystem;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 
 using Xunit;
-
-using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
 
 namespace ObjectiveMoon3D.Tests
 {
@@ -23,52 +20,6 @@ namespace ObjectiveMoon3D.Tests
 	public class ItemsProgressionTests
 	{
 		#region Harness
-
-		/// <summary>
-		/// Game1 run as Program does, calling a hook with the frame number before each frame's update.
-		/// </summary>
-		class HookedRun : Game1
-		{
-			readonly Action<int> beforeFrame;
-			int frame;
-
-			HookedRun(Action<int> beforeFrame)
-			{
-				this.beforeFrame = beforeFrame;
-			}
-
-			protected override void Update(GameTime gameTime)
-			{
-				beforeFrame(++frame);
-				base.Update(gameTime);
-			}
-
-			/// <summary>
-			/// Plays the input (one line a frame) with the storage device in dataHome; returns what the game printed.
-			/// </summary>
-			public static string Play(string input, Action<int> beforeFrame, string dataHome)
-			{
-				TextReader oldIn = Console.In;
-				TextWriter oldOut = Console.Out;
-				StringWriter output = new StringWriter();
-				Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
-				Console.SetIn(new StringReader(input));
-				Console.SetOut(output);
-				try
-				{
-					using (HookedRun game = new HookedRun(beforeFrame))
-					{
-						game.Run();
-					}
-				}
-				finally
-				{
-					Console.SetIn(oldIn);
-					Console.SetOut(oldOut);
-				}
-				return output.ToString();
-			}
-		}
 
 		/// <summary>
 		/// A frame hook running the steps in turn: a step returns true when done, and the next one starts in the same frame.
@@ -96,7 +47,7 @@ namespace ObjectiveMoon3D.Tests
 
 		static Func<bool> InLevel(int index)
 		{
-			return () => Game.CurrentLevel == Game.Levels[index];
+			return () => GameRun.Game.CurrentLevel == GameRun.Game.Levels[index];
 		}
 
 		/// <summary>
@@ -110,7 +61,7 @@ namespace ObjectiveMoon3D.Tests
 		/// </summary>
 		static AreaItem Find(string name)
 		{
-			foreach (Area area in Level.areas)
+			foreach (Area area in GameRun.Level.areas)
 				if (area.Items != null)
 					foreach (AreaItem item in area.Items)
 						if (item.Name == name && item.Active)
@@ -146,8 +97,8 @@ namespace ObjectiveMoon3D.Tests
 		/// </summary>
 		static void Hold(Vector3 position)
 		{
-			Game.mainCharacter.RigidBody.Position = position;
-			Game.mainCharacter.RigidBody.Velocity = Vector3.Zero;
+			GameRun.Ship.RigidBody.Position = position;
+			GameRun.Ship.RigidBody.Velocity = Vector3.Zero;
 		}
 
 		/// <summary>
@@ -171,45 +122,16 @@ namespace ObjectiveMoon3D.Tests
 			return (AreaEnemy)doorSwitch.GetType().GetField("door").GetValue(doorSwitch);
 		}
 
-		static OM3D Game
-		{
-			get { return (OM3D)GameEngine.thisGame; }
-		}
-
-		static OM3DLevel Level
-		{
-			get { return (OM3DLevel)Game.CurrentLevel; }
-		}
-
 		static float Clock
 		{
 			get { return GameEngine.GameTimer.CurrentTime; }
 		}
 
-		/// <summary>Start, New Game, then Start on the first level of the picker (Beginner).</summary>
-		const string ToLevel1 = GameRun.PressStart + "Buttons.A\nx70\nButtons.A\n";
-
-		/// <summary>Same in Advanced (X in the picker): damage not halved.</summary>
-		const string ToLevel1Advanced = GameRun.PressStart + "Buttons.A\nx70\nButtons.X\n\nButtons.A\n";
+		/// <summary>Level 1 in Advanced (X in the picker): damage not halved.</summary>
+		const string ToLevel1Advanced = GameRun.ToPicker + "Buttons.X\n\nButtons.A\n";
 
 		/// <summary>Pause menu: Start, down twice to Main menu, A; the main menu opens on the level picker.</summary>
 		const string PauseToPicker = "Buttons.Start\n\nButtons.DPadDown\n\nButtons.DPadDown\n\nButtons.A\nx10\n";
-
-		/// <summary>
-		/// Plays in the full game (a test's own licence), restoring the trial afterwards.
-		/// </summary>
-		static string PlayFull(string input, Action<int> hook, string dataHome)
-		{
-			Guide.SimulateTrialMode = false;
-			try
-			{
-				return HookedRun.Play(input, hook, dataHome);
-			}
-			finally
-			{
-				Guide.SimulateTrialMode = true;
-			}
-		}
 
 		#endregion
 
@@ -225,14 +147,14 @@ namespace ObjectiveMoon3D.Tests
 			Func<bool> Note(int i) { return Do(() => gained[i] = Clock - clock); }
 			Func<bool> Mark() { return Do(() => clock = Clock); }
 
-			string output = HookedRun.Play(ToLevel1Advanced + "x300\n", Steps(
+			string output = GameRun.Play(ToLevel1Advanced + "x300\n", null, null, Steps(
 				InLevel(1), Frames(30),
-				Do(() => { ship = Game.mainCharacter; ship.Health = 40; ship.Fuel = 30; }),
+				Do(() => { ship = GameRun.Ship; ship.Health = 40; ship.Fuel = 30; }),
 				Mark(), Take("HealthItem"), Note(0), Do(() => health = ship.Health),
 				Mark(), Take("FuelItem"), Note(1), Do(() => fuel = ship.Fuel),
 				Mark(), Take("BatteryItem"), Note(2), Do(() => battery = ship.Battery), Frames(1),
 				Do(() => phi = GameEngine.GraphicsEngine.Lights[0].Phi),
-				Mark(), Take("TimeItem"), Note(3)), GameRun.NewDataHome());
+				Mark(), Take("TimeItem"), Note(3)));
 
 			Assert.Equal(90, health);
 			Assert.InRange(fuel, 64.9f, 65f);
@@ -253,20 +175,20 @@ namespace ObjectiveMoon3D.Tests
 			bool backLate = true, backAfter = false;
 			AreaItem item = null;
 
-			string output = HookedRun.Play(ToLevel1 + "x1100\n", Steps(
+			string output = GameRun.Play(GameRun.ToLevel1 + "x1100\n", null, null, Steps(
 				InLevel(1), Frames(30),
 				Take("ShieldItem"),
 				Do(() =>
 				{
 					item = taken;
-					shield = Game.mainCharacter.Shield;
-					Game.mainCharacter.Health = 10;
-					health = Game.mainCharacter.Health;
+					shield = GameRun.Ship.Shield;
+					GameRun.Ship.Health = 10;
+					health = GameRun.Ship.Health;
 				}),
 				HoldBeside(880),
-				Do(() => { backLate = item.Active; shieldLate = Game.mainCharacter.Shield; }),
+				Do(() => { backLate = item.Active; shieldLate = GameRun.Ship.Shield; }),
 				HoldBeside(40),
-				Do(() => { backAfter = item.Active; shieldAfter = Game.mainCharacter.Shield; })), GameRun.NewDataHome());
+				Do(() => { backAfter = item.Active; shieldAfter = GameRun.Ship.Shield; })));
 
 			Assert.Equal(15, shield);
 			Assert.Equal(100, health);
@@ -282,14 +204,14 @@ namespace ObjectiveMoon3D.Tests
 		{
 			float atPickup = 0, tenSecondsLater = 0, sixteenSecondsLater = 0;
 
-			string output = HookedRun.Play(ToLevel1 + "x30\nKeys.M\nx1100\n", Steps(
+			string output = GameRun.Play(GameRun.ToLevel1 + "x30\nKeys.M\nx1100\n", null, null, Steps(
 				InLevel(2), Frames(30),
 				Take("PauseItem"),
 				Do(() => atPickup = Clock),
 				HoldBeside(600),
 				Do(() => tenSecondsLater = Clock),
 				HoldBeside(360),
-				Do(() => sixteenSecondsLater = Clock)), GameRun.NewDataHome());
+				Do(() => sixteenSecondsLater = Clock)));
 
 			Assert.Contains("sound: pause_item\n", output);
 			Assert.Equal(atPickup, tenSecondsLater);
@@ -303,7 +225,7 @@ namespace ObjectiveMoon3D.Tests
 			int switchModel = 0;
 			AreaEnemy beam = null;
 
-			string output = HookedRun.Play(ToLevel1 + "x30\nKeys.M\nx200\n", Steps(
+			string output = GameRun.Play(GameRun.ToLevel1 + "x30\nKeys.M\nx200\n", null, null, Steps(
 				InLevel(2),
 				Do(() => beam = (AreaEnemy)Door(Find("DoorSwitch")).Children[2]),
 				HoldBeside(30),
@@ -316,7 +238,7 @@ namespace ObjectiveMoon3D.Tests
 					switchActive = taken.Active;
 					switchSolid = taken.CollisionData != null;
 					beamAfter = beam.Active;
-				})), GameRun.NewDataHome());
+				})));
 
 			Assert.True(beamBefore);
 			Assert.Contains("sound: doorswitch_item\n", output);
@@ -332,10 +254,10 @@ namespace ObjectiveMoon3D.Tests
 			bool inLevel2 = false;
 			float clock = 0;
 
-			HookedRun.Play(ToLevel1 + "x200\n", Steps(
+			GameRun.Play(GameRun.ToLevel1 + "x200\n", null, null, Steps(
 				InLevel(1), Frames(30),
 				Take("NextLevelItem"),
-				Do(() => { inLevel2 = Game.CurrentLevel == Game.Levels[2]; clock = Clock; })), GameRun.NewDataHome());
+				Do(() => { inLevel2 = GameRun.Game.CurrentLevel == GameRun.Game.Levels[2]; clock = Clock; })));
 
 			Assert.True(inLevel2);
 			Assert.InRange(clock, 180 * 3 - 0.1f, 180 * 3);
@@ -351,9 +273,9 @@ namespace ObjectiveMoon3D.Tests
 			string dataHome = GameRun.NewDataHome();
 			bool inMenu = false, level3Locked = false;
 
-			string output = HookedRun.Play(ToLevel1 + "x30\nKeys.M\nx30\nKeys.M\nx30\n", Steps(
+			string output = GameRun.Play(GameRun.ToLevel1 + "x30\nKeys.M\nx30\nKeys.M\nx30\n", null, dataHome, Steps(
 				InLevel(2), InLevel(0), Frames(10),
-				Do(() => { inMenu = true; level3Locked = GameEngine.HighScoresEngine.GetLevelData(3).Locked; })), dataHome);
+				Do(() => { inMenu = true; level3Locked = GameEngine.HighScoresEngine.GetLevelData(3).Locked; })));
 
 			Assert.True(inMenu);
 			Assert.True(level3Locked);
@@ -366,20 +288,20 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void FullGameSavesEachLevelUnlocksTheNextAndEndsInTheMenuAfterLevel10()
+		public void FullGameSavesEachLevelUnlocksTheNextAndEndsInTheMenuWithFireworksAfterLevel10()
 		{
 			string dataHome = GameRun.NewDataHome();
 			int[] framesRun = new int[11];
 			string[] names = new string[11];
 			bool[] locked = new bool[11];
-			bool completed = false;
-			string input = ToLevel1;
+			bool completed = false, fireworks = false;
+			string input = GameRun.ToLevel1;
 			for (int i = 1; i <= 10; i++)
 				input += "x30\nKeys.M\n";
 
-			string output = PlayFull(input + "x30\n", Steps(
+			string output = GameRun.PlayFull(input + "x400\n", null, dataHome, Steps(
 				InLevel(1),
-				() => { framesRun[Game.CurrentLevel.Index]++; return Game.CurrentLevel == Game.Levels[0]; },
+				() => { framesRun[GameRun.Game.CurrentLevel.Index]++; return GameRun.Game.CurrentLevel == GameRun.Game.Levels[0]; },
 				Frames(10),
 				Do(() =>
 				{
@@ -389,7 +311,8 @@ namespace ObjectiveMoon3D.Tests
 						locked[i] = GameEngine.HighScoresEngine.GetLevelData(i).Locked;
 					}
 					completed = GameEngine.GameCompleted;
-				})), dataHome);
+				}),
+				() => fireworks = GameRun.Game.CurrentLevel.PhysicsObjectsList.Any(o => o.Name == "Firework Enemy")));
 
 			for (int i = 1; i <= 10; i++)
 			{
@@ -399,15 +322,17 @@ namespace ObjectiveMoon3D.Tests
 			}
 			Assert.True(completed);
 			Assert.Contains("Textures\\HUD\\Messages\\Congratulations", output);
+			Assert.True(fireworks);
+			Assert.Contains("sound: rocket_explosion", output);
 			Assert.Single(Directory.GetFiles(dataHome, "HighScores.xml", SearchOption.AllDirectories));
 		}
 
 		[Fact]
 		public void HighScoresShowInThePickerAndInPlayMostTimeLeftFirst()
 		{
-			string input = ToLevel1 + "x120\nKeys.M\nx10\n" + PauseToPicker + "Buttons.A\nx30\nKeys.M\nx10\n" + PauseToPicker +
+			string input = GameRun.ToLevel1 + "x120\nKeys.M\nx10\n" + PauseToPicker + "Buttons.A\nx30\nKeys.M\nx10\n" + PauseToPicker +
 				"Buttons.A\nx10\nButtons.Back\nx10\n";
-			string output = PlayFull(input, f => { }, GameRun.NewDataHome());
+			string output = GameRun.PlayFull(input);
 
 			MatchCollection tables = Regex.Matches(output, "\"Player1\\\\nPlayer1\\\\n\" at .*\"([0-9.]+)\\\\n([0-9.]+)\\\\n\" at ");
 			Assert.NotEmpty(tables);
@@ -423,17 +348,17 @@ namespace ObjectiveMoon3D.Tests
 		public void ScoresAndUnlockedLevelsAreKeptForTheNextStart()
 		{
 			string dataHome = GameRun.NewDataHome();
-			PlayFull(ToLevel1 + "x30\nKeys.M\nx30\n", f => { }, dataHome);
+			GameRun.PlayFull(GameRun.ToLevel1 + "x30\nKeys.M\nx30\n", null, dataHome);
 
 			bool level2Locked = true, level3Locked = false, level2Started = false;
-			string output = PlayFull(GameRun.PressStart + "Buttons.A\nx70\nButtons.DPadRight\n\nButtons.A\nx30\n", Steps(
+			string output = GameRun.PlayFull(GameRun.ToPicker + "Buttons.DPadRight\n\nButtons.A\nx30\n", null, dataHome, Steps(
 				() => GameEngine.playerIndexSet, Frames(5),
 				Do(() =>
 				{
 					level2Locked = GameEngine.HighScoresEngine.GetLevelData(2).Locked;
 					level3Locked = GameEngine.HighScoresEngine.GetLevelData(3).Locked;
 				}),
-				InLevel(2), Do(() => level2Started = true)), dataHome);
+				InLevel(2), Do(() => level2Started = true)));
 
 			Assert.Matches("\"Player1\\\\n\" at .*\"1079\\.[45][0-9]\\\\n\" at ", output);
 			Assert.False(level2Locked);

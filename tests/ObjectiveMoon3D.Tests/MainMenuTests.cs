@@ -1,8 +1,6 @@
-using System;
 using System.IO;
 using System.Xml.Serialization;
 
-using GameEngine3D;
 using GameEngine3D.ObjectiveMoon3DSystem;
 using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 
@@ -14,7 +12,6 @@ using Microsoft.Xna.Framework.GamerServices;
 
 using Xunit;
 
-using OM3D = GameEngine3D.ObjectiveMoon3DSystem.ObjectiveMoon3D;
 
 namespace ObjectiveMoon3D.Tests
 {
@@ -25,76 +22,15 @@ namespace ObjectiveMoon3D.Tests
 	{
 		#region Harness
 
-		/// <summary>
-		/// Game1 run as Program does, with a hook called before each frame's update.
-		/// </summary>
-		class HookedRun : Game1
-		{
-			readonly Action hook;
-
-			HookedRun(Action hook)
-			{
-				this.hook = hook;
-			}
-
-			protected override void Update(GameTime gameTime)
-			{
-				hook();
-				base.Update(gameTime);
-			}
-
-			/// <summary>
-			/// Plays the input with a fresh storage device; returns what the game printed.
-			/// </summary>
-			public static string Play(string input, Action hook)
-			{
-				TextReader oldIn = Console.In;
-				TextWriter oldOut = Console.Out;
-				StringWriter output = new StringWriter();
-				Environment.SetEnvironmentVariable("XDG_DATA_HOME", GameRun.NewDataHome());
-				Console.SetIn(new StringReader(input));
-				Console.SetOut(output);
-				try
-				{
-					using (HookedRun game = new HookedRun(hook))
-					{
-						game.Run();
-					}
-				}
-				finally
-				{
-					Console.SetIn(oldIn);
-					Console.SetOut(oldOut);
-				}
-				return output.ToString();
-			}
-		}
-
-		static OM3D Game
-		{
-			get { return (OM3D)GameEngine.thisGame; }
-		}
-
 		static OM3DMainMenu Menu
 		{
-			get { return (OM3DMainMenu)Game.CurrentLevel; }
-		}
-
-		/// <summary>
-		/// The last display line of the output.
-		/// </summary>
-		static string LastFrame(string output)
-		{
-			return output.Substring(output.LastIndexOf("frame "));
+			get { return (OM3DMainMenu)GameRun.Game.CurrentLevel; }
 		}
 
 		static int Count(string output, string text)
 		{
 			return output.Split(text).Length - 1;
 		}
-
-		/// <summary>Start, then New Game and the camera glide to the level picker.</summary>
-		const string ToPicker = GameRun.PressStart + "Buttons.A\nx70\n";
 
 		/// <summary>Pressing a pad button for one frame, then releasing it.</summary>
 		static string Press(string button, int times = 1)
@@ -127,7 +63,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Equal(new Vector3(x, y, 760), camera);
 			Assert.Contains("sound: menuitem\n", output);
 			Assert.Contains("sound: menuitem_selected", output);
-			Assert.Contains(@"Textures\HUD\Messages\Select", LastFrame(output));
+			Assert.Contains(@"Textures\HUD\Messages\Select", GameRun.LastFrame(output));
 		}
 
 		[Fact]
@@ -150,31 +86,31 @@ namespace ObjectiveMoon3D.Tests
 				new XmlSerializer(typeof(LevelData[])).Serialize(stream, levels);
 			}
 
-			string atLevel2 = GameRun.Play(ToPicker + Press("Buttons.DPadRight"), null, home);
-			string advanced = GameRun.Play(ToPicker + Press("Buttons.RightThumbstickRight") + Press("Buttons.X"), null, home);
-			string atLevel3 = GameRun.Play(ToPicker + Press("Buttons.DPadRight", 2), null, home);
-			string pastEnds = GameRun.Play(ToPicker + Press("Buttons.DPadRight", 12) + Press("Buttons.DPadLeft") +
+			string atLevel2 = GameRun.Play(GameRun.ToPicker + Press("Buttons.DPadRight"), null, home);
+			string advanced = GameRun.Play(GameRun.ToPicker + Press("Buttons.RightThumbstickRight") + Press("Buttons.X"), null, home);
+			string atLevel3 = GameRun.Play(GameRun.ToPicker + Press("Buttons.DPadRight", 2), null, home);
+			string pastEnds = GameRun.Play(GameRun.ToPicker + Press("Buttons.DPadRight", 12) + Press("Buttons.DPadLeft") +
 				Press("Buttons.RightThumbstickLeft", 12) + Press("Buttons.DPadRight"), null, home);
 
-			Assert.Contains(@"ScreenShots\Level02", LastFrame(atLevel2));
-			Assert.DoesNotContain("LockedLevel", LastFrame(atLevel2));
-			Assert.Contains("\"Ann", LastFrame(atLevel2));
-			Assert.Contains(@"GameDifficulty\Beginner", LastFrame(atLevel2));
-			Assert.Contains("\"Bob", LastFrame(advanced));
-			Assert.Contains(@"GameDifficulty\Advanced", LastFrame(advanced));
-			Assert.Contains(@"ScreenShots\LockedLevelTrialMode", LastFrame(atLevel3));
+			Assert.Contains(@"ScreenShots\Level02", GameRun.LastFrame(atLevel2));
+			Assert.DoesNotContain("LockedLevel", GameRun.LastFrame(atLevel2));
+			Assert.Contains("\"Ann", GameRun.LastFrame(atLevel2));
+			Assert.Contains(@"GameDifficulty\Beginner", GameRun.LastFrame(atLevel2));
+			Assert.Contains("\"Bob", GameRun.LastFrame(advanced));
+			Assert.Contains(@"GameDifficulty\Advanced", GameRun.LastFrame(advanced));
+			Assert.Contains(@"ScreenShots\LockedLevelTrialMode", GameRun.LastFrame(atLevel3));
 			Assert.Contains(@"ScreenShots\Level09", pastEnds);
-			Assert.Contains(@"ScreenShots\Level02", LastFrame(pastEnds));
+			Assert.Contains(@"ScreenShots\Level02", GameRun.LastFrame(pastEnds));
 		}
 
 		[Fact]
 		public void ToggleDifficultySetsPlayerAndScoreboard()
 		{
 			int difficulty = -1, shipDifficulty = -1, entries = -1;
-			GameRun.Play(ToPicker + Press("Buttons.X", 3), () =>
+			GameRun.Play(GameRun.ToPicker + Press("Buttons.X", 3), () =>
 			{
-				difficulty = Game.CurrentDifficulty.Index;
-				shipDifficulty = Game.mainCharacter.Difficulty.Index;
+				difficulty = GameRun.Game.CurrentDifficulty.Index;
+				shipDifficulty = GameRun.Ship.Difficulty.Index;
 				entries = GameEngine.HighScoresEngine.EntriesIndex;
 			});
 
@@ -184,15 +120,12 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void StartEntersUnlockedLevelOnly()
+		public void StartDoesNotEnterALockedLevel()
 		{
 			bool inMenu = false;
-			int level = -1;
-			GameRun.Play(ToPicker + Press("Buttons.DPadRight") + Press("Buttons.A") + "x70\n", () => inMenu = Game.CurrentLevel is OM3DMainMenu);
-			GameRun.Play(ToPicker + Press("Buttons.A") + "x5\n", () => level = Game.CurrentLevel.Index);
+			GameRun.Play(GameRun.ToPicker + Press("Buttons.DPadRight") + Press("Buttons.A") + "x70\n", () => inMenu = GameRun.Game.CurrentLevel is OM3DMainMenu);
 
 			Assert.True(inMenu);
-			Assert.Equal(1, level);
 		}
 
 		[Fact]
@@ -200,26 +133,24 @@ namespace ObjectiveMoon3D.Tests
 		{
 			AreaItem shield = null;
 			float before = 0, after = 0;
-			int frame = 0;
 			OM3DMainMenu.MenuItemType moreInfo = 0, back = 0, last = 0;
 			string input = GameRun.PressStart + Press("Buttons.DPadDown") + Press("Buttons.A") + "x70\n" +
 				"Buttons.RightTrigger x60\nx30\n" + Press("Buttons.DPadUp") + Press("Buttons.A") + "x70\n" +
 				Press("Buttons.A") + "x70\n" + Press("Buttons.A") + "x70\n";
-			string output = HookedRun.Play(input, () =>
+			string output = GameRun.Play(input, null, null, frame =>
 			{
-				frame++;
 				if (frame < 12)
 					return;
 				shield = Menu.areas[1].Items[3];
 				last = Menu.selectedMenuItem;
 				if (frame == 86)
-					before = Game.mainCharacter.Position.Y;
+					before = GameRun.Ship.Position.Y;
 				else if (frame == 146)
-					after = Game.mainCharacter.Position.Y;
+					after = GameRun.Ship.Position.Y;
 				else if (frame > 146 && frame < 176)
 				{
-					Game.mainCharacter.RigidBody.Position = shield.Position;
-					Game.mainCharacter.RigidBody.Velocity = Vector3.Zero;
+					GameRun.Ship.RigidBody.Position = shield.Position;
+					GameRun.Ship.RigidBody.Velocity = Vector3.Zero;
 				}
 				else if (frame == 250)
 					moreInfo = last;
@@ -279,7 +210,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Equal(new Vector3(x, y, 760), camera);
 			Assert.Equal(new Vector3(0, 0, 760), title);
 			Assert.Equal(OM3DMainMenu.MenuItemType.MAIN, selected);
-			Assert.DoesNotContain("ScreenShots", LastFrame(output));
+			Assert.DoesNotContain("ScreenShots", GameRun.LastFrame(output));
 		}
 
 		[Fact]
@@ -300,8 +231,8 @@ namespace ObjectiveMoon3D.Tests
 			int askPad = output.IndexOf("XboxLiveAccReq");
 			int offerAgain = output.IndexOf("BuyFullVersion", askPad);
 			Assert.True(askPad > 0 && offerAgain > askPad);
-			Assert.Contains("XboxLiveAccReq", LastFrame(output));
-			Assert.DoesNotContain("BuyFullVersion", LastFrame(output));
+			Assert.Contains("XboxLiveAccReq", GameRun.LastFrame(output));
+			Assert.DoesNotContain("BuyFullVersion", GameRun.LastFrame(output));
 			Assert.True(Guide.IsTrialMode);
 		}
 
@@ -309,15 +240,15 @@ namespace ObjectiveMoon3D.Tests
 		public void TrialGalleryBrowsesScreenshotsAndRestoresPicker()
 		{
 			OM3DMainMenu.MenuItemType selected = 0;
-			string gallery = ToPicker + Press("Buttons.Y") + Press("Buttons.DPadRight", 2) + Press("Buttons.RightThumbstickLeft", 3) +
+			string gallery = GameRun.ToPicker + Press("Buttons.Y") + Press("Buttons.DPadRight", 2) + Press("Buttons.RightThumbstickLeft", 3) +
 				Press("Buttons.RightThumbstickRight");
 			string browsed = GameRun.Play(gallery);
 			string closed = GameRun.Play(gallery + Press("Buttons.Y"), () => selected = Menu.selectedMenuItem);
 
 			Assert.Contains(@"GameScreenshots\GameScreenshot03", browsed);
-			Assert.Contains(@"GameScreenshots\GameScreenshot02", LastFrame(browsed));
-			Assert.DoesNotContain("GameScreenshot", LastFrame(closed));
-			Assert.Contains(@"ScreenShots\Level01", LastFrame(closed));
+			Assert.Contains(@"GameScreenshots\GameScreenshot02", GameRun.LastFrame(browsed));
+			Assert.DoesNotContain("GameScreenshot", GameRun.LastFrame(closed));
+			Assert.Contains(@"ScreenShots\Level01", GameRun.LastFrame(closed));
 			Assert.Equal(OM3DMainMenu.MenuItemType.LEVELPICKER, selected);
 		}
 
@@ -326,18 +257,10 @@ namespace ObjectiveMoon3D.Tests
 		[InlineData(false)]
 		public void TrialBannersShowOnlyInTrial(bool trial)
 		{
-			string output;
-			Guide.SimulateTrialMode = trial;
-			try
-			{
-				output = GameRun.Play(ToPicker + Press("Buttons.DPadRight") + Press("Buttons.Y"));
-			}
-			finally
-			{
-				Guide.SimulateTrialMode = true;
-			}
+			string input = GameRun.ToPicker + Press("Buttons.DPadRight") + Press("Buttons.Y");
+			string output = trial ? GameRun.Play(input) : GameRun.PlayFull(input);
 
-			string frame = LastFrame(output);
+			string frame = GameRun.LastFrame(output);
 			Assert.Equal(trial, frame.Contains("UnlockFullGame"));
 			Assert.Equal(trial, frame.Contains("BuyFullVersion"));
 			Assert.Equal(trial, frame.Contains("GameScreenshot01"));

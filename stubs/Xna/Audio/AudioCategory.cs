@@ -2,14 +2,13 @@
 namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
-    /// An XACT sound category; keeps its paused state and volume.
+    /// An XACT sound category; keeps its paused state.
     /// </summary>
     public class AudioCategory
     {
         #region Fields
 
         internal bool isPaused;
-        internal float volume = 1.0f;
 
         #endregion
 
@@ -36,7 +35,6 @@ namespace Microsoft.Xna.Framework.Audio
         /// </summary>
         public void SetVolume(float volume)
         {
-            this.volume = volume;
         }
 
         #endregion

@@ -59,8 +59,6 @@ namespace Microsoft.Xna.Framework
         public static Vector3 UnitX { get { return new Vector3(1f, 0f, 0f); } }
         /// <summary>(0, 1, 0)</summary>
         public static Vector3 UnitY { get { return new Vector3(0f, 1f, 0f); } }
-        /// <summary>(0, 0, 1)</summary>
-        public static Vector3 UnitZ { get { return new Vector3(0f, 0f, 1f); } }
         /// <summary>(0, 1, 0)</summary>
         public static Vector3 Up { get { return new Vector3(0f, 1f, 0f); } }
         /// <summary>(0, -1, 0)</summary>

@@ -6,9 +6,6 @@ namespace Microsoft.Xna.Framework.GamerServices
     /// </summary>
     public enum MessageBoxIcon
     {
-        None,
-        Error,
-        Warning,
-        Alert
+        Warning
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md); the game's HLSL shaders are missing too. An effect keeps
-// the parameter values set on it and has one technique with one pass; nothing is shaded.
+// and does not run on Linux (see DESIGN.md); the game's HLSL shaders are missing too. An effect gives
+// a parameter per name and has one technique with one pass; nothing is shaded.
 
 using System.Collections.Generic;
 
@@ -82,36 +82,27 @@ namespace Microsoft.Xna.Framework.Graphics
     #endregion
 
     #region Parameters
-    /// <summary>An effect parameter: keeps the last value set.</summary>
+    /// <summary>An effect parameter: nothing reads the values set.</summary>
     public class EffectParameter
     {
-        /// <summary>The last value set.</summary>
-        internal object Value;
-
         /// <summary>Sets a bool.</summary>
-        public void SetValue(bool value) { Value = value; }
-        /// <summary>Sets an int.</summary>
-        public void SetValue(int value) { Value = value; }
+        public void SetValue(bool value) { }
         /// <summary>Sets a float.</summary>
-        public void SetValue(float value) { Value = value; }
-        /// <summary>Sets a Vector2.</summary>
-        public void SetValue(Vector2 value) { Value = value; }
+        public void SetValue(float value) { }
         /// <summary>Sets a Vector3.</summary>
-        public void SetValue(Vector3 value) { Value = value; }
+        public void SetValue(Vector3 value) { }
         /// <summary>Sets a Vector4.</summary>
-        public void SetValue(Vector4 value) { Value = value; }
+        public void SetValue(Vector4 value) { }
         /// <summary>Sets a Matrix.</summary>
-        public void SetValue(Matrix value) { Value = value; }
+        public void SetValue(Matrix value) { }
         /// <summary>Sets a texture.</summary>
-        public void SetValue(Texture value) { Value = value; }
+        public void SetValue(Texture value) { }
         /// <summary>Sets an int array.</summary>
-        public void SetValue(int[] value) { Value = value; }
+        public void SetValue(int[] value) { }
         /// <summary>Sets a float array.</summary>
-        public void SetValue(float[] value) { Value = value; }
-        /// <summary>Sets a Vector3 array.</summary>
-        public void SetValue(Vector3[] value) { Value = value; }
+        public void SetValue(float[] value) { }
         /// <summary>Sets a Vector4 array.</summary>
-        public void SetValue(Vector4[] value) { Value = value; }
+        public void SetValue(Vector4[] value) { }
     }
 
     /// <summary>An effect's parameters: any name gives a parameter.</summary>

@@ -28,7 +28,7 @@ namespace Microsoft.Xna.Framework.Graphics
     public enum SurfaceFormat { Color, Single }
 
     /// <summary>Depth buffer format.</summary>
-    public enum DepthFormat { Depth24Stencil8, Depth24 }
+    public enum DepthFormat { Depth24Stencil8 }
 
     /// <summary>Multisampling kind.</summary>
     public enum MultiSampleType { None }
@@ -47,7 +47,7 @@ namespace Microsoft.Xna.Framework.Graphics
 
     #region Vertex elements
     /// <summary>Data format of a vertex element.</summary>
-    public enum VertexElementFormat { Single, Vector2, Vector3, Vector4, Color }
+    public enum VertexElementFormat { Single, Vector2, Vector3, Color }
 
     /// <summary>Tessellation method of a vertex element.</summary>
     public enum VertexElementMethod { Default }

@@ -7,7 +7,7 @@ namespace Microsoft.Xna.Framework.Graphics
     public class GraphicsAdapter
     {
         private static readonly GraphicsAdapter defaultAdapter = new GraphicsAdapter();
-        private readonly DisplayMode currentDisplayMode = new DisplayMode(1280, 720);
+        private readonly DisplayMode currentDisplayMode = new DisplayMode(720);
 
         private GraphicsAdapter()
         {

@@ -46,7 +46,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             backBufferWidth = width;
             backBufferHeight = height;
-            Viewport = new Viewport { Width = width, Height = height, MaxDepth = 1f };
+            Viewport = new Viewport { Width = width, Height = height };
         }
         #endregion
 
@@ -58,9 +58,9 @@ namespace Microsoft.Xna.Framework.Graphics
             if (renderTargetIndex == 0)
             {
                 if (renderTarget == null)
-                    Viewport = new Viewport { Width = backBufferWidth, Height = backBufferHeight, MaxDepth = 1f };
+                    Viewport = new Viewport { Width = backBufferWidth, Height = backBufferHeight };
                 else
-                    Viewport = new Viewport { Width = renderTarget.Width, Height = renderTarget.Height, MaxDepth = 1f };
+                    Viewport = new Viewport { Width = renderTarget.Width, Height = renderTarget.Height };
             }
         }
 
@@ -99,16 +99,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public int Width { get; set; }
         /// <summary>Height in pixels.</summary>
         public int Height { get; set; }
-        /// <summary>Minimum depth.</summary>
-        public float MinDepth { get; set; }
-        /// <summary>Maximum depth.</summary>
-        public float MaxDepth { get; set; }
-
-        /// <summary>Width / Height.</summary>
-        public float AspectRatio { get { return Height == 0 ? 0f : (float)Width / Height; } }
-
-        /// <summary>The title-safe area: the whole viewport, as on Windows.</summary>
-        public Rectangle TitleSafeArea { get { return new Rectangle(X, Y, Width, Height); } }
     }
 
     /// <summary>Presentation settings of the device.</summary>
@@ -148,14 +138,11 @@ namespace Microsoft.Xna.Framework.Graphics
     /// <summary>A display mode of the adapter.</summary>
     public class DisplayMode
     {
-        internal DisplayMode(int width, int height)
+        internal DisplayMode(int height)
         {
-            Width = width;
             Height = height;
         }
 
-        /// <summary>Width in pixels.</summary>
-        public int Width { get; private set; }
         /// <summary>Height in pixels.</summary>
         public int Height { get; private set; }
         /// <summary>Surface format.</summary>

@@ -36,8 +36,7 @@ namespace Microsoft.Xna.Framework.Graphics
                     p[face[0]] = 0.5f * face[1];
                     p[face[2]] = 0.5f * su[c];
                     p[face[3]] = 0.5f * sv[c];
-                    vertices[f * 4 + c] = new VertexPositionNormalTexture(new Vector3(p[0], p[1], p[2]), new Vector3(n[0], n[1], n[2]),
-                        new Vector2(c == 1 || c == 2 ? 1f : 0f, c >= 2 ? 1f : 0f));
+                    vertices[f * 4 + c] = new VertexPositionNormalTexture(new Vector3(p[0], p[1], p[2]), new Vector3(n[0], n[1], n[2]));
                 }
                 // Two clockwise triangles seen from outside, as XNA content is wound.
                 short b = (short)(f * 4);
@@ -115,12 +114,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public IndexBuffer IndexBuffer { get; private set; }
 
         /// <summary>Draws the mesh (counted on the display).</summary>
-        public void Draw()
-        {
-            Display.CountMesh();
-        }
-
-        /// <summary>Draws the mesh (counted on the display).</summary>
         public void Draw(SaveStateMode saveStateMode)
         {
             Display.CountMesh();
@@ -143,8 +136,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
         /// <summary>Effect the part is drawn with.</summary>
         public Effect Effect { get; set; }
-        /// <summary>Number of vertices used.</summary>
-        public int NumVertices { get { return 24; } }
         /// <summary>Number of triangles.</summary>
         public int PrimitiveCount { get { return 12; } }
         /// <summary>First index.</summary>
@@ -165,12 +156,12 @@ namespace Microsoft.Xna.Framework.Graphics
     #endregion
 
     #region Buffers
-    /// <summary>Vertex data of a mesh.</summary>
-    public class VertexBuffer : GraphicsResource
+    /// <summary>The data of a vertex or index buffer, kept as bytes.</summary>
+    public abstract class MeshBuffer : GraphicsResource
     {
         private readonly byte[] data;
 
-        internal VertexBuffer(byte[] data)
+        internal MeshBuffer(byte[] data)
         {
             this.data = data;
         }
@@ -178,31 +169,23 @@ namespace Microsoft.Xna.Framework.Graphics
         /// <summary>Size of the data in bytes.</summary>
         public int SizeInBytes { get { return data.Length; } }
 
-        /// <summary>Copies the first vertices into an array.</summary>
+        /// <summary>Copies the first elements into an array.</summary>
         public void GetData<T>(T[] data) where T : struct
         {
             MemoryMarshal.Cast<byte, T>(this.data).Slice(0, data.Length).CopyTo(data);
         }
     }
 
-    /// <summary>Index data of a mesh.</summary>
-    public class IndexBuffer : GraphicsResource
+    /// <summary>Vertex data of a mesh.</summary>
+    public class VertexBuffer : MeshBuffer
     {
-        private readonly byte[] data;
+        internal VertexBuffer(byte[] data) : base(data) { }
+    }
 
-        internal IndexBuffer(byte[] data)
-        {
-            this.data = data;
-        }
-
-        /// <summary>Size of the data in bytes.</summary>
-        public int SizeInBytes { get { return data.Length; } }
-
-        /// <summary>Copies the first indices into an array.</summary>
-        public void GetData<T>(T[] data) where T : struct
-        {
-            MemoryMarshal.Cast<byte, T>(this.data).Slice(0, data.Length).CopyTo(data);
-        }
+    /// <summary>Index data of a mesh.</summary>
+    public class IndexBuffer : MeshBuffer
+    {
+        internal IndexBuffer(byte[] data) : base(data) { }
     }
     #endregion
 }

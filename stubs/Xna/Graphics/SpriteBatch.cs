@@ -55,7 +55,7 @@ namespace Microsoft.Xna.Framework.Graphics
         }
     }
 
-    /// <summary>A font placeholder: 10 px a character, 20 px a line.</summary>
+    /// <summary>A font placeholder.</summary>
     public class SpriteFont
     {
         internal SpriteFont()
@@ -64,18 +64,5 @@ namespace Microsoft.Xna.Framework.Graphics
 
         /// <summary>Extra space between characters.</summary>
         public float Spacing { get { return 0f; } }
-
-        /// <summary>Height of a line.</summary>
-        public int LineSpacing { get { return 20; } }
-
-        /// <summary>Size of a text: 10 px per character of its longest line, 20 px per line.</summary>
-        public Vector2 MeasureString(string text)
-        {
-            string[] lines = text.Replace("\r", "").Split('\n');
-            int longest = 0;
-            foreach (string line in lines)
-                longest = Math.Max(longest, line.Length);
-            return new Vector2(10f * longest, (float)LineSpacing * lines.Length);
-        }
     }
 }

@@ -10,26 +10,7 @@ namespace Microsoft.Xna.Framework.Graphics
         public VertexElement(short stream, short offset, VertexElementFormat elementFormat, VertexElementMethod elementMethod,
             VertexElementUsage elementUsage, byte usageIndex)
         {
-            Stream = stream;
-            Offset = offset;
-            VertexElementFormat = elementFormat;
-            VertexElementMethod = elementMethod;
-            VertexElementUsage = elementUsage;
-            UsageIndex = usageIndex;
         }
-
-        /// <summary>Vertex stream.</summary>
-        public short Stream { get; }
-        /// <summary>Offset in the vertex, in bytes.</summary>
-        public short Offset { get; }
-        /// <summary>Data format.</summary>
-        public VertexElementFormat VertexElementFormat { get; }
-        /// <summary>Tessellation method.</summary>
-        public VertexElementMethod VertexElementMethod { get; }
-        /// <summary>Meaning.</summary>
-        public VertexElementUsage VertexElementUsage { get; }
-        /// <summary>Usage index.</summary>
-        public byte UsageIndex { get; }
     }
 
     /// <summary>A vertex format set on the device.</summary>
@@ -47,14 +28,11 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         /// <summary>Position.</summary>
         public Vector3 Position;
-        /// <summary>Colour.</summary>
-        public Color Color;
 
         /// <summary>Creates a vertex.</summary>
         public VertexPositionColor(Vector3 position, Color color)
         {
             Position = position;
-            Color = color;
         }
 
         /// <summary>The format's elements.</summary>
@@ -65,25 +43,22 @@ namespace Microsoft.Xna.Framework.Graphics
         };
     }
 
-    /// <summary>A vertex with position, normal and texture coordinate (the model placeholder's format).</summary>
+    /// <summary>A vertex with position and normal (the model placeholder's format; no texture coordinate is read).</summary>
     public struct VertexPositionNormalTexture
     {
         /// <summary>Position.</summary>
         public Vector3 Position;
         /// <summary>Normal.</summary>
         public Vector3 Normal;
-        /// <summary>Texture coordinate.</summary>
-        public Vector2 TextureCoordinate;
 
         /// <summary>Creates a vertex.</summary>
-        public VertexPositionNormalTexture(Vector3 position, Vector3 normal, Vector2 textureCoordinate)
+        public VertexPositionNormalTexture(Vector3 position, Vector3 normal)
         {
             Position = position;
             Normal = normal;
-            TextureCoordinate = textureCoordinate;
         }
 
         /// <summary>Size of a vertex in bytes.</summary>
-        public static int SizeInBytes { get { return 32; } }
+        public static int SizeInBytes { get { return 24; } }
     }
 }

@@ -1,4 +1,3 @@
-using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace IxveRix.Graphics.GraphicsHelpers.CustomVertexFormats
@@ -8,31 +7,6 @@ namespace IxveRix.Graphics.GraphicsHelpers.CustomVertexFormats
     /// </summary>
     public struct VertexPositionNormalTangentBinormalTexture
     {
-        /// <summary>
-        /// Position.
-        /// </summary>
-        public Vector3 Position;
-
-        /// <summary>
-        /// Normal.
-        /// </summary>
-        public Vector3 Normal;
-
-        /// <summary>
-        /// Tangent.
-        /// </summary>
-        public Vector3 Tangent;
-
-        /// <summary>
-        /// Binormal.
-        /// </summary>
-        public Vector3 Binormal;
-
-        /// <summary>
-        /// Texture coordinate.
-        /// </summary>
-        public Vector2 TextureCoordinate;
-
         /// <summary>
         /// The format's elements.
         /// </summary>
