@@ -179,14 +179,10 @@ namespace IxveRix.GameSystem
         }
 
         /// <summary>
-        /// Collides the objects of the level with the map and with each other; called by Update.
+        /// Collides the objects of the level with the map and with each other; called by Update (the game's levels override it).
         /// </summary>
         protected virtual void CheckCollisionBetweenAllObjects()
         {
-            for (int i = 0; i < PhysicsObjectsList.Count; i++)
-                CollideWithMap(PhysicsObjectsList[i]);
-            for (int i = 0; i < ObjectsList.Count; i++)
-                CollideWithMap(ObjectsList[i]);
         }
 
         /// <summary>
@@ -258,38 +254,24 @@ namespace IxveRix.GameSystem
         }
 
         /// <summary>
-        /// Culls the objects against the camera, counting the visible ones in GameEngine.VisibleObjects.
+        /// Culls the objects against the camera, counting the visible ones in GameEngine.VisibleObjects (the game's levels override it).
         /// </summary>
         public virtual void PerformCameraCulling(Camera camera)
         {
-            for (int i = 0; i < PhysicsObjectsList.Count; i++)
-                if (camera.BoundingFrustumBBoxIntersection(PhysicsObjectsList[i]))
-                    GameEngine.VisibleObjects++;
-            for (int i = 0; i < ObjectsList.Count; i++)
-                if (camera.BoundingFrustumBBoxIntersection(ObjectsList[i]))
-                    GameEngine.VisibleObjects++;
         }
 
         /// <summary>
-        /// Draws the objects of the level from the camera with their own effects.
+        /// Draws the level from the camera with each model's own effect (the game's levels override it).
         /// </summary>
         public virtual void DrawSceneFromCamera(Camera camera)
         {
-            for (int i = 0; i < PhysicsObjectsList.Count; i++)
-                PhysicsObjectsList[i].Draw(camera);
-            for (int i = 0; i < ObjectsList.Count; i++)
-                ObjectsList[i].Draw(camera);
         }
 
         /// <summary>
-        /// Draws the objects of the level from the camera with the given effect.
+        /// Draws the level from the camera with the given effect (the game's levels override it).
         /// </summary>
         public virtual void DrawSceneFromCamera(ModelEffectType effectType, Camera camera)
         {
-            for (int i = 0; i < PhysicsObjectsList.Count; i++)
-                PhysicsObjectsList[i].Draw(effectType, camera);
-            for (int i = 0; i < ObjectsList.Count; i++)
-                ObjectsList[i].Draw(effectType, camera);
         }
 
         #endregion
