@@ -65,9 +65,7 @@ namespace Microsoft.Xna.Framework.Input
 
         private static void Parse(string line)
         {
-            HeldButtons = 0;
-            HeldKeys = 0;
-            PadUnplugged = false;
+            Reset();
             framesLeft = 1;
             foreach (string token in line.Split(new char[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
