@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md). Nothing is rasterised; instead each frame's sprites, strings
+// and does not run on Linux (see README.md). Nothing is rasterised; instead each frame's sprites, strings
 // and mesh count make one line on standard output when they differ from the previous frame's.
 
 using System.Collections.Generic;

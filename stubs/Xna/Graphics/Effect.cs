@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md); the game's HLSL shaders are missing too. An effect gives
+// and does not run on Linux (see README.md); the game's HLSL shaders are missing too. An effect gives
 // a parameter per name and has one technique with one pass; nothing is shaded.
 
 using System.Collections.Generic;

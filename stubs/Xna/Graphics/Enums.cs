@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md). Only the enum members the code uses.
+// and does not run on Linux (see README.md). Only the enum members the code uses.
 
 namespace Microsoft.Xna.Framework.Graphics
 {

@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md). One adapter at 1280x720 that supports every format asked.
+// and does not run on Linux (see README.md). One adapter at 1280x720 that supports every format asked.
 
 namespace Microsoft.Xna.Framework.Graphics
 {

@@ -1,6 +1,6 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md), and the game's models are missing. Every model is a unit
-// cube centred at the origin: one bone, one mesh, one part, with vertex and index data.
+// and does not run on Linux (see README.md), and the game's models are missing. Every model is blank boxes
+// (ContentManager gives their size): one bone, one mesh, one part, with vertex and index data.
 
 using System;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Xna.Framework.Graphics
 {
     #region Model
-    /// <summary>A model placeholder: a unit cube.</summary>
+    /// <summary>A model placeholder: blank boxes of the same size at one or more centres.</summary>
     public class Model
     {
         // Per face: normal axis and sign, then the right (u) and up (v) axes seen from outside.
@@ -21,22 +21,24 @@ namespace Microsoft.Xna.Framework.Graphics
             new[] { 2, 1, 0, 1 }, new[] { 2, -1, 1, 0 }
         };
 
-        internal Model()
+        /// <summary>Creates a box of the given half extents at each centre, all in one mesh.</summary>
+        internal Model(Vector3 halfExtents, params Vector3[] centres)
         {
-            VertexPositionNormalTexture[] vertices = new VertexPositionNormalTexture[24];
-            short[] indices = new short[36];
+            VertexPositionNormalTexture[] vertices = new VertexPositionNormalTexture[24 * centres.Length];
+            short[] indices = new short[36 * centres.Length];
             int[] su = { -1, 1, 1, -1 }, sv = { 1, 1, -1, -1 };
-            for (int f = 0; f < 6; f++)
+            float[] half = { halfExtents.X, halfExtents.Y, halfExtents.Z };
+            for (int f = 0; f < 6 * centres.Length; f++)
             {
-                int[] face = faces[f];
+                int[] face = faces[f % 6];
                 for (int c = 0; c < 4; c++)
                 {
                     float[] p = new float[3], n = new float[3];
                     n[face[0]] = face[1];
-                    p[face[0]] = 0.5f * face[1];
-                    p[face[2]] = 0.5f * su[c];
-                    p[face[3]] = 0.5f * sv[c];
-                    vertices[f * 4 + c] = new VertexPositionNormalTexture(new Vector3(p[0], p[1], p[2]), new Vector3(n[0], n[1], n[2]));
+                    p[face[0]] = half[face[0]] * face[1];
+                    p[face[2]] = half[face[2]] * su[c];
+                    p[face[3]] = half[face[3]] * sv[c];
+                    vertices[f * 4 + c] = new VertexPositionNormalTexture(new Vector3(p[0], p[1], p[2]) + centres[f / 6], new Vector3(n[0], n[1], n[2]));
                 }
                 // Two clockwise triangles seen from outside, as XNA content is wound.
                 short b = (short)(f * 4);
@@ -45,12 +47,28 @@ namespace Microsoft.Xna.Framework.Graphics
             }
 
             ModelBone bone = new ModelBone();
-            ModelMeshPart part = new ModelMeshPart(new BasicEffect(null, null));
+            ModelMeshPart part = new ModelMeshPart(new BasicEffect(null, null), 12 * centres.Length);
             ModelMesh mesh = new ModelMesh(bone, part,
                 new VertexBuffer(MemoryMarshal.AsBytes(vertices.AsSpan()).ToArray()),
-                new IndexBuffer(MemoryMarshal.AsBytes(indices.AsSpan()).ToArray()));
+                new IndexBuffer(MemoryMarshal.AsBytes(indices.AsSpan()).ToArray()),
+                Enclose(vertices));
             Bones = new ModelBoneCollection(new[] { bone });
             Meshes = new ModelMeshCollection(new[] { mesh });
+        }
+
+        /// <summary>The sphere centred on the middle of the vertices' box that reaches the farthest vertex.</summary>
+        private static BoundingSphere Enclose(VertexPositionNormalTexture[] vertices)
+        {
+            Vector3 min = new Vector3(float.MaxValue), max = new Vector3(float.MinValue);
+            foreach (VertexPositionNormalTexture v in vertices)
+            {
+                min = new Vector3(Math.Min(min.X, v.Position.X), Math.Min(min.Y, v.Position.Y), Math.Min(min.Z, v.Position.Z));
+                max = new Vector3(Math.Max(max.X, v.Position.X), Math.Max(max.Y, v.Position.Y), Math.Max(max.Z, v.Position.Z));
+            }
+            BoundingSphere sphere = new BoundingSphere { Center = (min + max) / 2 };
+            foreach (VertexPositionNormalTexture v in vertices)
+                sphere.Radius = Math.Max(sphere.Radius, Vector3.Distance(sphere.Center, v.Position));
+            return sphere;
         }
 
         /// <summary>The model's bones.</summary>
@@ -93,13 +111,13 @@ namespace Microsoft.Xna.Framework.Graphics
     /// <summary>A mesh of a model; drawing it counts it on the display.</summary>
     public class ModelMesh
     {
-        internal ModelMesh(ModelBone parentBone, ModelMeshPart part, VertexBuffer vertexBuffer, IndexBuffer indexBuffer)
+        internal ModelMesh(ModelBone parentBone, ModelMeshPart part, VertexBuffer vertexBuffer, IndexBuffer indexBuffer, BoundingSphere boundingSphere)
         {
             ParentBone = parentBone;
             MeshParts = new ModelMeshPartCollection(new[] { part });
             VertexBuffer = vertexBuffer;
             IndexBuffer = indexBuffer;
-            BoundingSphere = new BoundingSphere { Radius = (float)Math.Sqrt(0.75) };
+            BoundingSphere = boundingSphere;
         }
 
         /// <summary>Sphere enclosing the mesh.</summary>
@@ -129,15 +147,16 @@ namespace Microsoft.Xna.Framework.Graphics
     /// <summary>A part of a mesh: a range of triangles with one effect.</summary>
     public class ModelMeshPart
     {
-        internal ModelMeshPart(Effect effect)
+        internal ModelMeshPart(Effect effect, int primitiveCount)
         {
             Effect = effect;
+            PrimitiveCount = primitiveCount;
         }
 
         /// <summary>Effect the part is drawn with.</summary>
         public Effect Effect { get; set; }
         /// <summary>Number of triangles.</summary>
-        public int PrimitiveCount { get { return 12; } }
+        public int PrimitiveCount { get; private set; }
         /// <summary>First index.</summary>
         public int StartIndex { get { return 0; } }
         /// <summary>Offset added to each index.</summary>

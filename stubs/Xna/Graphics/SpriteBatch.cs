@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Graphics): XNA 3.1 is served by no registry
-// and does not run on Linux (see DESIGN.md). Sprites are not drawn: each Draw/DrawString is recorded
+// and does not run on Linux (see README.md). Sprites are not drawn: each Draw/DrawString is recorded
 // for the display line of the frame (see Display).
 
 using System;
