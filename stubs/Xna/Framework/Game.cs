@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Game): XNA 3.1 is served by no registry
-// and does not run on Linux (see /work/shared/DESIGN.md). No window: standard input drives the frames
+// and does not run on Linux (see README.md). No window: standard input drives the frames
 // (Input.InputFeed), standard output shows what was drawn (Graphics.Display).
 using System;
 using System.Linq;

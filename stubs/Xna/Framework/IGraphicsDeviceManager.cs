@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.IGraphicsDeviceManager): XNA 3.1 is served by no registry
-// and does not run on Linux (see /work/shared/DESIGN.md).
+// and does not run on Linux (see README.md).
 namespace Microsoft.Xna.Framework
 {
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1 (Microsoft.Xna.Framework.Matrix): XNA 3.1 is served by no registry
-// and does not run on Linux (see /work/shared/DESIGN.md). Only the members the code calls; math by System.Numerics.
+// and does not run on Linux (see README.md). Only the members the code calls; math by System.Numerics.
 using SN = System.Numerics;
 
 namespace Microsoft.Xna.Framework
