@@ -1,5 +1,5 @@
 // Stand-in for XNA Framework 3.1: XNA 3.1 is served by no registry and does not run on Linux (see README.md).
-// Standard input drives the devices, one line a frame (format in DESIGN.md).
+// Standard input drives the devices, one line a frame (format in README.md).
 using System;
 
 namespace Microsoft.Xna.Framework.Input
