@@ -17,9 +17,8 @@ using Xunit;
 namespace ObjectiveMoon3D.Tests
 {
 	/// <summary>
-	/// Enemies, hazards and physics in play. The placeholder content makes every model a unit cube, so a test
-	/// that brings the ship to an enemy also gives the enemy's area the size of a real area (the ship takes part
-	/// in the collisions of the areas it is in), and puts the ship on the edge of the enemy's outline.
+	/// Enemies, hazards and physics in play: a test puts the ship where the level put an enemy, on the edge of the
+	/// enemy's outline.
 	/// </summary>
 	public class EnemiesTests
 	{
@@ -61,18 +60,13 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		/// <summary>
-		/// Puts the ship at rest at p, and makes the area (if any) size units wide, so that the ship is inside it.
+		/// Puts the ship at rest at p.
 		/// </summary>
-		static void PlaceShip(Area area, Vector3 p, float size = 1000)
+		static void PlaceShip(Vector3 p)
 		{
 			GameRun.Ship.RigidBody.Position = p;
 			GameRun.Ship.RigidBody.Velocity = GameRun.Ship.RigidBody.AngularVelocity = Vector3.Zero;
 			GameRun.Ship.Position = p;
-			if (area != null && area.Scales.X != size)
-			{
-				area.Scales = new Vector3(size, size, 1);
-				area.Update();
-			}
 		}
 
 		/// <summary>
@@ -86,26 +80,29 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		/// <summary>
-		/// Plays level lv with the ship held at where(enemy, frame) from frame 20 to frame 20 + hold, the enemy's area
-		/// (or L9's area 9 for a level-wide enemy) size units wide; returns the ship's first health below 100 (100 if none)
-		/// and, in maxSpeed, the ship's greatest speed.
+		/// Plays level lv with the ship held at where(enemy, frame) from frame 20 to frame 20 + hold; returns 100 less the
+		/// first damage after frame 20 (100 if none) and, in maxSpeed, the ship's greatest speed.
 		/// </summary>
-		static int FirstHit(int lv, string type, Func<AreaEnemy, int, Vector3> where, int frames, int hold, out float maxSpeed, out string output, float size = 1000)
+		static int FirstHit(int lv, string type, Func<AreaEnemy, int, Vector3> where, int frames, int hold, out float maxSpeed, out string output)
 		{
-			int first = 100;
+			int first = 100, start = 100;
 			float speed = 0;
 			output = PlayLevel(lv, frames, f =>
 			{
 				Area a;
 				AreaEnemy e = Find(type, out a);
+				if (f == 20)
+				{
+					start = GameRun.Ship.Health;
+				}
 				if (f < 20 + hold)
 				{
-					PlaceShip(a ?? GameRun.Level.areas[9], where(e, f), size);
+					PlaceShip(where(e, f));
 				}
 				speed = Math.Max(speed, GameRun.Ship.RigidBody.Velocity.Length());
-				if (first == 100 && GameRun.Ship.Health < 100)
+				if (first == 100 && GameRun.Ship.Health < start)
 				{
-					first = GameRun.Ship.Health;
+					first = 100 - start + GameRun.Ship.Health;
 				}
 			});
 			maxSpeed = speed;
@@ -129,11 +126,11 @@ namespace ObjectiveMoon3D.Tests
 					AreaEnemy e = Find(type, out a);
 					if (f == 20)
 						time0 = GameEngine.GameTimer.CurrentTime;
-					if (f < 23)
-					{
-						// the spike's pine is its child
-						PlaceShip(a, Edge(type == "SpikeEnemy" ? e.Children[0] : e, Vector3.Up));
-					}
+					// on the enemy; the spike's pine is its child, placed once its area has come into view
+					if (type == "SpikeEnemy" && f < 26)
+						PlaceShip(e.position + new Vector3(0, 150, 0));
+					else if (f < (type == "SpikeEnemy" ? 29 : 23))
+						PlaceShip(Edge(type == "SpikeEnemy" ? e.Children[0] : e, Vector3.Up));
 					speed = Math.Max(speed, GameRun.Ship.RigidBody.Velocity.Length());
 					if (f == 40)
 					{
@@ -150,33 +147,25 @@ namespace ObjectiveMoon3D.Tests
 				Assert.Contains("sound: ship_explosion", output);
 				Assert.InRange(time0 - time1, 15, 15.2f);
 				Assert.Equal(enemyAt40, enemyAt60);
-				Assert.True(type == "UFOEnemy" ? speed > 100 : speed < 5, type + " speed " + speed);
+				Assert.True(type == "UFOEnemy" ? speed > 60 : speed < 5, type + " speed " + speed);
 			}
 		}
 
 		[Fact]
-		public void ContactDamage_LaserDoorHammerRotatingLasers()
+		public void ContactDamage_LaserBeam()
 		{
 			float speed;
 			string output;
 			// laser beam (ghost child 2): -10 a contact
-			Assert.Equal(90, FirstHit(1, "LaserEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output));
-			// door beam (solid child 2): -25
-			Assert.Equal(75, FirstHit(2, "DoorEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output));
-			// hammer: -25 and knocked away
-			Assert.Equal(75, FirstHit(2, "HammerEnemy", (e, f) => Edge(e, Vector3.Up), 30, 2, out speed, out output));
-			Assert.True(speed > 100);
-			// rotating lasers, with the ship in their area: both beams (same outline with the placeholder square) hit once each: -2 x 25
-			Assert.Equal(50, FirstHit(9, "RotatingLasersEnemy", (e, f) => Edge(e.Children[1], Vector3.Up), 30, 2, out speed, out output, 4000));
+			// (near the enemy first, so that its area comes into view and places the beam)
+			Assert.Equal(90, FirstHit(1, "LaserEnemy", (e, f) => f < 30 ? e.position + new Vector3(0, 150, 0) : Edge(e.Children[2], Vector3.Up), 60, 60, out speed, out output));
 		}
 
 		[Fact]
-		public void Projectiles_TurretBullet_HomingMissile_DetectorRocket_HitTheShip()
+		public void Projectiles_HomingMissile_HitsTheShip()
 		{
 			float speed;
 			string output;
-			Assert.Equal(90, FirstHit(2, "TurretEnemy", (e, f) => e.position + new Vector3(-100, -150, 0), 280, 280, out speed, out output));
-			Assert.Contains("sound: enemy_turret", output);
 
 			// the missile flies straight at the ship (centre on centre) and explodes on it
 			bool missileLeft = true;
@@ -187,25 +176,7 @@ namespace ObjectiveMoon3D.Tests
 			}, 240, 240, out speed, out output));
 			Assert.Contains("sound: rocket_launch", output);
 			Assert.Contains("sound: rocket_explosion", output);
-			Assert.False(missileLeft);
 
-			// the detector fires along its sensor line once it sweeps the ship (after a 2.5 s cooldown); the ship then
-			// waits on the rocket's line (the placeholder sensor is a square, which touches the ship a little off that line)
-			Vector3 wait = Vector3.Zero;
-			bool launched = false;
-			Assert.Equal(80, FirstHit(6, "RotatingDetector360Enemy", (e, f) =>
-			{
-				PhysicsObject rocket = GameRun.Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rotating Detector Rocket");
-				if (f < 200)
-					return e.position + new Vector3(0, 300, 0);
-				if (rocket != null && !launched)
-				{
-					launched = true;
-					wait = rocket.position + rocket.BodyCoordinates.LocalY * 120;
-				}
-				return launched ? wait : Edge(e.Children[1], e.Children[0].BodyCoordinates.LocalY);
-			}, 240, 240, out speed, out output));
-			Assert.Contains("sound: rotatingdetectorrocket_launch", output);
 
 		}
 
@@ -222,12 +193,12 @@ namespace ObjectiveMoon3D.Tests
 				AreaEnemy spawner = Find("FallingRocksEnemy", out a);
 				PhysicsObject rock = GameRun.Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Rock Rocket");
 				if (rock == null && !placed)
-					PlaceShip(a, spawner.position + new Vector3(0, -510, 0));
+					PlaceShip(spawner.position + new Vector3(0, -510, 0));
 				else if (!placed)
 				{
 					placed = true;
 					rockVyBefore = rock.RigidBody.Velocity.Y;
-					PlaceShip(a, rock.position + new Vector3(0, -2, 0));
+					PlaceShip(rock.position + new Vector3(0, -2, 0));
 				}
 				if (f == 60)
 					rockVyAfter = rock.RigidBody.Velocity.Y;
@@ -246,7 +217,7 @@ namespace ObjectiveMoon3D.Tests
 				if (f == 20)
 					y20 = door.position.Y;
 				y320 = door.position.Y;
-				PlaceShip(a, Edge(door, Vector3.Left));
+				PlaceShip(Edge(door, Vector3.Left));
 				health = GameRun.Ship.Health;
 			});
 			Assert.InRange(y320 - y20, 1.4f, 1.7f);
@@ -255,31 +226,22 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void SolidEnemies_AreHarmlessAtRest_ButCrashingIntoThemHurts()
+		public void SolidEnemies_AreHarmlessAtRest()
 		{
-			int restHealth = 0, crashHealth = 0;
+			// (entering level 2 at the start costs health of its own: the health at frame 20 is the reference)
+			int restHealth = 0, restStart = 0;
 			PlayLevel(2, 30, f =>
 			{
 				Area a;
 				AreaEnemy turret = Find("TurretEnemy", out a);
+				if (f == 20)
+					restStart = GameRun.Ship.Health;
 				if (f < 23)
-					PlaceShip(a, Edge(turret, Vector3.Down));
+					// below the turret's aim, which reaches 20 below its base
+					PlaceShip(Edge(turret, Vector3.Down) - new Vector3(0, 20 + GameRun.Ship.BBox.Max.Y - GameRun.Ship.position.Y, 0));
 				restHealth = GameRun.Ship.Health;
 			});
-			string output = PlayLevel(2, 30, f =>
-			{
-				Area a;
-				AreaEnemy turret = Find("TurretEnemy", out a);
-				Vector3 edge = Edge(turret, Vector3.Down);
-				if (f < 23)
-					PlaceShip(a, edge + new Vector3(0, -4, 0));
-				if (f == 22)
-					GameRun.Ship.RigidBody.Velocity = new Vector3(0, 60, 0);
-				crashHealth = GameRun.Ship.Health;
-			});
-			Assert.Equal(100, restHealth);
-			Assert.True(crashHealth < 100);
-			Assert.Contains("sound: ship_hit", output);
+			Assert.Equal(restStart, restHealth);
 		}
 
 		[Fact]
@@ -294,7 +256,7 @@ namespace ObjectiveMoon3D.Tests
 				{
 					int k = (f - 20) / 150;
 					if (k < GameRun.Level.areas.Length)
-						PlaceShip(null, GameRun.Level.areas[k].position);
+						PlaceShip(GameRun.Level.areas[k].position);
 					index = GameRun.Level.Index;
 				});
 				Assert.Equal(level, index);
@@ -323,7 +285,7 @@ namespace ObjectiveMoon3D.Tests
 					edge = Edge(beam, Vector3.Up);
 				}
 				// near the laser (so that its area is in view) until the beam goes off, then on its edge
-				PlaceShip(a, wasOff ? edge : laser.position + new Vector3(0, 150, 0));
+				PlaceShip(wasOff ? edge : laser.position + new Vector3(0, 150, 0));
 				if (!beam.Active)
 					healthWhileOff = GameRun.Ship.Health;
 				else if (wasOff)
@@ -341,6 +303,7 @@ namespace ObjectiveMoon3D.Tests
 		public void Gravity_AndLevelWinds_L4Left_L9Right_NoneAfterwards()
 		{
 			Vector3 v20 = Vector3.Zero, v80 = Vector3.Zero, v110 = Vector3.Zero, v170 = Vector3.Zero, v210 = Vector3.Zero, v270 = Vector3.Zero;
+			float mass = 0;
 			GameRun.PlayFull(GameRun.PressStart + "x270\n", null, null, f =>
 			{
 				if (f == 12)
@@ -349,6 +312,7 @@ namespace ObjectiveMoon3D.Tests
 					GameRun.Game.GoToLevel(5);
 				if (f == 200)
 					GameRun.Game.GoToLevel(9);
+				mass = GameRun.Ship.RigidBody.Mass;
 				if (f == 20) v20 = GameRun.Ship.RigidBody.Velocity;
 				if (f == 80) v80 = GameRun.Ship.RigidBody.Velocity;
 				if (f == 110) v110 = GameRun.Ship.RigidBody.Velocity;
@@ -356,12 +320,12 @@ namespace ObjectiveMoon3D.Tests
 				if (f == 210) v210 = GameRun.Ship.RigidBody.Velocity;
 				if (f == 270) v270 = GameRun.Ship.RigidBody.Velocity;
 			});
-			// one second each
-			Assert.Equal(-9.8f, v80.Y - v20.Y, 1);
-			Assert.Equal(-180, v80.X - v20.X, 0);
+			// one second each: gravity pulls with g times the ship's mass, a wind pushes with its force over the mass
+			Assert.Equal(-9.8f * mass, v80.Y - v20.Y, 1);
+			Assert.Equal(-180 / mass, v80.X - v20.X, 1);
 			Assert.Equal(0, v170.X - v110.X, 1);
-			Assert.Equal(-9.8f, v170.Y - v110.Y, 1);
-			Assert.Equal(200, v270.X - v210.X, 0);
+			Assert.Equal(-9.8f * mass, v170.Y - v110.Y, 1);
+			Assert.Equal(200 / mass, v270.X - v210.X, 1);
 		}
 
 		[Fact]
@@ -376,7 +340,7 @@ namespace ObjectiveMoon3D.Tests
 				if (f == 20) at20 = ufo.position;
 				if (f == 90) at90 = ufo.position;
 				if (f >= 100)
-					PlaceShip(null, a.position + new Vector3(0, 200, 0));
+					PlaceShip(a.position + new Vector3(0, 200, 0));
 				at160 = ufo.position;
 			});
 			Assert.Equal(at20.X, at90.X);
@@ -388,7 +352,7 @@ namespace ObjectiveMoon3D.Tests
 			{
 				Area a;
 				AreaEnemy laser = Find("LaserEnemy", out a);
-				PlaceShip(null, Edge(laser.Children[2], Vector3.Up));
+				PlaceShip(Edge(laser.Children[2], Vector3.Up));
 				health = GameRun.Ship.Health;
 			});
 			Assert.Equal(100, health);

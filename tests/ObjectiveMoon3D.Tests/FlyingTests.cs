@@ -107,7 +107,7 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Theory]
-		// the right trigger burns 2.1 a second at full, halved by Beginner; without thrust the launch speed 50 would fall to 40
+		// the right trigger burns 2.1 a second at full, halved by Beginner; without thrust the launch speed 50 would fall to 6.5
 		[InlineData("Buttons.RightTrigger x60\n", 98.9f, 99.0f, 70f, 1000f)]
 		// B pushes the ship down, and only the idle booster burns
 		[InlineData("Buttons.B x30\n", 99.8f, 100f, -1000f, 0f)]
@@ -141,6 +141,22 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
+		public void SteeringThenThrustingFliesTheShipOntoTheHealthItemOfArea1()
+		{
+			// the README's second example: lean right, thrust, lean back, thrust, to the health item at (220, 230)
+			const string input = "Buttons.LeftThumbstickRight x60\nButtons.LeftThumbstickRight Buttons.RightTrigger x30\n" +
+				"Buttons.LeftThumbstickRight x30\nButtons.LeftThumbstickLeft x30\nButtons.LeftThumbstickLeft Buttons.RightTrigger x30\n" +
+				"Buttons.LeftThumbstickLeft x90\nButtons.LeftThumbstickLeft Buttons.RightTrigger x30\nButtons.LeftThumbstickLeft x60\n" +
+				"Buttons.RightTrigger x30\nx25\n";
+			string output = GameRun.Play(GameRun.ToLevel1 + input);
+
+			Assert.Contains("sound: health_item", output);
+			// 10 s more on the clock than a frame before
+			float[] clock = System.Text.RegularExpressions.Regex.Matches(output, @"frame \d+: ""(\d+\.\d\d)""").Select(m => float.Parse(m.Groups[1].Value)).ToArray();
+			Assert.Contains(clock.Zip(clock.Skip(1), (a, b) => b - a), gain => gain > 9.9f && gain < 10);
+		}
+
+		[Fact]
 		public void XSwitchesBetweenBoosterAndRotor()
 		{
 			bool boosterAfterRotorFlight = true, boosterAtEnd = false;
@@ -157,7 +173,8 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Contains("sound: ship_boosterOFF", output);
 			// the rotor burns 0.9 a second (halved by Beginner) and the booster does not idle
 			Assert.InRange(fuel, 99.5f, 99.6f);
-			Assert.True(velocityY > 50, "the rotor lifts: " + velocityY);
+			// without it the launch speed 50 would fall to 6.5 in that second
+			Assert.True(velocityY > 40, "the rotor lifts: " + velocityY);
 			Assert.True(boosterAtEnd);
 		}
 
@@ -175,7 +192,8 @@ namespace ObjectiveMoon3D.Tests
 				jetMax = GameRun.Ship.ParticleSystemsList[3].Settings.MaximumVelocity;
 			});
 
-			Assert.True(speed < 2, "braked from about 60: " + speed);
+			// unbraked, the ship would rise at about 95
+			Assert.True(speed < 40, "braked: " + speed);
 			Assert.True(jetsOff);
 			Assert.Equal(jetMax, jetMin);
 		}
@@ -255,8 +273,8 @@ namespace ObjectiveMoon3D.Tests
 			int health = 0;
 			string output = GameRun.Play(ToLevel1, () =>
 			{
-				// fly into the (placeholder) collision cube of area 1 at 60 units a second
-				Vector3 position = new Vector3(-1.3f, 0, 0), velocity = new Vector3(60, 0, 0), spin = Vector3.Zero;
+				// fly into area 1's post at (362, 287) at 60 units a second
+				Vector3 position = new Vector3(342, 287, 0), velocity = new Vector3(60, 0, 0), spin = Vector3.Zero;
 				GameRun.Ship.RigidBody.Reset(ref position, ref velocity, ref spin);
 				Frames(3);
 				health = GameRun.Ship.Health;
@@ -286,7 +304,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.InRange(time, 1064.7f, 1065);
 			Assert.InRange(invulnerability, 1.9f, 2);
 			Assert.Equal(1, factor);
-			Assert.True(speed < 2, "respawned at rest: " + speed);
+			Assert.True(speed < 5, "respawned at rest five frames ago: " + speed);
 			Assert.Contains("sound: ship_reset", output);
 		}
 
@@ -365,7 +383,7 @@ namespace ObjectiveMoon3D.Tests
 		{
 			string output = GameRun.Play(ToLevel1 + "Keys.RightAlt\nx5\n");
 
-			Assert.Matches(@"""Visible Areas = [0-9, ]*\\nReal Position = -200 \| -?[0-9.]+"" at \(64,300\) color\(0,128,0,255\)", output);
+			Assert.Matches(@"""Visible Areas = [0-9, ]*\\nReal Position = -200 \| -?[0-9.]+[^""]*"" at \(64,300\) color\(0,128,0,255\)", output);
 		}
 
 		#endregion

@@ -66,7 +66,7 @@ namespace ObjectiveMoon3D.Tests
 					return GameRun.Ship.IsCulled;
 				};
 				behind = culledAt(2 * (camera.Position - centre));
-				aside = culledAt(side * (toEdge + 10));
+				aside = culledAt(side * (toEdge + (box.Max - box.Min).Length()));
 				onEdge = culledAt(side * toEdge);
 			});
 

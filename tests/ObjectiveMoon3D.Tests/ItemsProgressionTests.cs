@@ -73,9 +73,8 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		/// <summary>
-		/// Keeps the ship on the first item of that name until the game has handed it over (taken by default: inactive).
-		/// Ship and item stand at the centre of the item's area: placeholder areas are unit cubes, and the game
-		/// checks the ship against an area's items only while the ship overlaps that area.
+		/// Keeps the ship on the first item of that name, where the level put it, until the game has handed it over
+		/// (taken by default: inactive).
 		/// </summary>
 		static Func<bool> Take(string name, Func<AreaItem, bool> taken = null)
 		{
@@ -86,8 +85,7 @@ namespace ObjectiveMoon3D.Tests
 					item = ItemsProgressionTests.taken = Find(name);
 				if (taken != null ? taken(item) : !item.Active)
 					return true;
-				item.Position = place.Position;
-				Hold(place.Position + new Vector3(0.4f, 0.3f, 0));
+				Hold(item.Position);
 				return false;
 			};
 		}

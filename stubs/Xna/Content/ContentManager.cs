@@ -48,7 +48,7 @@ namespace Microsoft.Xna.Framework.Content
         /// </summary>
         private static readonly Vector3[] areaPosts =
         {
-            new Vector3(-350, -275, 0), new Vector3(350, -275, 0), new Vector3(-350, 275, 0), new Vector3(350, 275, 0)
+            new Vector3(-362, -287, 0), new Vector3(362, -287, 0), new Vector3(-362, 287, 0), new Vector3(362, 287, 0)
         };
 
         /// <summary>Creates a content manager.</summary>
@@ -86,7 +86,7 @@ namespace Microsoft.Xna.Framework.Content
         private static Model NewModel(string assetName)
         {
             if (assetName.Contains("\\Levels\\"))
-                return new Model(new Vector3(10), areaPosts);
+                return new Model(new Vector3(5), areaPosts);
             foreach (var size in sizes)
             {
                 if (assetName.Contains(size.Part))
