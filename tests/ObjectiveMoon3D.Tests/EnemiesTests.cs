@@ -168,16 +168,9 @@ namespace ObjectiveMoon3D.Tests
 			string output;
 
 			// the missile flies straight at the ship (centre on centre) and explodes on it
-			bool missileLeft = true;
-			Assert.Equal(75, FirstHit(5, "RocketLauncher360Enemy", (e, f) =>
-			{
-				missileLeft = GameRun.Level.PhysicsObjectsList.Any(o => o.Name == "Homing Missile");
-				return e.position + new Vector3(0, 100, 0);
-			}, 240, 240, out speed, out output));
+			Assert.Equal(75, FirstHit(5, "RocketLauncher360Enemy", (e, f) => e.position + new Vector3(0, 100, 0), 240, 240, out speed, out output));
 			Assert.Contains("sound: rocket_launch", output);
 			Assert.Contains("sound: rocket_explosion", output);
-
-
 		}
 
 		[Fact]
