@@ -152,25 +152,49 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void ContactDamage_LaserBeam()
+		public void ContactDamage_LaserDoorHammerRotatingLasers()
 		{
 			float speed;
 			string output;
 			// laser beam (ghost child 2): -10 a contact
 			// (near the enemy first, so that its area comes into view and places the beam)
 			Assert.Equal(90, FirstHit(1, "LaserEnemy", (e, f) => f < 30 ? e.position + new Vector3(0, 150, 0) : Edge(e.Children[2], Vector3.Up), 60, 60, out speed, out output));
+			// door beam (solid child 2): -25
+			Assert.Equal(75, FirstHit(2, "DoorEnemy", (e, f) => Edge(e.Children[2], Vector3.Up), 30, 30, out speed, out output));
+			// hammer: -25 and knocked away
+			Assert.Equal(75, FirstHit(2, "HammerEnemy", (e, f) => Edge(e, Vector3.Up), 30, 2, out speed, out output));
+			Assert.True(speed > 100, "hammer knock " + speed);
+			// rotating lasers: the beam that the ship touches hits once
+			Assert.Equal(75, FirstHit(9, "RotatingLasersEnemy", (e, f) => Edge(e.Children[1], Vector3.Up), 30, 2, out speed, out output));
 		}
 
 		[Fact]
-		public void Projectiles_HomingMissile_HitsTheShip()
+		public void Projectiles_TurretBullet_HomingMissile_DetectorRocket_HitTheShip()
 		{
 			float speed;
 			string output;
+			// (below the turret on its right: the ship's move there from the start crosses no item)
+			Assert.Equal(90, FirstHit(2, "TurretEnemy", (e, f) => e.position + new Vector3(100, -150, 0), 280, 280, out speed, out output));
+			Assert.Contains("sound: enemy_turret", output);
 
-			// the missile flies straight at the ship (centre on centre) and explodes on it
-			Assert.Equal(75, FirstHit(5, "RocketLauncher360Enemy", (e, f) => e.position + new Vector3(0, 100, 0), 240, 240, out speed, out output));
+			// the launcher's missile flies straight at the ship (centre on centre), explodes on it and leaves the list
+			// (the level's other launcher has one of its own in flight)
+			PhysicsObject missile = null;
+			bool missileLeft = true;
+			Assert.Equal(75, FirstHit(5, "RocketLauncher360Enemy", (e, f) =>
+			{
+				missile = missile ?? GameRun.Level.PhysicsObjectsList.FirstOrDefault(o => o.Name == "Homing Missile" && Vector3.Distance(o.position, e.position) < 100);
+				missileLeft = GameRun.Level.PhysicsObjectsList.Contains(missile);
+				return e.position + new Vector3(0, 100, 0);
+			}, 240, 240, out speed, out output));
+			Assert.NotNull(missile);
 			Assert.Contains("sound: rocket_launch", output);
 			Assert.Contains("sound: rocket_explosion", output);
+			Assert.False(missileLeft);
+
+			// the detector fires along its sensor line once it sweeps the ship, 200 along it (after a 2.5 s cooldown)
+			Assert.Equal(80, FirstHit(6, "RotatingDetector360Enemy", (e, f) => e.position + new Vector3(0, 200, 0), 480, 480, out speed, out output));
+			Assert.Contains("sound: rotatingdetectorrocket_launch", output);
 		}
 
 		[Fact]
@@ -219,22 +243,33 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void SolidEnemies_AreHarmlessAtRest()
+		public void SolidEnemies_AreHarmlessAtRest_ButCrashingIntoThemHurts()
 		{
-			// (entering level 2 at the start costs health of its own: the health at frame 20 is the reference)
-			int restHealth = 0, restStart = 0;
-			PlayLevel(2, 30, f =>
+			// the ship rests 20 below the turret (below its aim, which reaches 20 below its base), then flies into it from 4 below
+			foreach (int gap in new[] { 20, 4 })
 			{
-				Area a;
-				AreaEnemy turret = Find("TurretEnemy", out a);
-				if (f == 20)
-					restStart = GameRun.Ship.Health;
-				if (f < 23)
-					// below the turret's aim, which reaches 20 below its base
-					PlaceShip(Edge(turret, Vector3.Down) - new Vector3(0, 20 + GameRun.Ship.BBox.Max.Y - GameRun.Ship.position.Y, 0));
-				restHealth = GameRun.Ship.Health;
-			});
-			Assert.Equal(restStart, restHealth);
+				int health = 0;
+				string output = PlayLevel(2, 30, f =>
+				{
+					Area a;
+					AreaEnemy turret = Find("TurretEnemy", out a);
+					// beside the turret first: the ship's move there from the start crosses no item
+					if (f == 20)
+						PlaceShip(turret.position + new Vector3(100, -150, 0));
+					else if (f < 23)
+						PlaceShip(Edge(turret, Vector3.Down) - new Vector3(0, gap + GameRun.Ship.BBox.Max.Y - GameRun.Ship.position.Y, 0));
+					if (f == 22 && gap == 4)
+						GameRun.Ship.RigidBody.Velocity = new Vector3(0, 60, 0);
+					health = GameRun.Ship.Health;
+				});
+				if (gap == 20)
+					Assert.Equal(100, health);
+				else
+				{
+					Assert.True(health < 100);
+					Assert.Contains("sound: ship_hit", output);
+				}
+			}
 		}
 
 		[Fact]
@@ -339,16 +374,24 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Equal(at20.X, at90.X);
 			Assert.NotEqual(at90.X, at160.X);
 
-			// a ship on the laser beam's edge, but not inside the beam's area, is not hurt
-			int health = 0;
+			// a ship put on the laser beam's edge is not hurt until the beam's area is one of the ship's areas (in view)
+			int outside = 0, healthOutside = 100, health = 0;
 			PlayLevel(1, 30, f =>
 			{
 				Area a;
 				AreaEnemy laser = Find("LaserEnemy", out a);
+				// (from frame 21 on, the frame before has run with the ship on the edge)
+				if (f > 20 && !GameRun.Ship.potentialAreas.Contains(Array.IndexOf(GameRun.Level.areas, a)))
+				{
+					outside++;
+					healthOutside = Math.Min(healthOutside, GameRun.Ship.Health);
+				}
 				PlaceShip(Edge(laser.Children[2], Vector3.Up));
 				health = GameRun.Ship.Health;
 			});
-			Assert.Equal(100, health);
+			Assert.True(outside > 0, "frames outside " + outside);
+			Assert.Equal(100, healthOutside);
+			Assert.True(health < 100);
 		}
 		#endregion
 	}

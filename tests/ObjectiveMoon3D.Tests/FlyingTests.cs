@@ -286,6 +286,28 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
+		public void AFlatHitUnderAPostPushesTheShipAway()
+		{
+			float top = 0, vy = 0;
+			string output = GameRun.Play(ToLevel1, () =>
+			{
+				// fly straight up at 60 units a second into the underside of area 1's post at (-362, 287), 10 wide:
+				// the ship's top face, wider, crosses both of the post's sides
+				float half = GameRun.Ship.BBox.Max.Y - GameRun.Ship.position.Y;
+				Vector3 position = new Vector3(-362, 282 - half - 2, 0), velocity = new Vector3(0, 60, 0), spin = Vector3.Zero;
+				GameRun.Ship.RigidBody.Reset(ref position, ref velocity, ref spin);
+				Frames(60);
+				top = GameRun.Ship.BBox.Max.Y;
+				vy = GameRun.Ship.RigidBody.Velocity.Y;
+			});
+
+			// it leaves the post (whose bottom is at 282) and falls
+			Assert.True(top < 270, "the ship's top at " + top);
+			Assert.True(vy < 0);
+			Assert.Single(output.Split('\n'), line => line == "sound: ship_hit");
+		}
+
+		[Fact]
 		public void ARespawnsWhereTheShipDiedWithTheTimeLeft()
 		{
 			int health = 0;

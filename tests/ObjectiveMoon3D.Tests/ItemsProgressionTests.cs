@@ -250,15 +250,21 @@ namespace ObjectiveMoon3D.Tests
 		public void FlagTakesTheShipToTheNextLevel()
 		{
 			bool inLevel2 = false;
-			float clock = 0;
+			float clock = 0, shield = 0;
+			int health = 0;
 
 			GameRun.Play(GameRun.ToLevel1 + "x200\n", null, null, Steps(
 				InLevel(1), Frames(30),
 				Take("NextLevelItem"),
-				Do(() => { inLevel2 = GameRun.Game.CurrentLevel == GameRun.Game.Levels[2]; clock = Clock; })));
+				Do(() => { inLevel2 = GameRun.Game.CurrentLevel == GameRun.Game.Levels[2]; clock = Clock; }),
+				Frames(60),
+				Do(() => { health = GameRun.Ship.Health; shield = GameRun.Ship.Shield; })));
 
 			Assert.True(inLevel2);
 			Assert.InRange(clock, 180 * 3 - 0.1f, 180 * 3);
+			// level 2 starts with full health and no shield
+			Assert.Equal(100, health);
+			Assert.Equal(0, shield);
 		}
 
 		#endregion

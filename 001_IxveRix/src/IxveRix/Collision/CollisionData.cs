@@ -38,6 +38,9 @@ namespace IxveRix.Collision
         // a contact is pushed this far beyond the surface it crossed.
         const float pushBackMargin = 0.1f;
 
+        // normals whose sum is shorter than this cancel out.
+        const float cancelTolerance = 0.001f;
+
         #endregion
 
         #region Initialization
@@ -224,13 +227,13 @@ namespace IxveRix.Collision
         /// <param name="other">the outline to test against.</param>
         /// <param name="intersectionPoints">the points where segments cross (null when there is no collision).</param>
         /// <param name="normals">the normals of other's segments at those points, the response for this object.</param>
-        /// <param name="averageNormal">the unit average of normals: the direction this object is pushed in.</param>
+        /// <param name="averageNormal">the direction this object is pushed in (see Push).</param>
         /// <returns>true if the outlines intersect.</returns>
         public bool CollidesWith(CollisionData other, out List<Vector3> intersectionPoints, out List<Vector3> normals, out Vector3 averageNormal)
         {
             List<Vector3> normalsOfThis;
             bool collides = Intersect(other, out intersectionPoints, out normalsOfThis, out normals);
-            averageNormal = Average(normals);
+            averageNormal = Push(normals, normalsOfThis);
             return collides;
         }
 
@@ -241,16 +244,16 @@ namespace IxveRix.Collision
         /// <param name="other">the outline to test against.</param>
         /// <param name="intersectionPoints">the points where segments cross (null when there is no collision).</param>
         /// <param name="normalsForOther">the normals of this outline's segments at those points, the response for other.</param>
-        /// <param name="averageNormalForOther">the unit average of normalsForOther.</param>
+        /// <param name="averageNormalForOther">the direction other is pushed in (see Push).</param>
         /// <param name="normalsForThis">the normals of other's segments at those points, the response for this object.</param>
-        /// <param name="averageNormalForThis">the unit average of normalsForThis.</param>
+        /// <param name="averageNormalForThis">the direction this object is pushed in (see Push).</param>
         /// <returns>true if the outlines intersect.</returns>
         public bool CollidesWith(CollisionData other, out List<Vector3> intersectionPoints, out List<Vector3> normalsForOther, out Vector3 averageNormalForOther,
             out List<Vector3> normalsForThis, out Vector3 averageNormalForThis)
         {
             bool collides = Intersect(other, out intersectionPoints, out normalsForOther, out normalsForThis);
-            averageNormalForOther = Average(normalsForOther);
-            averageNormalForThis = Average(normalsForThis);
+            averageNormalForOther = Push(normalsForOther, normalsForThis);
+            averageNormalForThis = Push(normalsForThis, normalsForOther);
             return collides;
         }
 
@@ -351,10 +354,22 @@ namespace IxveRix.Collision
             {
                 for (int i = 0; i < normals.Count; i++)
                     sum += normals[i];
-                if (sum.Length() > 0.0f)
+                if (sum.Length() > cancelTolerance)
                     sum.Normalize();
+                else
+                    sum = Vector3.Zero;
             }
             return sum;
+        }
+
+        /// <summary>
+        /// The direction an outline is pushed in: the unit average of the normals that push it, or, where they cancel
+        /// (its face, wider than what it hits, crosses both sides of it), the reverse of its own crossed segments' normals.
+        /// </summary>
+        static Vector3 Push(List<Vector3> pushing, List<Vector3> own)
+        {
+            Vector3 push = Average(pushing);
+            return push.Length() > 0.0f ? push : -Average(own);
         }
 
         #endregion

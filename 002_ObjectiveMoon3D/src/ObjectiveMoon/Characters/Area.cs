@@ -164,6 +164,8 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
                     Enemies[i].ResetForNextLevel();
                     Enemies[i].Reset();
                     Enemies[i].UpdateWorldMatrix(ref Utility.IdMatrix, ref Utility.IdMatrix);
+                    Enemies[i].TransformCollisionDataToWorld();
+                    Enemies[i].TransformCollisionDataToWorld();
                 }
             }
 
