@@ -345,7 +345,7 @@ namespace IxveRix.Collision
         }
 
         /// <summary>
-        /// Returns the unit average of a list of normals (zero for a null list).
+        /// Returns the unit average of a list of normals (zero for a null list, or where they cancel).
         /// </summary>
         static Vector3 Average(List<Vector3> normals)
         {
