@@ -17,11 +17,11 @@ namespace IxveRix
         }
 
         private float updateInterval = 1.0f;
-        public FPS(Game game, bool synchWithVerticquameVioce, bool isFixedTimeStep, TimeSpan targetElapsedTime)
+        public FPS(Game game, bool synchronizeWithVerticalRetrace, bool isFixedTimeStep, TimeSpan targetElapsedTime)
             : base(game)
         {
             GraphicsDeviceManager gdm = (GraphicsDeviceManager)base.Game.Services.GetService(typeof(IGraphicsDeviceManager));
-            gdm.SynchronizeWithVerticalRetrace = synchWithVerticquameVioce;
+            gdm.SynchronizeWithVerticalRetrace = synchronizeWithVerticalRetrace;
 
             base.Game.IsFixedTimeStep = isFixedTimeStep;
             base.Game.TargetElapsedTime = targetElapsedTime;
@@ -29,8 +29,8 @@ namespace IxveRix
             elapsed = 0;
         }
 
-        public FPS(Game game, bool synchWithVerticquameVioce, bool isFixedTimeStep)
-            :this(game, synchWithVerticquameVioce, isFixedTimeStep, game.TargetElapsedTime)
+        public FPS(Game game, bool synchronizeWithVerticalRetrace, bool isFixedTimeStep)
+            :this(game, synchronizeWithVerticalRetrace, isFixedTimeStep, game.TargetElapsedTime)
         {
 
         }

@@ -134,7 +134,7 @@ namespace IxveRix.GameSystem
         {
             xnaGame = game;
 
-            //which game version shouldSynchronizeWithVerticquameVioce be run and whether the frame rate will be drawn on the screen or not
+            //which game version should be run and whether the frame rate will be drawn on the screen or not
             Fps = new FPS(game, false, true);
             gameComponentCollection.Add(Fps);
 
