@@ -52,8 +52,8 @@ namespace IxveRix.Graphics.Shaders.ModelEffect
         /// </summary>
         CARTOON_NORMAL_MAPPING = NORMALMAPPINGCELSHADING,
         /// <summary>
-        /// The game's name for SHADOWMAPPING.
+        /// The game's name for NORMALMAPPING, the lit shader that receives the shadow map.
         /// </summary>
-        Shadows_Projective = SHADOWMAPPING
+        Shadows_Projective = NORMALMAPPING
     }
 }
