@@ -224,7 +224,7 @@ namespace IxveRix.GameStates
         }
 
         /// <summary>
-        /// Per-frame work while the game is paused: a load waiting for a storage device.
+        /// Per-frame work: a load waiting for a storage device.
         /// </summary>
         public void Update()
         {

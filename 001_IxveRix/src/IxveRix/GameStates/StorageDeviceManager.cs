@@ -54,12 +54,11 @@ namespace IxveRix.GameStates
         }
 
         /// <summary>
-        /// Shows the device selector to PlayerToPrompt (as soon as the Guide is free).
+        /// Shows the device selector to PlayerToPrompt (from the next Update on, as soon as the Guide is free).
         /// </summary>
         public void PromptForDevice()
         {
             showSelector = true;
-            ShowWaitingGuide();
         }
 
         /// <summary>

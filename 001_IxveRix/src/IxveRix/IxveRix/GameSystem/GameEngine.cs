@@ -381,6 +381,8 @@ namespace IxveRix.GameSystem
                 Gamer.SignedInGamers[PlayerIndex].Presence.PresenceMode = GamerPresenceMode.AtMenu;
             }
 
+            HighScoresEngine.Update();
+
             if (Paused == false)
             {
                 if (InputEngine.KeyboardState.WasKeyPressed(Keys.M))
@@ -396,7 +398,6 @@ namespace IxveRix.GameSystem
 
                 GamePad.SetVibration(PlayerIndex, 0.0f, 0.0f);
                 //INSTEAD OF UPDATING THE LEVEL, UPDATE THE HUD SINCE IT CONTAINS MENUS ALSO
-                HighScoresEngine.Update();
 
                 if (CurrentLevel.Hud != null)
                 {
