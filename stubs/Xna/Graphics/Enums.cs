@@ -11,7 +11,7 @@ namespace Microsoft.Xna.Framework.Graphics
     public enum SpriteBlendMode { None, AlphaBlend, Additive }
 
     /// <summary>Sprite sorting of a SpriteBatch.</summary>
-    public enum SpriteSortMode { Deferred }
+    public enum SpriteSortMode { Deferred, Immediate }
 
     /// <summary>Whether device state is saved around a Begin/End.</summary>
     public enum SaveStateMode { None, SaveState }

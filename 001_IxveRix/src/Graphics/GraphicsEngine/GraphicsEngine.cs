@@ -445,16 +445,16 @@ namespace IxveRix.Graphics
                     graphicsDevice.Clear(Color.Black);
                     Effect effect = postEffects[i].effect;
 
+                    SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);
                     effect.Begin();
-                    SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.None);
                     for (int j = 0; j < effect.CurrentTechnique.Passes.Count; j++)
                     {
                         effect.CurrentTechnique.Passes[j].Begin();
                         SpriteBatch.Draw(source.GetTexture(), Vector2.Zero, Color.White);
                         effect.CurrentTechnique.Passes[j].End();
                     }
-                    SpriteBatch.End();
                     effect.End();
+                    SpriteBatch.End();
 
                     temp = source;
                     source = destination;
@@ -504,16 +504,16 @@ namespace IxveRix.Graphics
                     transitionEffects[i].UpdateParameters(ref effect);
 
                     graphicsDevice.SetRenderTarget(0, destination);
+                    SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);
                     effect.Begin();
-                    SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.None);
                     for (int j = 0; j < effect.CurrentTechnique.Passes.Count; j++)
                     {
                         effect.CurrentTechnique.Passes[j].Begin();
                         SpriteBatch.Draw(source.GetTexture(), Vector2.Zero, Color.White);
                         effect.CurrentTechnique.Passes[j].End();
                     }
-                    SpriteBatch.End();
                     effect.End();
+                    SpriteBatch.End();
 
                     temp = source;
                     source = destination;
@@ -573,13 +573,13 @@ namespace IxveRix.Graphics
             postEffects[10].UpdateParameters(ref postEffects[10].effect);
             graphicsDevice.SetRenderTarget(0, destination);
             graphicsDevice.Clear(Color.Black);
+            SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);
             effect.Begin();
-            SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Deferred, SaveStateMode.None);
             effect.CurrentTechnique.Passes[0].Begin();
             SpriteBatch.Draw(source.GetTexture(), Vector2.Zero, Color.White);
             effect.CurrentTechnique.Passes[0].End();
-            SpriteBatch.End();
             effect.End();
+            SpriteBatch.End();
 
             if (AnyPostEffectIsOn == true || AnyTransitionEffectIsActive == true)
             {
