@@ -193,6 +193,13 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             MemoryMarshal.Cast<byte, T>(this.data).Slice(0, data.Length).CopyTo(data);
         }
+
+        /// <summary>Copies elementCount elements, one every vertexStride bytes from offsetInBytes on, into data from startIndex on.</summary>
+        public void GetData<T>(int offsetInBytes, T[] data, int startIndex, int elementCount, int vertexStride) where T : struct
+        {
+            for (int i = 0; i < elementCount; i++)
+                data[startIndex + i] = MemoryMarshal.Read<T>(this.data.AsSpan(offsetInBytes + i * vertexStride));
+        }
     }
 
     /// <summary>Vertex data of a mesh.</summary>

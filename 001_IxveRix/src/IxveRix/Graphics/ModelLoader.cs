@@ -125,13 +125,14 @@ namespace IxveRix.Graphics
         /// </summary>
         private void AddToBBox(ModelMesh mesh)
         {
-            VertexPositionNormalTexture[] vertices = new VertexPositionNormalTexture[mesh.VertexBuffer.SizeInBytes / VertexPositionNormalTexture.SizeInBytes];
-            mesh.VertexBuffer.GetData<VertexPositionNormalTexture>(vertices);
+            int vertexStride = mesh.MeshParts[0].VertexStride;
+            Vector3[] positions = new Vector3[mesh.VertexBuffer.SizeInBytes / vertexStride];
+            mesh.VertexBuffer.GetData<Vector3>(0, positions, 0, positions.Length, vertexStride);
 
             Vector3 point;
-            for (int i = 0; i < vertices.Length; i++)
+            for (int i = 0; i < positions.Length; i++)
             {
-                Vector3.Transform(ref vertices[i].Position, ref AbsoluteBoneTransforms[mesh.ParentBone.Index], out point);
+                Vector3.Transform(ref positions[i], ref AbsoluteBoneTransforms[mesh.ParentBone.Index], out point);
                 BBox.Min.X = Math.Min(BBox.Min.X, point.X);
                 BBox.Min.Y = Math.Min(BBox.Min.Y, point.Y);
                 BBox.Min.Z = Math.Min(BBox.Min.Z, point.Z);
