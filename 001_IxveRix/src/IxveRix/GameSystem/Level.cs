@@ -157,8 +157,8 @@ namespace IxveRix.GameSystem
 
             GameEngine.GameTimer.Update(dt);
 
-            GameEngine.GraphicsEngine.UpdateParametersAccordingToCamera(ActiveCamera);
             GameEngine.GraphicsEngine.Update(dt);
+            GameEngine.GraphicsEngine.UpdateParametersAccordingToCamera(ActiveCamera);
 
             if (Hud != null)
                 Hud.Update(dt);
