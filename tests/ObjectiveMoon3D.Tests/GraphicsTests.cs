@@ -49,6 +49,7 @@ namespace ObjectiveMoon3D.Tests
 		public void CameraCullsTheShipOnlyWhenItsBoxLeavesTheFrustum()
 		{
 			bool drawn = false, behind = false, aside = false, onEdge = true;
+			BoundingBox turned = new BoundingBox();
 			GameRun.Play(GameRun.ToLevel1 + "x5\n", () =>
 			{
 				drawn = !GameRun.Ship.IsCulled;
@@ -68,12 +69,20 @@ namespace ObjectiveMoon3D.Tests
 				behind = culledAt(2 * (camera.Position - centre));
 				aside = culledAt(side * (toEdge + (box.Max - box.Min).Length()));
 				onEdge = culledAt(side * toEdge);
+				// turned half around, the ship's box still spans its model from its lowest to its highest point
+				Matrix turn, move;
+				Matrix.CreateRotationZ(MathHelper.ToRadians(180), out turn);
+				Matrix.CreateTranslation(ref centre, out move);
+				Matrix.Multiply(ref turn, ref move, out GameRun.Ship.WorldMatrix);
+				GameRun.Ship.TransformBoundingBoxToWorld();
+				turned = GameRun.Ship.BBox;
 			});
 
 			Assert.True(drawn);
 			Assert.True(behind);
 			Assert.True(aside);
 			Assert.False(onEdge, "a box across the frustum's side is partly visible");
+			Assert.True(turned.Max.Y - turned.Min.Y > 100, "the turned ship's box keeps its 111-unit height");
 		}
 
 		[Fact]

@@ -450,8 +450,16 @@ namespace IxveRix
         /// </summary>
         public void TransformBoundingBoxToWorld()
         {
-            Vector3.Transform(ref GameEngine.Loaders[LoaderIndex][ModelIndex].BBox.Min, ref WorldMatrix, out BBox.Min);
-            Vector3.Transform(ref GameEngine.Loaders[LoaderIndex][ModelIndex].BBox.Max, ref WorldMatrix, out BBox.Max);
+            BoundingBox modelBBox = GameEngine.Loaders[LoaderIndex][ModelIndex].BBox;
+            Vector3 center = (modelBBox.Min + modelBBox.Max) * 0.5f, extents = (modelBBox.Max - modelBBox.Min) * 0.5f;
+            Vector3.Transform(ref center, ref WorldMatrix, out center);
+            // a rotated box: each world axis takes the extents of the model's three axes along it
+            extents = new Vector3(
+                Math.Abs(WorldMatrix.M11) * extents.X + Math.Abs(WorldMatrix.M21) * extents.Y + Math.Abs(WorldMatrix.M31) * extents.Z,
+                Math.Abs(WorldMatrix.M12) * extents.X + Math.Abs(WorldMatrix.M22) * extents.Y + Math.Abs(WorldMatrix.M32) * extents.Z,
+                Math.Abs(WorldMatrix.M13) * extents.X + Math.Abs(WorldMatrix.M23) * extents.Y + Math.Abs(WorldMatrix.M33) * extents.Z);
+            BBox.Min = center - extents;
+            BBox.Max = center + extents;
 
             if (Children != null)
             {
