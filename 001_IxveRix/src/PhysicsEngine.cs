@@ -72,16 +72,12 @@ namespace IxveRix.Physics
             Vector3 f = externalForces[0];
             if (rigidBody.AffectedByGravity)
             {
-                {
-                    Vector3.Multiply(ref f, rigidBody.Mass, out rigidBody.accleration);
-                }
+                Vector3.Multiply(ref f, rigidBody.Mass, out rigidBody.accleration);
             }
             for (int i = 1; i < externalForces.Count; i++)
             {
                 f = Vector3.Divide(externalForces[i], rigidBody.Mass);
-                {
-                    Vector3.Add(ref rigidBody.accleration, ref f, out rigidBody.accleration);
-                }
+                Vector3.Add(ref rigidBody.accleration, ref f, out rigidBody.accleration);
             }
 
             Vector3 forcePosition, forceDirection, rf, crossProduct;
@@ -90,61 +86,31 @@ namespace IxveRix.Physics
             {
                 forcePosition = force.position;
                 forceDirection = force.force;
-                {
-                    Vector3.Divide(ref forceDirection, rigidBody.Mass, out forceDirection);
-                }
-                {
-                    Vector3.Subtract(ref forcePosition, ref rigidBody.Position, out rf);
-                }
+                Vector3.Divide(ref forceDirection, rigidBody.Mass, out forceDirection);
+                Vector3.Subtract(ref forcePosition, ref rigidBody.Position, out rf);
                 distance = rf.Length();
                 if (distance > 1.0f)
                 {
-                    {
-                        Vector3.Divide(ref forceDirection, distance, out crossProduct);
-                    }
-                    {
-                        Vector3.Add(ref rigidBody.accleration, ref crossProduct, out rigidBody.accleration);
-                    }
-                    {
-                        Vector3.Cross(ref rf, ref forceDirection, out crossProduct);
-                    }
-                    {
-                        Vector3.Divide(ref crossProduct, rigidBody.momentOfInertia, out crossProduct);
-                    }
-                    {
-                        Vector3.Subtract(ref rigidBody.AngularAccleration, ref crossProduct, out rigidBody.AngularAccleration);
-                    }
+                    Vector3.Divide(ref forceDirection, distance, out crossProduct);
+                    Vector3.Add(ref rigidBody.accleration, ref crossProduct, out rigidBody.accleration);
+                    Vector3.Cross(ref rf, ref forceDirection, out crossProduct);
+                    Vector3.Divide(ref crossProduct, rigidBody.momentOfInertia, out crossProduct);
+                    Vector3.Subtract(ref rigidBody.AngularAccleration, ref crossProduct, out rigidBody.AngularAccleration);
                 }
                 else
                 {
-                    {
-                        Vector3.Add(ref rigidBody.accleration, ref forceDirection, out rigidBody.accleration);
-                    }
+                    Vector3.Add(ref rigidBody.accleration, ref forceDirection, out rigidBody.accleration);
                 }
             }
-            {
-                Vector3.Multiply(ref rigidBody.accleration, dt, out crossProduct);
-            }
-            {
-                Vector3.Add(ref rigidBody.Velocity, ref crossProduct, out rigidBody.Velocity);
-            }
-            {
-                Vector3.Multiply(ref rigidBody.Velocity, dt, out crossProduct);
-            }
-            {
-                Vector3.Add(ref rigidBody.Position, ref crossProduct, out rigidBody.Position);
-            }
-            {
-                Vector3.Multiply(ref rigidBody.AngularAccleration, dt, out crossProduct);
-            }
-            {
-                Vector3.Add(ref rigidBody.AngularVelocity, ref crossProduct, out rigidBody.AngularVelocity);
-            }
+            Vector3.Multiply(ref rigidBody.accleration, dt, out crossProduct);
+            Vector3.Add(ref rigidBody.Velocity, ref crossProduct, out rigidBody.Velocity);
+            Vector3.Multiply(ref rigidBody.Velocity, dt, out crossProduct);
+            Vector3.Add(ref rigidBody.Position, ref crossProduct, out rigidBody.Position);
+            Vector3.Multiply(ref rigidBody.AngularAccleration, dt, out crossProduct);
+            Vector3.Add(ref rigidBody.AngularVelocity, ref crossProduct, out rigidBody.AngularVelocity);
             if (applyAngularFriction)
             {
-                {
-                    Vector3.Multiply(ref rigidBody.AngularVelocity, coefficientOfAngularFriction * rigidBody.AngularFriction, out rigidBody.AngularVelocity);
-                }
+                Vector3.Multiply(ref rigidBody.AngularVelocity, coefficientOfAngularFriction * rigidBody.AngularFriction, out rigidBody.AngularVelocity);
             }
             rigidBody.Speed = rigidBody.Velocity.Length();
             rigidBody.AngularSpeed = rigidBody.AngularVelocity.Length();
@@ -155,13 +121,11 @@ namespace IxveRix.Physics
         /// </summary>
         public void Update(float dt)
         {
+            RigidBody body;
+            for (int j = 0; j < PhysicsObjectsList.Count; j++)
             {
-                RigidBody body;
-                for (int j = 0; j < PhysicsObjectsList.Count; j++)
-                {
-                    body = PhysicsObjectsList[j].RigidBody;
-                    UpdateRigidBody(ref body, dt * body.TimeStepMultiplier);
-                }
+                body = PhysicsObjectsList[j].RigidBody;
+                UpdateRigidBody(ref body, dt * body.TimeStepMultiplier);
             }
         }
         #endregion
@@ -202,17 +166,15 @@ namespace IxveRix.Physics
         /// </summary>
         public void UpdateImpactMomentum(float dt)
         {
+            PhysicsObject physicsObject0, physicsObject1;
+            for (int i = 0; i < this.PhysicsObjectsList.Count; i++)
             {
-                PhysicsObject physicsObject0, physicsObject1;
-                for (int i = 0; i < this.PhysicsObjectsList.Count; i++)
+                physicsObject0 = this.PhysicsObjectsList[i];
+                for (int j = i + 1; j < this.PhysicsObjectsList.Count; j++)
                 {
-                    physicsObject0 = this.PhysicsObjectsList[i];
-                    for (int j = i + 1; j < this.PhysicsObjectsList.Count; j++)
-                    {
-                        physicsObject1 = this.PhysicsObjectsList[j];
-                        // Check if both physics bodies are colliding
-                        this.ImpactMomentumBodyToBody(ref physicsObject0, ref physicsObject1, dt);
-                    }
+                    physicsObject1 = this.PhysicsObjectsList[j];
+                    // Check if both physics bodies are colliding
+                    this.ImpactMomentumBodyToBody(ref physicsObject0, ref physicsObject1, dt);
                 }
             }
         }

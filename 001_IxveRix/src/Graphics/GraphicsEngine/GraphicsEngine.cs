@@ -113,12 +113,12 @@ namespace IxveRix.Graphics
 
             //Load the transitionEffects
             transitionEffects = new TransitionEffect[6];
-            transitionEffects[0] = new TransitionEffect(gameContent, TransitionEffectType.REGULARTOGRAYSCALE, TransitionDirection.IN, 2);
-            transitionEffects[1] = new TransitionEffect(gameContent, TransitionEffectType.GRAYSCALETOREGULAR, TransitionDirection.OUT, 1);
-            transitionEffects[2] = new TransitionEffect(gameContent, TransitionEffectType.BLURIN, TransitionDirection.IN, 2);
-            transitionEffects[3] = new TransitionEffect(gameContent, TransitionEffectType.BLUROUT, TransitionDirection.OUT, 1);
-            transitionEffects[4] = new TransitionEffect(gameContent, TransitionEffectType.REGULARTONIGHTTIME, TransitionDirection.IN, 0.5f);
-            transitionEffects[5] = new TransitionEffect(gameContent, TransitionEffectType.NIGHTTIMETOREGULAR, TransitionDirection.OUT, 1);
+            transitionEffects[(int)TransitionEffectType.REGULARTOGRAYSCALE] = new TransitionEffect(gameContent, TransitionEffectType.REGULARTOGRAYSCALE, TransitionDirection.IN, 2);
+            transitionEffects[(int)TransitionEffectType.GRAYSCALETOREGULAR] = new TransitionEffect(gameContent, TransitionEffectType.GRAYSCALETOREGULAR, TransitionDirection.OUT, 1);
+            transitionEffects[(int)TransitionEffectType.BLURIN] = new TransitionEffect(gameContent, TransitionEffectType.BLURIN, TransitionDirection.IN, 2);
+            transitionEffects[(int)TransitionEffectType.BLUROUT] = new TransitionEffect(gameContent, TransitionEffectType.BLUROUT, TransitionDirection.OUT, 1);
+            transitionEffects[(int)TransitionEffectType.REGULARTONIGHTTIME] = new TransitionEffect(gameContent, TransitionEffectType.REGULARTONIGHTTIME, TransitionDirection.IN, 0.5f);
+            transitionEffects[(int)TransitionEffectType.NIGHTTIMETOREGULAR] = new TransitionEffect(gameContent, TransitionEffectType.NIGHTTIMETOREGULAR, TransitionDirection.OUT, 1);
 
             this.AnyPostEffectIsOn = false;
             this.AnyTransitionEffectIsActive = false;
@@ -150,8 +150,8 @@ namespace IxveRix.Graphics
             this.BloomEffectON = false;
 
             EffectGlobals.textureCelShadingDiffuse = gameContent.Load<Texture>("Textures\\CelShading\\CelShading_Diffuse");
-            EffectGlobals.textureCelShadingSpecular = gameContent.Load<Texture>("Textures\\CelShading\\CelShading_Specular"); ;
-            EffectGlobals.textureCelShadingEdge = gameContent.Load<Texture>("Textures\\CelShading\\CelShading_Edge"); ;
+            EffectGlobals.textureCelShadingSpecular = gameContent.Load<Texture>("Textures\\CelShading\\CelShading_Specular");
+            EffectGlobals.textureCelShadingEdge = gameContent.Load<Texture>("Textures\\CelShading\\CelShading_Edge");
 
             ShadowMapping = new ShadowMapping(graphicsDevice, ref modelEffects[(int)ModelEffectType.SHADOWMAPPING]);
 
@@ -385,7 +385,7 @@ namespace IxveRix.Graphics
             {
                 foreach (ModelMeshPart meshPart in mesh.MeshParts)
                 {
-                    Matrix.Multiply(ref (loader.AbsoluteBoneTransforms[mesh.ParentBone.Index]), ref objectWorldMatrix, out (absoluteTransform));
+                    Matrix.Multiply(ref loader.AbsoluteBoneTransforms[mesh.ParentBone.Index], ref objectWorldMatrix, out absoluteTransform);
                     EffectGlobals.UpdatePerMeshProperties(ref loader.MeshesMaterial[meshNumber], absoluteTransform);
                     modelEffect.UpdatePerMeshParameters(ref modelEffect);
 
@@ -568,9 +568,9 @@ namespace IxveRix.Graphics
         {
             RenderTarget2D source = RenderTargetDefault, destination = renderTargetTemp, temp = null;
             
-            Effect effect = postEffects[10].effect;
+            Effect effect = postEffects[(int)PostEffectType.BLOOM].effect;
 
-            postEffects[10].UpdateParameters(ref postEffects[10].effect);
+            postEffects[(int)PostEffectType.BLOOM].UpdateParameters(ref postEffects[(int)PostEffectType.BLOOM].effect);
             graphicsDevice.SetRenderTarget(0, destination);
             graphicsDevice.Clear(Color.Black);
             SpriteBatch.Begin(SpriteBlendMode.None, SpriteSortMode.Immediate, SaveStateMode.None);

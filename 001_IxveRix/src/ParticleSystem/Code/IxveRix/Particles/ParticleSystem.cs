@@ -132,7 +132,7 @@ namespace IxveRix.Graphics.ParticleSystem
             for (int i = 0; i < particlesCount; ++i)
             {
                 particles[i] = new Particle(true);
-                particles[i].Initialize(ref @Settings, false);
+                particles[i].Initialize(ref Settings, false);
             }
 
             numberOfActiveParticles = 0;
@@ -164,7 +164,7 @@ namespace IxveRix.Graphics.ParticleSystem
                     nextParticle = 0;
                 }
             }
-            particles[nextParticle].Initialize(ref @Settings);
+            particles[nextParticle].Initialize(ref Settings);
             lastParticleIndex = nextParticle;
         }
 
