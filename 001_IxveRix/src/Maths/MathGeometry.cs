@@ -241,10 +241,10 @@ namespace IxveRix.GameHelpers
         /// <returns>ClassifyResult.CR_FRONT if in front of plane, ClassifyResult.CR_BACK if point is behind plane, ClassifyResult.CR_INTERSECT if point is on the plane.</returns>
         public static ClassifyResult PointToPlaneClassification(ref Vector3 point, ref Vector3 planePoint, ref Vector3 planeNormal)
         {
-            Vector3 planeToPoint;
-            Vector3.Subtract(ref planePoint, ref point, out planeToPoint);
+            Vector3 pointToPlane;
+            Vector3.Subtract(ref planePoint, ref point, out pointToPlane);
             float distance;
-            Vector3.Dot(ref planeToPoint, ref planeNormal, out distance);
+            Vector3.Dot(ref pointToPlane, ref planeNormal, out distance);
             // Determine the side that the point is on the plane by the distance calculation result.
             if (distance < -0.001f)
                 return ClassifyResult.CR_FRONT;
@@ -256,19 +256,19 @@ namespace IxveRix.GameHelpers
 
         public static void ComputeReflectionVector(ref Vector3 incidentVector, ref Vector3 surfaceNormal, out Vector3 reflectionVector)
         {
-            Vector3 projectOnSurface;
+            Vector3 projectOnNormal;
             float scale = surfaceNormal.X * incidentVector.X + surfaceNormal.Y * incidentVector.Y + surfaceNormal.Z * incidentVector.Z;
-            projectOnSurface.X = surfaceNormal.X * scale;
-            projectOnSurface.Y = surfaceNormal.Y * scale;
-            projectOnSurface.Z = surfaceNormal.Z * scale;
-            Vector3 negateSurface;
-            negateSurface.X = incidentVector.X - projectOnSurface.X;
-            negateSurface.Y = incidentVector.Y - projectOnSurface.Y;
-            negateSurface.Z = incidentVector.Z - projectOnSurface.Z;
+            projectOnNormal.X = surfaceNormal.X * scale;
+            projectOnNormal.Y = surfaceNormal.Y * scale;
+            projectOnNormal.Z = surfaceNormal.Z * scale;
+            Vector3 projectOnSurface;
+            projectOnSurface.X = incidentVector.X - projectOnNormal.X;
+            projectOnSurface.Y = incidentVector.Y - projectOnNormal.Y;
+            projectOnSurface.Z = incidentVector.Z - projectOnNormal.Z;
             reflectionVector = Vector3.Zero;
-            reflectionVector.X = negateSurface.X - projectOnSurface.X;
-            reflectionVector.Y = negateSurface.Y - projectOnSurface.Y;
-            reflectionVector.Z = negateSurface.Z - projectOnSurface.Z;
+            reflectionVector.X = projectOnSurface.X - projectOnNormal.X;
+            reflectionVector.Y = projectOnSurface.Y - projectOnNormal.Y;
+            reflectionVector.Z = projectOnSurface.Z - projectOnNormal.Z;
         }
 
         /// <summary>
