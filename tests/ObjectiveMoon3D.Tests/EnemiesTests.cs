@@ -278,7 +278,7 @@ namespace ObjectiveMoon3D.Tests
 			HashSet<string> sounds = new HashSet<string>();
 			for (int lv = 1; lv <= 10; lv++)
 			{
-				int index = 0, level = lv;
+				int index = 0, level = lv, registeredTwice = -1;
 				// the ship visits each area in turn, so that the camera brings each one into play
 				string output = PlayLevel(lv, 14 * 150, f =>
 				{
@@ -286,8 +286,11 @@ namespace ObjectiveMoon3D.Tests
 					if (k < GameRun.Level.areas.Length)
 						PlaceShip(GameRun.Level.areas[k].position);
 					index = GameRun.Level.Index;
+					if (f == 20)
+						registeredTwice = GameEngine.GraphicsEngine.ParticleSystems.Count - GameEngine.GraphicsEngine.ParticleSystems.Distinct().Count();
 				});
 				Assert.Equal(level, index);
+				Assert.Equal(0, registeredTwice);
 				sounds.UnionWith(output.Split('\n').Where(line => line.StartsWith("sound: ")));
 			}
 			foreach (string cue in new[] { "enemy_spike", "hammer_enemy", "enemy_turret", "rocket_launch", "slidingdoor_enemy" })

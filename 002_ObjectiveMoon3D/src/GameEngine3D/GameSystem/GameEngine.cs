@@ -783,6 +783,10 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
                 return;
             }
 
+            // Load the level if not already done yet! (before the clearing below, which then drops what loading registered)
+            if (Levels[levelIdx] == null)
+                LoadLevel(levelIdx);
+
             // Remove the Player from the PhysicsObjectsList before the next level is loaded
             // and every other physics object from the previous level is removed
             CurrentLevel.PhysicsObjectsList.Remove(this.mainCharacter);
@@ -796,10 +800,6 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
 
             // Resume the game timer
             IxveRix.GameSystem.GameEngine.GameTimer.Resume();
-
-            // Load the level if not already done yet!
-            if (Levels[levelIdx] == null)
-                LoadLevel(levelIdx);
 
             // Assigned the new level
             CurrentLevel = Levels[levelIdx];
