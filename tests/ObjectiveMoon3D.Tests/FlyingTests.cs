@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 
 using GameEngine3D.ObjectiveMoon3DSystem;
+using GameEngine3D.ObjectiveMoon3DSystem.Characters;
 
 using IxveRix.GameSystem;
 using IxveRix.Graphics.HUDSystem;
@@ -386,7 +387,14 @@ namespace ObjectiveMoon3D.Tests
 			string output = GameRun.Play(toPause, () => paused = GameEngine.Paused);
 			GameRun.Play(toPause + "Buttons.A\nx5\n", () => defaultPaused = GameEngine.Paused || CategoryPaused("Default"));
 			GameRun.Play(toPause + "Buttons.DPadDown\nx2\nButtons.A\nx5\n", () => restartTime = GameEngine.GameTimer.CurrentTime);
-			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 2) + "Buttons.A\nx5\n", () => inMenu = GameRun.Game.CurrentLevel is OM3DMainMenu);
+			bool trackersSparkle = true;
+			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 2) + "Buttons.A\nx5\n", () =>
+			{
+				inMenu = GameRun.Game.CurrentLevel is OM3DMainMenu;
+				// back in the menu, the settings' volume trackers emit no sparkles
+				AreaItem[] settings = ((OM3DLevel)GameRun.Game.CurrentLevel).areas[Area.SETTINGS].Items;
+				trackersSparkle = !settings[1].ParticleSystemsList[0].RunOnce || !settings[2].ParticleSystemsList[0].RunOnce;
+			});
 			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 3) + "Buttons.A\nKeys.M\nx5\n", () => levelAfterQuit = GameRun.Game.CurrentLevel.Index);
 			GameRun.Play(ToLevel1 + "GamePad.Disconnected x3\n", () => unpluggedPaused = GameEngine.Paused);
 
@@ -396,6 +404,7 @@ namespace ObjectiveMoon3D.Tests
 			Assert.False(defaultPaused);
 			Assert.True(restartTime > 1079.8f, "restarted: " + restartTime);
 			Assert.True(inMenu);
+			Assert.False(trackersSparkle);
 			Assert.Equal(1, levelAfterQuit);
 			Assert.True(unpluggedPaused);
 		}

@@ -628,6 +628,8 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
             HighlightMenuItem((int)Area.CREDITS, true, OM3DMainMenu.MenuItemType.NEWGAME, false);
             HighlightMenuItem((int)Area.MOREINFO, true, OM3DMainMenu.MenuItemType.NEWGAME, false);
             HighlightMenuItem((int)Area.SETTINGS, true, OM3DMainMenu.MenuItemType.NEWGAME, false);
+            areas[(int)Area.SETTINGS].Items[1].ParticleSystemsList[0].RunOnce = true;
+            areas[(int)Area.SETTINGS].Items[2].ParticleSystemsList[0].RunOnce = true;
 
             if (!GameEngine.GameCompleted)
             {
