@@ -82,9 +82,9 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
                         GamePad.SetVibration(GameEngine.PlayerIndex, 0.0f, 0.0f);
                     }
                 }
-                //if user presses A on controller and ship is DEAD he can chose to reset with the amount of time he had remaining
+                //if user presses A on controller and ship is DEAD (exploded, out of play) he can chose to reset with the amount of time he had remaining
                 //otherwise play from the beginning
-                if (GameEngine.InputEngine.ButtonHandler.WasButtonPressed((int)GameEngine.PlayerIndex, Buttons.A) && mainCharacter.Health <= 0)
+                if (GameEngine.InputEngine.ButtonHandler.WasButtonPressed((int)GameEngine.PlayerIndex, Buttons.A) && mainCharacter.Health <= 0 && !PhysicsObjectsList.Contains(mainCharacter))
                 {
                     if (GameEngine.GameTimer.CurrentTime > 0.0f)
                     {
@@ -98,7 +98,7 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
                 }
             }
             //same logic for keyboard controls, enter key performs the action
-            else if (GameEngine.InputEngine.KeyboardState.WasKeyPressed(Keys.Enter) && mainCharacter.Health <= 0)
+            else if (GameEngine.InputEngine.KeyboardState.WasKeyPressed(Keys.Enter) && mainCharacter.Health <= 0 && !PhysicsObjectsList.Contains(mainCharacter))
             {
                 if (GameEngine.GameTimer.CurrentTime > 0.0f)
                 {

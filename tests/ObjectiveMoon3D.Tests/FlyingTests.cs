@@ -329,6 +329,15 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Equal(1, factor);
 			Assert.True(speed < 5, "respawned at rest five frames ago: " + speed);
 			Assert.Contains("sound: ship_reset", output);
+
+			// A in the frame after a fatal hit, before the ship has exploded, respawns nothing: the ship explodes, out of play
+			int inPlay = 0;
+			GameRun.Play(ToLevel1 + "x150\nButtons.A\nx5\n", () => inPlay = GameRun.Level.PhysicsObjectsList.Count(o => o == GameRun.Ship), null, frame =>
+			{
+				if (frame == 240)
+					GameRun.Ship.Health = 0;
+			});
+			Assert.Equal(0, inPlay);
 		}
 
 		[Fact]
