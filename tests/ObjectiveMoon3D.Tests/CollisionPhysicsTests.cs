@@ -147,7 +147,7 @@ namespace ObjectiveMoon3D.Tests
 			physics.PhysicsObjectsList.Add(box);
 
 			int hits = 0;
-			float lowest = float.MaxValue;
+			float lowest = float.MaxValue, upAfterHit = 0;
 			for (int frame = 0; frame < 180; frame++)
 			{
 				physics.Update(dt);
@@ -157,8 +157,11 @@ namespace ObjectiveMoon3D.Tests
 				box.CollisionUpdate(dt);
 				Assert.Equal(box.position, box.RigidBody.Position);
 				lowest = Math.Min(lowest, box.RigidBody.Position.Y - 0.5f);
+				if (hits > 0)
+					upAfterHit = Math.Max(upAfterHit, box.RigidBody.Velocity.Y);
 			}
 			Assert.True(hits > 0);
+			Assert.True(upAfterHit > 0, "the box should bounce up off the floor");
 			Assert.True(lowest >= -0.01f, "the box sank into the floor down to " + lowest);
 			Assert.True(box.position.Y < 2, "the box should stay near the floor");
 		}

@@ -63,7 +63,7 @@ namespace ObjectiveMoon3D.Tests
 
 			public override void Update()
 			{
-				Log.Add("camera");
+				Log.Add("camera " + GameEngine.GameTimer.CurrentTime);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace ObjectiveMoon3D.Tests
 		#endregion
 
 		[Fact]
-		public void LevelUpdateRunsMapPhysicsAICollisionsCameraThenTimer()
+		public void LevelUpdateRunsMapAICollisionsCameraThenTimer()
 		{
 			InputGame game = RunGame("");
 			GraphicsDevice device = game.GraphicsDevice;
@@ -117,7 +117,7 @@ namespace ObjectiveMoon3D.Tests
 			});
 			level.Update(0.5f);
 
-			Assert.Equal(new[] { "map", "mapAI", "collisions 100", "camera" }, level.Log);
+			Assert.Equal(new[] { "map", "mapAI", "collisions 100", "camera 100" }, level.Log);
 			Assert.Equal(99.5f, GameEngine.GameTimer.CurrentTime);
 		}
 
@@ -139,6 +139,8 @@ namespace ObjectiveMoon3D.Tests
 			scores.LevelReached = 4;
 			scores.LevelReached = 1;
 
+			Assert.False(scores.GetLevelData(2).Locked);
+			Assert.False(scores.GetLevelData(3).Locked);
 			Assert.False(scores.GetLevelData(4).Locked);
 			Assert.True(scores.GetLevelData(5).Locked);
 		}

@@ -82,7 +82,8 @@ namespace ObjectiveMoon3D.Tests
 			Assert.True(behind);
 			Assert.True(aside);
 			Assert.False(onEdge, "a box across the frustum's side is partly visible");
-			Assert.True(turned.Max.Y - turned.Min.Y > 100, "the turned ship's box keeps its 111-unit height");
+			Assert.Equal(111.2f, turned.Max.Y - turned.Min.Y, 1);
+			Assert.Equal(55.6f, turned.Max.X - turned.Min.X, 1);
 		}
 
 		[Fact]
@@ -132,7 +133,7 @@ namespace ObjectiveMoon3D.Tests
 				PSSparks sparks = new PSSparks(false, true, 20, Vector3.Zero);
 				for (int shot = 0; shot < 2; shot++)
 				{
-					// as the enemies fire them
+					// as a physics object fires them at a hard hit (PhysicsObject.CollisionResponse)
 					sparks.ResetSystem();
 					sparks.RunOnce = true;
 					sparks.Settings.EmitPosition = new Vector3(5, 5, 0);
