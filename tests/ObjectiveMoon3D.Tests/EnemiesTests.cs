@@ -303,16 +303,19 @@ namespace ObjectiveMoon3D.Tests
 		public void LaserBeam_HurtsOnlyWhileOn_3sOn2sOff()
 		{
 			bool wasOff = false;
-			int healthWhileOff = 0, healthOn = 100;
+			int healthWhileOff = 0, healthOn = 100, offAt = 0, onAgainAt = 0;
 			Vector3 edge = Vector3.Zero;
 			string output = PlayLevel(1, 330, f =>
 			{
 				Area a;
 				AreaEnemy laser = Find("LaserEnemy", out a);
 				AreaEnemy beam = (AreaEnemy)laser.Children[2];
+				if (wasOff && beam.Active && onAgainAt == 0)
+					onAgainAt = f;
 				if (!beam.Active && !wasOff)
 				{
 					wasOff = true;
+					offAt = f;
 					edge = Edge(beam, Vector3.Up);
 				}
 				// near the laser (so that its area is in view) until the beam goes off, then on its edge
@@ -323,6 +326,9 @@ namespace ObjectiveMoon3D.Tests
 					healthOn = Math.Min(healthOn, GameRun.Ship.Health);
 			});
 			Assert.True(wasOff);
+			// on for 3 s from when its area comes into view (the ship is by it from frame 20), then off for 2 s
+			Assert.InRange(offAt, 200, 203);
+			Assert.InRange(onAgainAt - offAt, 119, 121);
 			Assert.Equal(100, healthWhileOff);
 			Assert.True(healthOn < 100);
 			Assert.Contains("sound: enemy_laser", output);

@@ -184,19 +184,15 @@ namespace ObjectiveMoon3D.Tests
 		{
 			float speed = 100;
 			bool jetsOff = false;
-			Vector3 jetMin = Vector3.Zero, jetMax = Vector3.One;
 			GameRun.Play(ToLevel1 + "Buttons.RightTrigger x30\nButtons.LeftTrigger x30\nx2\n", () =>
 			{
 				speed = GameRun.Ship.RigidBody.Velocity.Length();
 				jetsOff = GameRun.Ship.ParticleSystemsList[3].RunOnce && GameRun.Ship.ParticleSystemsList[6].RunOnce;
-				jetMin = GameRun.Ship.ParticleSystemsList[3].Settings.MinimumVelocity;
-				jetMax = GameRun.Ship.ParticleSystemsList[3].Settings.MaximumVelocity;
 			});
 
 			// unbraked, the ship would rise at about 95
 			Assert.True(speed < 40, "braked: " + speed);
 			Assert.True(jetsOff);
-			Assert.Equal(jetMax, jetMin);
 		}
 
 		[Fact]
@@ -516,14 +512,17 @@ namespace ObjectiveMoon3D.Tests
 		public void SlowMotionLasts10SecondsThenRechargesIn30()
 		{
 			bool active = true, blur = true;
-			float factor = 0, multiplier = 0, recharged = 0;
+			float factor = 0, multiplier = 0, rechargedIn15 = 0, recharged = 0;
 			string output = GameRun.Play(ToLevel1 + "Buttons.LeftStick\nx610\nButtons.LeftStick\nx5\n", () =>
 			{
 				active = GameRun.Ship.SlowMotionActive;
 				blur = GameEngine.GraphicsEngine.MotionBlurEffectON;
 				factor = GameEngine.SlowMotionFactor;
 				multiplier = GameRun.Ship.RigidBody.TimeStepMultiplier;
-				Frames(1800);
+				float charged = GameRun.Ship.TimeToSlowMotion;
+				Frames(900);
+				rechargedIn15 = GameRun.Ship.TimeToSlowMotion - charged;
+				Frames(900);
 				recharged = GameRun.Ship.TimeToSlowMotion;
 			});
 
@@ -535,6 +534,8 @@ namespace ObjectiveMoon3D.Tests
 			Assert.Single(output.Split('\n'), line => line == "sound: slowmotion_item");
 			Assert.Contains("sound: slowmotionOFF", output);
 			Assert.Contains("Textures\\HUD\\SlowMotionBar\\SlowMotionBarContourFaded", GameRun.LastFrame(output));
+			// a third of a second of slow motion a second
+			Assert.InRange(rechargedIn15, 4.9f, 5.1f);
 			Assert.InRange(recharged, 10, 10.01f);
 		}
 

@@ -100,7 +100,8 @@ namespace ObjectiveMoon3D.Tests
 			TextReader oldIn = Console.In;
 			TextWriter oldOut = Console.Out;
 			StringWriter output = new StringWriter();
-			Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome ?? NewDataHome());
+			string oldHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME"), home = dataHome ?? NewDataHome();
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
 			Console.SetIn(new StringReader(input));
 			Console.SetOut(output);
 			try
@@ -114,6 +115,10 @@ namespace ObjectiveMoon3D.Tests
 			{
 				Console.SetIn(oldIn);
 				Console.SetOut(oldOut);
+				Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldHome);
+				// a storage folder of the run's own goes with it
+				if (dataHome == null)
+					Directory.Delete(home, true);
 			}
 
 			return output.ToString();

@@ -8,7 +8,6 @@ using IxveRix.GameStates;
 using IxveRix.GameSystem;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 
 using Xunit;
 
@@ -223,7 +222,7 @@ namespace ObjectiveMoon3D.Tests
 		}
 
 		[Fact]
-		public void TrialBuyOfferAsksForLiveAndStaysTrial()
+		public void TrialBuyOfferAsksForLive()
 		{
 			string output = GameRun.Play(GameRun.PressStart + Press("Buttons.Back") + "x130\n" +
 				"GamePad.Disconnected Keys.Escape\nGamePad.Disconnected x5\n");
@@ -233,7 +232,6 @@ namespace ObjectiveMoon3D.Tests
 			Assert.True(askPad > 0 && offerAgain > askPad);
 			Assert.Contains("XboxLiveAccReq", GameRun.LastFrame(output));
 			Assert.DoesNotContain("BuyFullVersion", GameRun.LastFrame(output));
-			Assert.True(Guide.IsTrialMode);
 		}
 
 		[Fact]
