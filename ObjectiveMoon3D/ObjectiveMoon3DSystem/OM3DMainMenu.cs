@@ -216,8 +216,8 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
                 case OM3DMainMenu.MenuItemType.START:
                     selectedMenuItem = OM3DMainMenu.MenuItemType.LEVELPICKER;
 
-                    if (areas[0].ParticleSystemsList != null)
-                        areas[0].ParticleSystemsList[0].RunOnce = true;
+                    if (areas[(int)Area.MENU_TITLE].ParticleSystemsList != null)
+                        areas[(int)Area.MENU_TITLE].ParticleSystemsList[0].RunOnce = true;
 
                     if (!GameEngine.HighScoresEngine.GetLevelData(desiredStartLevel).Locked)
                     {
@@ -329,13 +329,13 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
 
             if (selectedMenuItem == OM3DMainMenu.MenuItemType.MAIN)
             {
-                if ((int)highlightedMenuItem < areas[0].Items.Length - 1)
+                if ((int)highlightedMenuItem < areas[(int)Area.MENU_TITLE].Items.Length - 1)
                 {
-                    HighlightMenuItem(0, true, highlightedMenuItem, false);
+                    HighlightMenuItem((int)Area.MENU_TITLE, true, highlightedMenuItem, false);
 
                     highlightedMenuItem = (MenuItemType)((int)highlightedMenuItem + 1);
 
-                    HighlightMenuItem(0, true, highlightedMenuItem, true);
+                    HighlightMenuItem((int)Area.MENU_TITLE, true, highlightedMenuItem, true);
                 }
             }
             else if (selectedMenuItem == OM3DMainMenu.MenuItemType.INSTRUCTIONS)
@@ -366,11 +366,11 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
             {
                 if ((int)highlightedMenuItem > 0)
                 {
-                    HighlightMenuItem(0, true, highlightedMenuItem, false);
+                    HighlightMenuItem((int)Area.MENU_TITLE, true, highlightedMenuItem, false);
 
                     highlightedMenuItem = (MenuItemType)((int)highlightedMenuItem - 1);
 
-                    HighlightMenuItem(0, true, highlightedMenuItem, true);
+                    HighlightMenuItem((int)Area.MENU_TITLE, true, highlightedMenuItem, true);
                 }
             }
             else if (selectedMenuItem == OM3DMainMenu.MenuItemType.INSTRUCTIONS)
@@ -586,15 +586,15 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
 
             if( selectedMenuItem == OM3DMainMenu.MenuItemType.SETTINGS)
             {
-                areas[4].Items[1].RotateAroundAxisBy( ref BodyCoordinates.AxisZ, -0.1f );
-                areas[4].Items[2].RotateAroundAxisBy( ref BodyCoordinates.AxisZ, 0.1f );
+                areas[(int)Area.SETTINGS].Items[1].RotateAroundAxisBy( ref BodyCoordinates.AxisZ, -0.1f );
+                areas[(int)Area.SETTINGS].Items[2].RotateAroundAxisBy( ref BodyCoordinates.AxisZ, 0.1f );
 
                 Vector3 vec, vec2;
-                vec = areas[4].Items[1].Position; vec.X = areas[4].Position.X - 56.0f; vec2 = vec; vec2.X = areas[4].Position.X + 317.0f;
-                areas[4].Items[1].Position = Vector3.Lerp(vec, vec2, GameEngine.SoundEngine.GetVolume("Default"));
+                vec = areas[(int)Area.SETTINGS].Items[1].Position; vec.X = areas[(int)Area.SETTINGS].Position.X - 56.0f; vec2 = vec; vec2.X = areas[(int)Area.SETTINGS].Position.X + 317.0f;
+                areas[(int)Area.SETTINGS].Items[1].Position = Vector3.Lerp(vec, vec2, GameEngine.SoundEngine.GetVolume("Default"));
 
-                vec = areas[4].Items[2].Position; vec.X = areas[4].Position.X - 56.0f; vec2 = vec; vec2.X = areas[4].Position.X + 317.0f;
-                areas[4].Items[2].Position = Vector3.Lerp(vec, vec2, GameEngine.SoundEngine.GetVolume("Music"));
+                vec = areas[(int)Area.SETTINGS].Items[2].Position; vec.X = areas[(int)Area.SETTINGS].Position.X - 56.0f; vec2 = vec; vec2.X = areas[(int)Area.SETTINGS].Position.X + 317.0f;
+                areas[(int)Area.SETTINGS].Items[2].Position = Vector3.Lerp(vec, vec2, GameEngine.SoundEngine.GetVolume("Music"));
             }
             
             if (!Guide.IsTrialMode)
@@ -616,13 +616,13 @@ namespace GameEngine3D.ObjectiveMoon3DSystem
         {
             base.ResetForNextLevel();
 
-            if (areas[0].ParticleSystemsList != null)
-                areas[0].ParticleSystemsList[0].RunOnce = false;
+            if (areas[(int)Area.MENU_TITLE].ParticleSystemsList != null)
+                areas[(int)Area.MENU_TITLE].ParticleSystemsList[0].RunOnce = false;
 
-            areas[0].Items[0].ParticleSystemsList[0].RunOnce = false;
-            areas[0].Items[0].ParticleSystemsList[1].RunOnce = false;
+            areas[(int)Area.MENU_TITLE].Items[0].ParticleSystemsList[0].RunOnce = false;
+            areas[(int)Area.MENU_TITLE].Items[0].ParticleSystemsList[1].RunOnce = false;
 
-            for (int i = 1; i < areas[0].Items.Length; i++)
+            for (int i = 1; i < areas[(int)Area.MENU_TITLE].Items.Length; i++)
                 HighlightMenuItem((int)Area.MENU_TITLE, true, (OM3DMainMenu.MenuItemType)i, false);
 
             HighlightMenuItem((int)Area.CREDITS, true, OM3DMainMenu.MenuItemType.NEWGAME, false);

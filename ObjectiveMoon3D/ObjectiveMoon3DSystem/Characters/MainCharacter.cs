@@ -631,8 +631,8 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
                 
                 GameEngine.GraphicsEngine.MotionBlurEffectON = true;
                 SlowMotionActive = true;
-                GameEngine.thisGame.CurrentLevel.Hud.Elements[20].ChangeTexture(1);
-                GameEngine.thisGame.CurrentLevel.Hud.Elements[21].ChangeTexture(1);
+                GameEngine.thisGame.CurrentLevel.Hud.Elements[HUD3D.SLOW_MOTION_BAR_CONTOUR_IDX].ChangeTexture(1);
+                GameEngine.thisGame.CurrentLevel.Hud.Elements[HUD3D.SLOW_MOTION_BAR_IDX].ChangeTexture(1);
             }
             
 
@@ -647,8 +647,8 @@ namespace GameEngine3D.ObjectiveMoon3DSystem.Characters
             GameEngine.GraphicsEngine.MotionBlurEffectON = false;
             if (GameEngine.thisGame.CurrentLevel.Hud.Elements.Length > 20)
             {
-                GameEngine.thisGame.CurrentLevel.Hud.Elements[20].ChangeTexture(0);
-                GameEngine.thisGame.CurrentLevel.Hud.Elements[21].ChangeTexture(0);
+                GameEngine.thisGame.CurrentLevel.Hud.Elements[HUD3D.SLOW_MOTION_BAR_CONTOUR_IDX].ChangeTexture(0);
+                GameEngine.thisGame.CurrentLevel.Hud.Elements[HUD3D.SLOW_MOTION_BAR_IDX].ChangeTexture(0);
             }
         }
 
