@@ -397,7 +397,7 @@ namespace ObjectiveMoon3D.Tests
 			{
 				inMenu = GameRun.Game.CurrentLevel is OM3DMainMenu;
 				// back in the menu, the settings' volume trackers emit no sparkles
-				AreaItem[] settings = ((OM3DLevel)GameRun.Game.CurrentLevel).areas[Area.SETTINGS].Items;
+				AreaItem[] settings = GameRun.Level.areas[Area.SETTINGS].Items;
 				trackersSparkle = !settings[1].ParticleSystemsList[0].RunOnce || !settings[2].ParticleSystemsList[0].RunOnce;
 			});
 			GameRun.Play(toPause + Repeat("Buttons.DPadDown\nx2\n", 3) + "Buttons.A\nKeys.M\nx5\n", () => levelAfterQuit = GameRun.Game.CurrentLevel.Index);
